@@ -180,7 +180,6 @@ namespace ReportManager40
 
 				for (int j = 0; j < this.checkedListBox_col.Items.Count; j++)
 				{
-					string cName;
 					cName = (string)this.checkedListBox_col.Items[j];
 
 					if (cv.dataItem.Equals(cName))

@@ -51,6 +51,7 @@ namespace ReportManager40
             this.Name = "FmPmReportManager";
             this.Text = "FmPmReportManager";
             this.Load += new System.EventHandler(this.FmPmReportManager_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FmReportManager_FormClosing);
             this.Resize += new System.EventHandler(this.FmPmReportManager_Resize);
             this._splitContainerManager.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -18,7 +18,7 @@ using System.Threading;
 
 namespace ReportManager40
 {
-    internal partial class FmPmReportManager : Form
+    internal partial class FmPmReportManager : Form, IComparable<FmPmReportManager>
     {
         # region Global variables
         public DataTable currentData = new DataTable();
@@ -276,6 +276,13 @@ namespace ReportManager40
             this.Text = this.outAttr.name + " (#" + this.outAttr.rptId.ToString() + ")";
             this.properties.ChangeRptName(newName);
         }
+        /// <summary>
+        /// Orders reports by name, for PmReportManager.SortReportByName.
+        /// </summary>
+        public int CompareTo(FmPmReportManager other)
+        {
+            return string.Compare(this.propertiesData.Attr.inputAttr.name, other.propertiesData.Attr.inputAttr.name, StringComparison.CurrentCulture);
+        }
         private void propertiesDataWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
@@ -445,7 +452,7 @@ namespace ReportManager40
                         // so changing a ColumnAttr field type shifts every later read.
                         xDataIndex += Marshal.SizeOf(strLength);//内存块中此数据字节数        
                         ColumnAttr column = new ColumnAttr();
-                        column.name = Marshal.PtrToStringUni(new IntPtr(ptr.ToInt32() + xDataIndex), strLength);
+                        column.name = Marshal.PtrToStringUni(new IntPtr(ptr.ToInt64() + xDataIndex), strLength);
                         column.name.Replace(' ', '_');
                         xDataIndex += strLength * 2;
 
@@ -528,7 +535,7 @@ namespace ReportManager40
                         if (strLength > 0)
                         {
                             xDataIndex += Marshal.SizeOf(strLength);
-                            string colName = Marshal.PtrToStringUni(new IntPtr(basePtr.ToInt32() + xDataIndex), strLength);
+                            string colName = Marshal.PtrToStringUni(new IntPtr(basePtr.ToInt64() + xDataIndex), strLength);
                             colName.Replace(" ", "");
                             xDataIndex += strLength * 2;
                             columns.Add(colName, i);
@@ -544,7 +551,7 @@ namespace ReportManager40
                         if (strLength > 0)
                         {
                             xDataIndex += Marshal.SizeOf(strLength);
-                            string colName = Marshal.PtrToStringAuto(new IntPtr(basePtr.ToInt32() + xDataIndex), strLength);
+                            string colName = Marshal.PtrToStringUni(new IntPtr(basePtr.ToInt64() + xDataIndex), strLength);
                             colName.Replace(' ', '_');
                             xDataIndex += strLength * 2;
                             columns.Add(colName, i);

@@ -356,7 +356,7 @@ namespace ReportManager40
 			if(rm == null)
 				return false;
 			else
-				rm.NewReport(inputAttr,columnsAttr);
+				rm.NewReport(inputAttr,templateFile,columnsAttr);
 			rptManagers.Add(rm);
 			rm.TopLevel = false;
 			return true;
@@ -537,7 +537,7 @@ namespace ReportManager40
 		{
 			if(rptManagers.Count > 1)
 			{
-				// List.Sort uses FmPmReportManager's default comparer; a single report or none
+				// List.Sort compares the managers by report name; a single report or none
 				// returns false.
 				rptManagers.Sort();
 				return true;
@@ -961,6 +961,15 @@ namespace ReportManager40
 		/// <returns></returns>
 		public byte FindNext(byte rptId, byte dataSource, byte dataSourceId)
 		{
+			bool passed = false;
+			for(int i=0; i<rptManagers.Count; i++)
+			{
+				if(passed && rptManagers[i].propertiesData.Attr.inputAttr.dataSource == dataSource 
+					&& rptManagers[i].propertiesData.Attr.inputAttr.dataSourceId == dataSourceId)
+					return rptManagers[i].propertiesData.Attr.inputAttr.rptId;
+				if(rptManagers[i].propertiesData.Attr.inputAttr.rptId == rptId)
+					passed = true;
+			}
 			return 0;
 		}
 	}

@@ -257,7 +257,7 @@ namespace ReportManager40
         /// <param name="attrs">Attribute</param>
         /// <param name="child">bool</param>
         public CPropertyDescriptor(ref PropertySpec property, Attribute[] attrs, bool child)
-            : base(property.Name, attrs)
+            : base(property.Category + property.Name, attrs)
         {
             // The caller's spec object is kept, not copied, so values set through this descriptor
             // are visible on that same PropertySpec.
@@ -433,7 +433,7 @@ namespace ReportManager40
                 {
                     return basePropertyDescriptor.PropertyType;
                 }
-                if (m_Property.PropertyType != null)
+                if (m_Property.PropertyType != null && !(m_Property.Value is PropertyTable))
                 {
                     return m_Property.PropertyType;
                 }
@@ -521,9 +521,8 @@ namespace ReportManager40
         {
             get
             {
-                // This is whatever converter was set on the spec, and it is null when none was
-                // set.
-                return m_Property.Converter;
+                // The converter set on the spec, else the one of the current value's type.
+                return m_Property.Converter != null ? m_Property.Converter : (m_Property.Value != null ? TypeDescriptor.GetConverter(m_Property.Value) : base.Converter);
             }
         }
 
@@ -757,12 +756,13 @@ namespace ReportManager40
                 if (ctrl.ShowDialog() == DialogResult.OK)
                 {
                     value = ctrl.TextAttr.caption;
-                    // The stored string is rebuilt from the four format fields in the same order.
-                    // For example formats 1, 2, 3 and 0 give "1230".
+                    // The stored string is rebuilt from the four format fields and the section
+                    // type in the same order. For example formats 1, 2, 3, 0 and type 5 give "12305".
                     sData = ctrl.TextAttr.dateFormat.ToString()
                         + ctrl.TextAttr.timeFormat.ToString()
                         + ctrl.TextAttr.pageNumFormat.ToString()
-                        + ctrl.TextAttr.totalPageFormat.ToString();
+                        + ctrl.TextAttr.totalPageFormat.ToString()
+                        + ((int)ctrl.TextAttr.type).ToString();
 
                     // The caption goes back to the grid through the return value, while the format
                     // digits go back through the owner's extend data.

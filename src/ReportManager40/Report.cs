@@ -145,7 +145,7 @@ namespace ReportManager40 {
 			string str = "";
 			string tmpstr = "";
 			int i = 0;
-			for (int k = 0; k < items.Count; k++) {
+			for (int k = 0; items != null && k < items.Count; k++) {
 				System.String temp = (System.String)items[k];
 				tmpstr += temp;
 				switch (temp) {
@@ -1404,8 +1404,8 @@ namespace ReportManager40 {
 			axis.AppendChild(minorGrid);
 
 			XmlElement tick = xmlDoc.CreateElement("Tick");
-			tick.SetAttribute("Major", data.majorTick ? "1" : "0");
-			tick.SetAttribute("Minor", data.minorTick ? "1" : "0");
+			tick.SetAttribute("Major", data.majorTick.ToString());
+			tick.SetAttribute("Minor", data.minorTick.ToString());
 			axis.AppendChild(tick);
 
 			XmlElement mark = xmlDoc.CreateElement("Mark");
@@ -1507,7 +1507,7 @@ namespace ReportManager40 {
 
 			if (showTable) {
 				XmlElement table = xmlDoc.CreateElement("Table");
-				table.SetAttribute("AutoFormat", Table.autoFormat ? "1" : "0");
+				table.SetAttribute("AutoFormat", Table.autoFormat.ToString());
 				table.SetAttribute("Location", Table.location.X.ToString() + "," + Table.location.Y.ToString());
 				table.SetAttribute("HFont", Font2Str(Table.headerFont));
 				table.SetAttribute("HHeight", Table.headerHeight.ToString());
