@@ -79,6 +79,7 @@ namespace ReportGenerator40
             {
                 Table1.DataSetName = Marshal.PtrToStringAuto(structDataSetInfo.DataSetNamePtr, structDataSetInfo.DataSetNameLength);
                 Table1.DataSourceName = Marshal.PtrToStringAuto(structDataSetInfo.DataSourceNamePtr, structDataSetInfo.DataSourceNameLength);
+                Table1.TableTitle = Marshal.PtrToStringAuto(structDataSetInfo.TableTitlePtr, structDataSetInfo.TableTitleLength);
 
                 Table1.TableColumnsInfo = new Dictionary<string, System.Data.DbType>();
             }
@@ -166,6 +167,7 @@ namespace ReportGenerator40
                 {
                     rdlFilePath = System.Environment.CurrentDirectory;
                 }
+                reportFileName = rdlFilePath.EndsWith(@"\") ? rdlFilePath + reportFileName : string.Format(@"{0}\{1}", rdlFilePath, reportFileName);
                 rdlGenerator = new RdlGenerator(reportDataSets);
                 Stream m_streamReport = new FileStream(reportFileName, FileMode.Create);
                 rdlGenerator.CreateReport();
@@ -249,7 +251,7 @@ namespace ReportGenerator40
         {
             int Rslt = E_FAIL;
            
-            string strGUID = riid.ToString("B");
+            string strGUID = riid.ToString("B").ToUpperInvariant();
             pdwSupportedOptions = INTERFACESAFE_FOR_UNTRUSTED_CALLER |
                     INTERFACESAFE_FOR_UNTRUSTED_DATA;
 
@@ -285,7 +287,7 @@ namespace ReportGenerator40
         {
             int Rslt = E_FAIL;
 
-            string strGUID = riid.ToString("B");
+            string strGUID = riid.ToString("B").ToUpperInvariant();
 
             switch (strGUID)
             {
@@ -314,7 +316,7 @@ namespace ReportGenerator40
 
 
         private const string _IID_IDispatch = "{00020400-0000-0000-C000-000000000046}";
-        private const string _IID_IDispatchEx = "{a6ef9860-c720-11d0-9337-00a0c90dcaa9}";
+        private const string _IID_IDispatchEx = "{A6EF9860-C720-11D0-9337-00A0C90DCAA9}";
         private const string _IID_IPersistStorage = "{0000010A-0000-0000-C000-000000000046}";
         private const string _IID_IPersistStream = "{00000109-0000-0000-C000-000000000046}";
         private const string _IID_IPersistPropertyBag = "{37D84F60-42CB-11CE-8135-00AA004BB851}";
