@@ -894,6 +894,7 @@ namespace ReportManager40
                                     this.activeViewer.parentHandle = this.Handle;
                                     SendRefreshMessage(value.Attr.inputAttr);
                                     currentData.TableName = Report.GetDataSetName(value.Attr.inputAttr.dataSource, "en");
+                                    reportDataTables[ActiveReportID] = currentData;
                                     // refreshOwner makes _dockPanelDocument_ActiveDocumentChanged
                                     // return at once while Show makes this viewer the active
                                     // document. The handler therefore does not read the page count
@@ -912,6 +913,8 @@ namespace ReportManager40
                                 //2011-04-07 modify 解决RMControl添加到DockPanel中六处错误提示的问题
                                 if (this.activeViewer.IsHandleCreated)
                                 {
+                                    currentRptValue = value;
+                                    currentData = reportDataTables[ActiveReportID];
                                     this.activeViewer.Activate();
                                     ReportTotalPage = this.activeViewer.RptViewer.LocalReport.GetTotalPages();
                                     ResertToolBar();
@@ -922,6 +925,7 @@ namespace ReportManager40
                                 // then render.
                                 SendRefreshMessage(value.Attr.inputAttr);
                                 currentData.TableName = Report.GetDataSetName(value.Attr.inputAttr.dataSource, "en");
+                                reportDataTables[ActiveReportID] = currentData;
                                 // Same guard as in the disposed-viewer branch above.
                                 this.refreshOwner = true;
                                 this.activeViewer.Show(this._dockPanelDocument);

@@ -334,9 +334,11 @@ namespace Microsoft.Reporting.WinForms
             return true;
         }
 
+        /// <summary>
+        /// Keeps the page number: the caller shows it in its page box right after clearing.
+        /// </summary>
         public void Clear()
         {
-            currentPage = 0;
             Invalidate();
         }
 
