@@ -385,6 +385,31 @@ namespace ReportManager40
             PropertyDescriptorCollection coll = new PropertyDescriptorCollection(props);
             return coll;
         }
+        /// <summary>
+        /// Colours that are not known colours are shown as plain RGB colours, as in ReportAttr.
+        /// </summary>
+        internal static System.Drawing.Color ToGridColor(System.Drawing.Color color)
+        {
+            if (color.IsKnownColor)
+            {
+                return color;
+            }
+            int[] colorValue = new int[3];
+            Report.ColorNameToRGB(color.Name, colorValue);
+            return System.Drawing.Color.FromArgb(colorValue[0], colorValue[1], colorValue[2]);
+        }
+
+        /// <summary>
+        /// The reverse of ToGridColor: other colours travel as "#rrggbb" names.
+        /// </summary>
+        internal static System.Drawing.Color FromGridColor(System.Drawing.Color color)
+        {
+            if (color.IsKnownColor)
+            {
+                return color;
+            }
+            return System.Drawing.Color.FromName(Report.RGBToColorName(color));
+        }
          
     }
 }

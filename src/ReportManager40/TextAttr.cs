@@ -263,31 +263,5 @@ namespace ReportManager40
             }
             return value;
         }
-
-        /// <summary>
-        /// Colours that are not known colours are shown as plain RGB colours, as in ReportAttr.
-        /// </summary>
-        private static Color ToGridColor(Color color)
-        {
-            if (color.IsKnownColor)
-            {
-                return color;
-            }
-            int[] colorValue = new int[3];
-            Report.ColorNameToRGB(color.Name, colorValue);
-            return Color.FromArgb(colorValue[0], colorValue[1], colorValue[2]);
-        }
-
-        /// <summary>
-        /// The reverse of ToGridColor: other colours travel as "#rrggbb" names.
-        /// </summary>
-        private static Color FromGridColor(Color color)
-        {
-            if (color.IsKnownColor)
-            {
-                return color;
-            }
-            return Color.FromName(Report.RGBToColorName(color));
-        }
     }
 }
