@@ -455,10 +455,11 @@ namespace ReportManager40
 					if(activeRm != null && activeRm.isActive && activeRm.Equals(rptManagers[i]))
 						return true;
 					// A form whose handle already exists has been embedded before, so it is only
-					// brought forward. The first open embeds it under parentHandle before it is
-					// shown.
+					// shown again (Close hides it) and brought forward. The first open embeds it
+					// under parentHandle before it is shown.
 					if(rptManagers[i].IsHandleCreated)
 					{
+						rptManagers[i].Show();
 						rptManagers[i].Activate();
 					}
 					else
@@ -823,13 +824,14 @@ namespace ReportManager40
 		/// <param name="wID"></param>
 		public void Close(byte wID)
 		{
-			// Id 0 closes every report. Any other id only clears the active flag, so the next Open
-			// of that id shows it again instead of returning early.
+			// Id 0 closes (hides) every report. Any other id only clears the active flag; both let
+			// the next Open of that id show it again instead of returning early.
 			if(wID == 0)
 			{
 				for(int i=0; i<rptManagers.Count; i++)
 				{
 					rptManagers[i].Close();
+					rptManagers[i].isActive = false;
 				}
 			}
 			else

@@ -583,7 +583,7 @@ namespace ReportManager40 {
 		/// reads back with int.Parse.
 		/// </summary>
 		internal static string Rect2Str(RectangleF rect) {
-			string strRectF = string.Format(@"{0}{1}{2}{3}", rect.Left, "," + rect.Top.ToString() + "," + rect.Width.ToString() + ",", rect.Height);
+			string strRectF = string.Format(@"{0}{1}{2}", rect.Left, "," + rect.Top.ToString() + "," + rect.Width.ToString() + ",", rect.Height);
 			return strRectF;
 		}
 
@@ -781,7 +781,7 @@ namespace ReportManager40 {
 				GetAttribute(node, "Width", ref column.width);
 				GetAttribute(node, "HText", ref column.headerText);
 				GetAttribute(node, "HCaption", ref column.headerCaption);
-				GetAttribute(node, "HTextColor", ref column.headTextColor);
+				GetAttribute(node, "HTColor", ref column.headTextColor);
 				GetAttribute(node, "HBgColor", ref column.headBgColor);
 				GetAttribute(node, "DGDColor", ref column.dataGridDataColor);
 				GetAttribute(node, "DGFColor", ref column.dataGridForeColor);
@@ -1271,8 +1271,6 @@ namespace ReportManager40 {
 				item.SetAttribute("Width", column.width.ToString());
 				item.SetAttribute("HText", column.headerText);
 				item.SetAttribute("HCaption", column.headerCaption);
-				// Written as "HTColor" while ReadTable reads "HTextColor", so the header text
-				// colour does not come back on load.
 				item.SetAttribute("HTColor", column.headTextColor.Name);
 				item.SetAttribute("HBgColor", column.headBgColor.Name);
 				item.SetAttribute("DGDColor", column.dataGridDataColor.Name);

@@ -1,8 +1,8 @@
 // Stands in for the native host program: its own copies of the structures it hands PmReportManager
 // (ReportManager40), laid out as the native host defines them. The library's ReportInputAttr is
 // internal, so the host declares the same 1544-byte structure and copies it with StructureToPtr;
-// the column blocks are packed bytes (gaps/reportmanager40.md (d)). Blocks live until the process
-// ends, as the library reads them only during the call.
+// the column blocks are packed bytes, as FmPmReportManager.GetDataSets reads them. Blocks live
+// until the process ends, as the library reads them only during the call.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -72,7 +72,8 @@ namespace ReportHost
         }
 
         // Sources 0 (6 names) and 1 (2 names): each an Int32 length in characters, then the
-        // UTF-16 characters, no count and no terminator.
+        // UTF-16 characters, no count and no terminator. A length 0 follows the last name, so a
+        // block with too few names reads as short rather than running into other memory.
         public static IntPtr Names(params string[] names)
         {
             MemoryStream block = new MemoryStream();

@@ -19,10 +19,36 @@ namespace ReportHost
                         return RdlCommand.Run(args);
                     }
                     break;
+                case "create":
+                case "save":
+                case "list":
+                case "open":
+                case "edit":
+                case "remove":
+                case "language":
+                case "columns":
+                    return ManagerCommand.Run(args);
+                case "template":
+                case "export":
+                    if (args.Length >= 2)
+                    {
+                        return ManagerCommand.Run(args);
+                    }
+                    break;
+                case "viewer":
+                    if (args.Length >= 2)
+                    {
+                        return ViewerCommand.Run(args);
+                    }
+                    break;
             }
             Console.WriteLine("usage: ReportHost rdl <folder> <file.rdl> <dataSet>:<col1;col2>:<type1;type2>[:<title>] [more data sets, --remove <dataSet>, --clear]...");
             Console.WriteLine("       ReportHost rdl1 <folder> <file.rdl> <dataSet>:<col1;col2>:<type1;type2>[:<title>]");
             Console.WriteLine("       (column types are System.Data.DbType numbers)");
+            Console.WriteLine("       ReportHost create | save | list              (PmReportManager, no window)");
+            Console.WriteLine("       ReportHost template <file.xml> | export <folder>");
+            Console.WriteLine("       ReportHost open | edit | remove | language | columns [seconds]   (designer in the host's window)");
+            Console.WriteLine("       ReportHost viewer all | one <id> | pages <id> | print <id> | export <id> <folder>");
             return 1;
         }
     }

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
+using ReportHost;
+using Xunit;
+
+namespace ReportManager40.Tests
+{
+    // The designer opened inside the host's window (stubs/Host HostWindow) as the native host
+    // opens it; edits go through the property grid as a user's do, and the host's window keeps the
+    // messages it receives (delivered by the user32 stand-in).
+    public class DesignerTests : IDisposable
+    {
+        readonly HostWindow window = new HostWindow();
+        readonly PmReportManager manager = new PmReportManager();
+
+        public DesignerTests()
+        {
+            window.Show();
+            PmReportManagerTests.Create(manager, 1, "Trend", 2, 1, 0xF8, "Temp", "Pressure");
+        }
+
+        public void Dispose()
+        {
+            foreach (Form designer in Application.OpenForms.Cast<Form>().Where(f => f.Name == "FmPmReportManager").ToList())
+            {
+                designer.Dispose();
+            }
+            window.Dispose();
+        }
+
+        Form Open(byte id)
+        {
+            Assert.True(manager.Open(id, window.Panel.Handle, window.Handle));
+            manager.SetSize(id, window.Panel.Width, window.Panel.Height);
+            return HostWindow.Designer(id);
+        }
+
+        [Fact]
+        public void Open_ShowsThePreviewAndTheSettings_AndTellsTheHost()
+        {
+            Form designer = Open(1);
+
+            Assert.True(designer.Visible);
+            Assert.Equal(window.Panel.Size, designer.Size);
+            Assert.Equal(new[] { PmReportManager.UM_RPT_SHOWED }, window.Received);
+            ReportViewer viewer = HostWindow.Viewer(designer);
+            Assert.Superset(new HashSet<string> { "Header", "Title", "Temp", "Pressure", "Tail", "Footer" }, new HashSet<string>(HostWindow.PreviewTexts(viewer)));
+            Assert.True(HostWindow.PreviewRows(viewer).Length > 1);
+            PropertyGrid grid = HostWindow.Grid(designer);
+            Assert.Equal("Trend", HostWindow.Row(grid, "General", "Report Name").Value);
+            Assert.Equal("Title", HostWindow.Row(grid, "Title", "Caption").Value);
+        }
+
+        [Fact]
+        public void GridEdits_RefreshThePreview_AndRenameTellsTheHostTheNewName()
+        {
+            Form designer = Open(1);
+            PropertyGrid grid = HostWindow.Grid(designer);
+            window.Received.Clear();
+
+            Assert.True(HostWindow.Edit(HostWindow.Row(grid, "Title", "Caption"), "Monthly report"));
+            Assert.Contains("Monthly report", HostWindow.PreviewTexts(HostWindow.Viewer(designer)));
+            Assert.Contains(PmReportManager.UM_NEED_SAVE, window.Received);
+
+            Assert.True(HostWindow.Edit(HostWindow.Row(grid, "General", "Report Name"), "Trend 2010"));
+            Assert.Contains(PmReportManager.UM_MODIFY_RPT_NAME, window.Received);
+            Assert.Equal("Trend 2010", window.RenamedTo);
+            Assert.Equal("Trend 2010", manager.GetNameAt(0));
+        }
+
+        [Fact]
+        public void CaptionEditor_InsertsAPlaceholderThatThePreviewShowsAsADate()
+        {
+            Form designer = Open(1);
+            PropertyGrid grid = HostWindow.Grid(designer);
+            window.Received.Clear();
+
+            Assert.True(HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Tail", "Caption"), "FmTextCaption", delegate(Form dialog)
+            {
+                HostWindow.Descendants(dialog).OfType<Button>().First(b => b.Text == "[Date]").PerformClick();
+                ((Button)dialog.AcceptButton).PerformClick();
+            }));
+
+            Assert.Equal("[Date]", HostWindow.Row(grid, "Tail", "Caption").Value);
+            Assert.Contains(HostWindow.PreviewTexts(HostWindow.Viewer(designer)), t => t.Contains("Year(Globals!ExecutionTime)"));
+            Assert.Contains(PmReportManager.UM_NEED_SAVE, window.Received);
+        }
+
+        [Fact]
+        public void CloseAll_ThenOpen_ShowsTheReportAgain()
+        {
+            Form designer = Open(1);
+
+            manager.Close(0);
+            Assert.False(designer.Visible);
+
+            Assert.True(manager.Open(1, window.Panel.Handle, window.Handle));
+            Assert.True(designer.Visible);
+        }
+
+        [Fact]
+        public void ChangeLanguage_SwitchesTheThreadAndEveryOpenReport()
+        {
+            PmReportManagerTests.Create(manager, 2, "Alarms", 0, 0, 0xB0, ManagerCommand.AlarmNames);
+            PropertyGrid trend = HostWindow.Grid(Open(1));
+            PropertyGrid alarms = HostWindow.Grid(Open(2));
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                foreach (var language in new[] { Tuple.Create((ushort)0x0804, "zh-CN", "数据收集器", "警报"), Tuple.Create((ushort)0x0404, "zh-TW", "数据收集器", "警报"), Tuple.Create((ushort)0x0409, "en", "DataLoggers", "Alarms") })
+                {
+                    Assert.True(manager.ChangeLanguage(language.Item1));
+                    Assert.Equal(language.Item2, Thread.CurrentThread.CurrentUICulture.Name);
+                    Assert.Equal(language.Item3, HostWindow.Row(trend, "General", "Data Type").Value);
+                    Assert.Equal(language.Item4, HostWindow.Row(alarms, "General", "Data Type").Value);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ModifyColumnsAttr_RebuildsTheReportsOfThatSource()
+        {
+            PmReportManagerTests.Create(manager, 2, "Other", 2, 2, 0xF8, "Temp");
+            Form designer = Open(1);
+
+            Assert.Equal(0, manager.ModifyColumnsAttr(2, 1, 5, "Source 5", NativeBlocks.Columns(new Column("Flow"), new Column("Level"))));
+
+            Assert.Equal(new byte[] { 5, 2 }, new[] { PmReportManagerTests.Attr(manager, 1).dataSourceId, PmReportManagerTests.Attr(manager, 2).dataSourceId });
+            Assert.Equal("Source 5", PmReportManagerTests.Attr(manager, 1).dataSourceIdStr);
+            string[] texts = HostWindow.PreviewTexts(HostWindow.Viewer(designer)).ToArray();
+            Assert.Contains("Level", texts);
+            Assert.DoesNotContain("Temp", texts);
+            Assert.Equal(1, manager.ModifyColumnsAttr(4, 0, 0, "", IntPtr.Zero));
+        }
+    }
+}
