@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Microsoft.Reporting.WinForms;
 using ReportHost;
 using Xunit;
@@ -88,6 +90,27 @@ namespace ReportManager40.Tests
             Assert.Equal("[Date]", HostWindow.Row(grid, "Tail", "Caption").Value);
             Assert.Contains(HostWindow.PreviewTexts(HostWindow.Viewer(designer)), t => t.Contains("Year(Globals!ExecutionTime)"));
             Assert.Contains(PmReportManager.UM_NEED_SAVE, window.Received);
+        }
+
+        [Fact]
+        public void AnExtraTextWithAnEmptyCaption_IsPreviewed()
+        {
+            // A saved report whose title has a second text with its caption cleared.
+            XmlDocument doc = new XmlDocument();
+            doc.Load(new MemoryStream(manager.Write()));
+            XmlElement text = (XmlElement)doc.SelectSingleNode("//Title/TextItem").CloneNode(true);
+            text.SetAttribute("ID", "1");
+            text.SetAttribute("TCaption", "");
+            doc.SelectSingleNode("//Title").AppendChild(text);
+            MemoryStream saved = new MemoryStream();
+            doc.Save(saved);
+            PmReportManager restored = new PmReportManager();
+            Assert.True(restored.Read(saved.ToArray()));
+
+            Assert.True(restored.Open(1, window.Panel.Handle, window.Handle));
+
+            Assert.Equal(new[] { PmReportManager.UM_RPT_SHOWED }, window.Received);
+            Assert.Contains("Title", HostWindow.PreviewTexts(HostWindow.Viewer(HostWindow.Designer(1))));
         }
 
         [Fact]
