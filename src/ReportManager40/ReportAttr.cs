@@ -338,7 +338,7 @@ namespace ReportManager40
         {
             new RptProp	{	name = "IDS_PAG_SIZE", 
                             Description = "IDS_PAG_SIZE_DSC",
-							dataType = typeof(PageSetupEditor),
+							dataType = typeof(PageSetup),
 							visible = true,
 			},
             new RptProp	{	name = "IDS_PAG_DIRECTION", 

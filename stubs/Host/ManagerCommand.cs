@@ -11,6 +11,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Xml;
+using System.Xml.Linq;
 using Microsoft.Reporting.WinForms;
 using ReportManager40;
 
@@ -99,7 +100,8 @@ namespace ReportHost
         }
 
         // The row label (e.g. "Caption") under the top category whose label, tabs trimmed, is
-        // category (e.g. "Title").
+        // category (e.g. "Title"), or among the top rows when category is null (a grid without
+        // categories).
         public static GridItem Row(PropertyGrid grid, string category, string label)
         {
             GridItem root = grid.SelectedGridItem;
@@ -107,7 +109,7 @@ namespace ReportHost
             {
                 root = root.Parent;
             }
-            GridItem section = root.GridItems.Cast<GridItem>().First(g => g.Label.Trim() == category);
+            GridItem section = category == null ? root : root.GridItems.Cast<GridItem>().First(g => g.Label.Trim() == category);
             return section.GridItems.Cast<GridItem>().First(g => g.Label == label);
         }
 
@@ -145,6 +147,15 @@ namespace ReportHost
         public static List<string> PreviewTexts(ReportViewer viewer)
         {
             return (List<string>)typeof(LocalReport).GetMethod("Texts", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(viewer.LocalReport, null);
+        }
+
+        // The preview's page width and height as the definition the ReportViewer stand-in
+        // loaded gives them (e.g. "21cm x 29.7cm").
+        public static string PreviewPageSize(ReportViewer viewer)
+        {
+            XDocument definition = (XDocument)typeof(LocalReport).GetField("definition", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer.LocalReport);
+            XNamespace rdl = definition.Root.Name.Namespace;
+            return definition.Root.Element(rdl + "PageWidth").Value + " x " + definition.Root.Element(rdl + "PageHeight").Value;
         }
 
         // The preview's data: the column names, then one tab-separated line per row.
@@ -358,6 +369,36 @@ namespace ReportHost
                     }));
                     PrintRow(1, "Tail", "Caption");
                     PrintPreview(1);
+                    // The columns editor: "Pressure" unchecked, "Temp" selected and its header
+                    // text set in the dialog's grid, OK. This editor and the extra texts editor
+                    // hand the grid back the same value (their dialog writes the report and sends
+                    // 10001 itself), so the grid reports no change (False).
+                    Console.WriteLine("columns editor on Table/Columns, uncheck Pressure, Temp header text \"Temperature\", OK = {0}", HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Table", "Columns"), "FmEditColumns", delegate(Form dialog)
+                    {
+                        CheckedListBox list = HostWindow.Descendants(dialog).OfType<CheckedListBox>().First();
+                        list.SetItemChecked(list.Items.IndexOf("Pressure"), false);
+                        list.SelectedIndex = list.Items.IndexOf("Temp");
+                        HostWindow.Edit(HostWindow.Row(HostWindow.Descendants(dialog).OfType<PropertyGrid>().First(), "Column", "Header Text"), "Temperature");
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }));
+                    PrintPreview(1);
+                    // The extra texts editor: Add, the new text's caption set in the dialog's grid, OK.
+                    Console.WriteLine("extra texts editor on Title/More Texts, Add, caption \"Plant 2\", OK = {0}", HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Title", "More Texts"), "FmEditExtraTexts", delegate(Form dialog)
+                    {
+                        HostWindow.Descendants(dialog).OfType<Button>().First(b => b.Name == "_btnAdd").PerformClick();
+                        HostWindow.Edit(HostWindow.Row(HostWindow.Descendants(dialog).OfType<PropertyGrid>().First(), null, "Caption"), "Plant 2");
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }));
+                    PrintPreview(1);
+                    // The page setup editor: paper A5 chosen from the list, OK.
+                    Console.WriteLine("  preview page: {0}", HostWindow.PreviewPageSize(HostWindow.Viewer(HostWindow.Designer(1))));
+                    Console.WriteLine("page setup editor on PageSetup/Paper Size, A5, OK = {0}", HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "PageSetup", "Paper Size"), "FmPageSetup", delegate(Form dialog)
+                    {
+                        HostWindow.Descendants(dialog).OfType<ComboBox>().First().SelectedItem = "A5";
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }));
+                    PrintRow(1, "PageSetup", "Paper Size");
+                    Console.WriteLine("  preview page: {0}", HostWindow.PreviewPageSize(HostWindow.Viewer(HostWindow.Designer(1))));
                     break;
                 case "language":
                     Open(manager, window, 1);

@@ -93,6 +93,46 @@ namespace ReportManager40.Tests
         }
 
         [Fact]
+        public void ColumnsExtraTextsAndPageSetupEditors_ChangeThePreview()
+        {
+            Form designer = Open(1);
+            PropertyGrid grid = HostWindow.Grid(designer);
+            ReportViewer viewer = HostWindow.Viewer(designer);
+            window.Received.Clear();
+
+            HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Table", "Columns"), "FmEditColumns", delegate(Form dialog)
+            {
+                CheckedListBox list = HostWindow.Descendants(dialog).OfType<CheckedListBox>().First();
+                list.SetItemChecked(list.Items.IndexOf("Pressure"), false);
+                list.SelectedIndex = list.Items.IndexOf("Temp");
+                HostWindow.Edit(HostWindow.Row(HostWindow.Descendants(dialog).OfType<PropertyGrid>().First(), "Column", "Header Text"), "Temperature");
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            Assert.Contains("Temperature", HostWindow.PreviewTexts(viewer));
+            Assert.DoesNotContain("Pressure", HostWindow.PreviewTexts(viewer));
+            Assert.Contains(PmReportManager.UM_NEED_SAVE, window.Received);
+
+            window.Received.Clear();
+            HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Title", "More Texts"), "FmEditExtraTexts", delegate(Form dialog)
+            {
+                HostWindow.Descendants(dialog).OfType<Button>().First(b => b.Name == "_btnAdd").PerformClick();
+                HostWindow.Edit(HostWindow.Row(HostWindow.Descendants(dialog).OfType<PropertyGrid>().First(), null, "Caption"), "Plant 2");
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            Assert.Contains("Plant 2", HostWindow.PreviewTexts(viewer));
+            Assert.Contains(PmReportManager.UM_NEED_SAVE, window.Received);
+
+            window.Received.Clear();
+            Assert.True(HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "PageSetup", "Paper Size"), "FmPageSetup", delegate(Form dialog)
+            {
+                HostWindow.Descendants(dialog).OfType<ComboBox>().First().SelectedItem = "A5";
+                ((Button)dialog.AcceptButton).PerformClick();
+            }));
+            Assert.Equal("14.8cm x 21cm", HostWindow.PreviewPageSize(viewer));
+            Assert.Contains(PmReportManager.UM_NEED_SAVE, window.Received);
+        }
+
+        [Fact]
         public void AnExtraTextWithAnEmptyCaption_IsPreviewed()
         {
             // A saved report whose title has a second text with its caption cleared.
