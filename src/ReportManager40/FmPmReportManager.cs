@@ -584,7 +584,7 @@ namespace ReportManager40
             return columns;
         }
         /// <summary>
-        /// With create true, a TableColumnStyle is added to columnsStyle for each column (new
+        /// With create true, a TableColumnStyle is added to columnsStyle for each table column (new
         /// reports). With false, the saved styles are kept (loaded reports). Every type gets 16
         /// placeholder rows, and the table name is always requested in "en".
         /// </summary>
@@ -677,7 +677,8 @@ namespace ReportManager40
                     {
                         ColumnAttr column = (ColumnAttr)col;
                         table.Columns.Add(column.name, typeof(string));
-                        if (create)
+                        // The chart's own columns (value -1) get no table column.
+                        if (create && columns[col] != -1)
                         {
                             TableColumnStyle colStyle = new TableColumnStyle();
                             colStyle.ID = columns[col];

@@ -51,6 +51,7 @@ namespace ReportManager40.Tests
             Assert.Equal(new[] { PmReportManager.UM_RPT_SHOWED }, window.Received);
             ReportViewer viewer = HostWindow.Viewer(designer);
             Assert.Superset(new HashSet<string> { "Header", "Title", "Temp", "Pressure", "Tail", "Footer" }, new HashSet<string>(HostWindow.PreviewTexts(viewer)));
+            Assert.DoesNotContain("FE12C322_B900_47ee_9029_99AAAF1CA37C", HostWindow.PreviewTexts(viewer));
             Assert.True(HostWindow.PreviewRows(viewer).Length > 1);
             PropertyGrid grid = HostWindow.Grid(designer);
             Assert.Equal("Trend", HostWindow.Row(grid, "General", "Report Name").Value);
