@@ -848,8 +848,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         ConnectString,
         DataProvider,
     }
@@ -859,8 +857,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType1 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         DataField,
     }
 
@@ -869,8 +865,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType14 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         CanGrow,
         CanShrink,
         Height,
@@ -886,8 +880,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType17 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         GroupExpressions,
     }
 
@@ -896,8 +888,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType2 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         CommandText,
         DataSourceName,
     }
@@ -907,8 +897,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType20 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         RepeatOnNewPage,
         TableRows,
     }
@@ -918,8 +906,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType21 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         Details,
         Header,
         Left,
@@ -933,8 +919,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType22 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         Name,
         Value,
     }
@@ -944,8 +928,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType23 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         Position,
         Rotation,
         Style,
@@ -958,8 +940,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType24 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         InsidePlotArea,
         Layout,
         Position,
@@ -972,8 +952,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType25 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         Interlaced,
         MajorGridLines,
         MajorInterval,
@@ -996,8 +974,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType27 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         CategoryAxis,
         CategoryGroupings,
         ChartData,
@@ -1020,8 +996,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType3 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         Bottom,
         Default,
         Left,
@@ -1034,8 +1008,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType30 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         Height,
         ReportItems,
     }
@@ -1045,8 +1017,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType34 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         Height,
         PrintOnFirstPage,
         PrintOnLastPage,
@@ -1058,8 +1028,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType37 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         Body,
         BottomMargin,
         DataSets,
@@ -1093,8 +1061,6 @@ namespace Rdl {
     [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.42")]
     [System.Xml.Serialization.XmlType(Namespace = "http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition", IncludeInSchema = false)]
     public enum ItemsChoiceType5 {
-        [System.Xml.Serialization.XmlEnum("##any:")]
-        Item,
         BackgroundColor,
         BackgroundGradientEndColor,
         BackgroundGradientType,

@@ -72,7 +72,8 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 整数键转换为显示文字; a key that is not in the list is shown as it is.
+        /// 整数键转换为显示文字
+        /// A key that is not in the list is shown as it is.
         /// </summary>
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {

@@ -149,8 +149,9 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 取得页面设置: a new PageSetup, or null when a number cannot be read or the sizes fail
-        /// the checks of ReportAttr (0 &lt; width, height &lt;= 406.4; the margins leave room).
+        /// 取得页面设置
+        /// A new PageSetup, or null when a number cannot be read or the sizes fail the checks
+        /// of ReportAttr (0 &lt; width, height &lt;= 406.4; the margins leave room).
         /// Nothing in the dialog changes, so it may be called more than once.
         /// </summary>
         public PageSetup GetData()

@@ -135,8 +135,8 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 取得属性面板中的报表数据: the report last set, filled from the grid. A rejected page
-        /// setup sets haveError.
+        /// 取得属性面板中的报表数据
+        /// The report last set, filled from the grid. A rejected page setup sets haveError.
         /// </summary>
         public Report GetData()
         {
@@ -167,7 +167,8 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 取得报表名; "" before a report is set.
+        /// 取得报表名
+        /// "" before a report is set.
         /// </summary>
         public string GetRptName()
         {
@@ -176,7 +177,8 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 改变语言: call after Thread.CurrentUICulture has been set.
+        /// 改变语言
+        /// Call after Thread.CurrentUICulture has been set.
         /// </summary>
         public void ChangeLanguage()
         {

@@ -96,7 +96,8 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 改变语言：relabels the rows in the current UI culture, keeping their values.
+        /// 改变语言
+        /// Relabels the rows in the current UI culture, keeping their values.
         /// </summary>
         public void ChangeLanguage()
         {
@@ -119,8 +120,9 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 设置列数据. The date and time format rows are shown only for a column that has them
-        /// (a format of -1 means none).
+        /// 设置列数据
+        /// The date and time format rows are shown only for a column that has them (a format of
+        /// -1 means none).
         /// </summary>
         public void SetData(TableColumnStyle value)
         {
@@ -192,7 +194,8 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 取得列数据: a new TableColumnStyle with the ID and header text of the column set.
+        /// 取得列数据
+        /// A new TableColumnStyle with the ID and header text of the column set.
         /// </summary>
         public TableColumnStyle GetData()
         {

@@ -15,7 +15,8 @@ namespace ReportManager40
     internal class TextAttr : PropertyTable
     {
         /// <summary>
-        /// 报表属性面板; TextCaptionEditor sends message 10001 to its handle after a caption edit.
+        /// 报表属性面板
+        /// TextCaptionEditor sends message 10001 to its handle after a caption edit.
         /// </summary>
         public FmReportProperties _parent;
 
@@ -172,7 +173,8 @@ namespace ReportManager40
         }
 
         /// <summary>
-        /// 取得文本数据：a new TextStyle, so edits reach the report only through the caller.
+        /// 取得文本数据
+        /// A new TextStyle, so edits reach the report only through the caller.
         /// </summary>
         public TextStyle GetData()
         {

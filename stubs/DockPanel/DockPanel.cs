@@ -1,7 +1,7 @@
 // Stand-in for DockPanel Suite (WeifenLuo.WinFormsUI.Docking). The real 3.1.1 package refuses
 // to dock anything without a theme package that is not served here. Only the members
 // ReportManager40 calls: no tabs, splitters or floating windows. A document fills the panel and
-// the one brought to front is the active document; a side content is docked to its edge.
+// the one brought to front is the active document; a side content is docked to the left edge.
 using System;
 using System.Windows.Forms;
 
@@ -10,17 +10,8 @@ namespace WeifenLuo.WinFormsUI.Docking
     public enum DockState
     {
         Unknown = 0,
-        Float,
-        DockTopAutoHide,
-        DockLeftAutoHide,
-        DockBottomAutoHide,
-        DockRightAutoHide,
         Document,
-        DockTop,
-        DockLeft,
-        DockBottom,
-        DockRight,
-        Hidden
+        DockLeft
     }
 
     [Flags]
@@ -30,8 +21,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         DockLeft = 2,
         DockRight = 4,
         DockTop = 8,
-        DockBottom = 16,
-        Document = 32
+        DockBottom = 16
     }
 
     public interface IDockContent
@@ -113,7 +103,6 @@ namespace WeifenLuo.WinFormsUI.Docking
     public class DockContent : Form, IDockContent
     {
         private DockContentHandler dockHandler;
-        private string tabText;
         private DockPanel dockPanel;
         private DockState dockState = DockState.Unknown;
 
@@ -135,12 +124,11 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
 
         /// <summary>
-        /// Returns what was set (may be null); DockHandler.TabText falls back to Text.
+        /// Read it through DockHandler.TabText, which falls back to Text.
         /// </summary>
         public string TabText
         {
-            get { return tabText; }
-            set { tabText = value; dockHandler.TabText = value; }
+            set { dockHandler.TabText = value; }
         }
 
         public string ToolTipText { get; set; }
@@ -157,9 +145,8 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
 
         /// <summary>
-        /// DockLeft, DockRight, DockTop and DockBottom dock the content to that edge of the panel,
-        /// a quarter of the panel wide or high (the real suite's default portion); any other
-        /// state shows it as a document.
+        /// DockLeft docks the content to the left edge of the panel, a quarter of the panel wide
+        /// (the real suite's default portion); any other state shows it as a document.
         /// </summary>
         public void Show(DockPanel dockPanel, DockState dockState)
         {
@@ -171,27 +158,20 @@ namespace WeifenLuo.WinFormsUI.Docking
             {
                 dockPanel.Controls.Add(this);
             }
-            switch (dockState)
+            if (dockState == DockState.DockLeft)
             {
-                case DockState.DockLeft:
-                case DockState.DockRight:
-                    Dock = dockState == DockState.DockLeft ? DockStyle.Left : DockStyle.Right;
-                    Width = dockPanel.Width / 4;
-                    break;
-                case DockState.DockTop:
-                case DockState.DockBottom:
-                    Dock = dockState == DockState.DockTop ? DockStyle.Top : DockStyle.Bottom;
-                    Height = dockPanel.Height / 4;
-                    break;
-                default:
-                    Dock = DockStyle.Fill;
-                    break;
+                Dock = DockStyle.Left;
+                Width = dockPanel.Width / 4;
+            }
+            else
+            {
+                Dock = DockStyle.Fill;
             }
             base.Show();
             if (Dock == DockStyle.Fill)
             {
-                // Docking runs from the back of the z-order, so edge contents stay behind the
-                // documents and a document at the front gets the space they leave.
+                // Docking runs from the back of the z-order, so an edge content stays behind the
+                // documents and a document at the front gets the space it leaves.
                 BringToFront();
                 dockPanel.SetActiveDocument(this);
             }

@@ -243,9 +243,9 @@ namespace ReportHost
             Create(manager, id, "Alarms", 0, 0, 0xB0, NativeBlocks.Names(AlarmNames), string.Join(";", AlarmNames));
         }
 
-        // What FmPmReportManager.SaveTemplateFile writes, which nothing public calls: the sections
-        // of a report under a "ReportTemplate" root, without a DataSet (its Report has no
-        // columns). Taken from the report's own element in Write().
+        // The host writes a template file in the format that ReadRDFromTmpFile reads: the sections
+        // of a report under a "ReportTemplate" root, without a DataSet. Taken from the report's own
+        // element in Write().
         public static void WriteTemplate(PmReportManager manager, byte id, string file)
         {
             XmlDocument saved = new XmlDocument();

@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -47,7 +46,7 @@ namespace Microsoft.Reporting.WinForms
 
     public delegate void PageNavigationEventHandler(object sender, PageNavigationEventArgs e);
 
-    public class PageNavigationEventArgs : CancelEventArgs
+    public class PageNavigationEventArgs : EventArgs
     {
         public PageNavigationEventArgs(int newPage)
         {
@@ -98,8 +97,8 @@ namespace Microsoft.Reporting.WinForms
 
         /// <summary>
         /// Rows per page = (PageHeight - TopMargin - BottomMargin) / 0.635cm, at least 1, with an
-        /// A4 page (29.7cm, no margins) when the RDL gives none. Pages = the rows of all data
-        /// sources divided into pages of that size, at least 1.
+        /// A4 page (29.7cm, no margins) when the RDL gives none. Pages = the rows of the data
+        /// source divided into pages of that size, at least 1.
         /// </summary>
         public int GetTotalPages()
         {
@@ -113,8 +112,8 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// A size element of the report root in cm ("29.7cm", "297mm", "11in", "842pt", also with
-        /// a decimal comma), or the default when it is missing or unreadable.
+        /// A size element of the report root in cm ("29.7cm", also with a decimal comma), or the
+        /// default when it is missing or unreadable.
         /// </summary>
         private double PageSize(string element, double defaultCm)
         {
@@ -124,33 +123,25 @@ namespace Microsoft.Reporting.WinForms
                 return defaultCm;
             }
             string text = e.Value.Trim().Replace(',', '.');
-            string[] units = { "cm", "mm", "in", "pt" };
-            double[] cm = { 1, 0.1, 2.54, 2.54 / 72 };
             double value;
-            for (int i = 0; i < units.Length; i++)
+            if (text.EndsWith("cm") && double.TryParse(text.Substring(0, text.Length - 2), NumberStyles.Float, CultureInfo.InvariantCulture, out value))
             {
-                if (text.EndsWith(units[i]) && double.TryParse(text.Substring(0, text.Length - 2), NumberStyles.Float, CultureInfo.InvariantCulture, out value))
-                {
-                    return value * cm[i];
-                }
+                return value;
             }
             return defaultCm;
         }
 
         /// <summary>
-        /// The cells of every row of every data source, as text, in order.
+        /// The cells of every row of the data source (ReportManager40 adds one after each Reset), as
+        /// text, in order; none before it is added.
         /// </summary>
         internal List<string[]> Rows()
         {
-            List<string[]> rows = new List<string[]>();
-            foreach (ReportDataSource source in dataSources)
+            if (dataSources.Count == 0)
             {
-                foreach (DataRow row in source.Table.Rows)
-                {
-                    rows.Add(row.ItemArray.Select(o => Convert.ToString(o)).ToArray());
-                }
+                return new List<string[]>();
             }
-            return rows;
+            return dataSources[0].Table.Rows.Cast<DataRow>().Select(row => row.ItemArray.Select(o => Convert.ToString(o)).ToArray()).ToList();
         }
 
         /// <summary>
@@ -181,10 +172,7 @@ namespace Microsoft.Reporting.WinForms
                 mimeType = "application/vnd.ms-excel";
                 fileNameExtension = "xls";
                 StringBuilder text = new StringBuilder();
-                foreach (ReportDataSource source in dataSources)
-                {
-                    text.AppendLine(string.Join("\t", source.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
-                }
+                text.AppendLine(string.Join("\t", dataSources[0].Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
                 foreach (string[] row in Rows())
                 {
                     text.AppendLine(string.Join("\t", row));
@@ -264,8 +252,7 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// Setting another page raises PageNavigation with the new page first; a handler may
-        /// cancel the move.
+        /// Setting another page raises PageNavigation with the new page first.
         /// </summary>
         public int CurrentPage
         {
@@ -281,11 +268,8 @@ namespace Microsoft.Reporting.WinForms
                 {
                     PageNavigation(this, e);
                 }
-                if (!e.Cancel)
-                {
-                    currentPage = value;
-                    Invalidate();
-                }
+                currentPage = value;
+                Invalidate();
             }
         }
 
