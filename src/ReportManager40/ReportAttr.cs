@@ -2024,10 +2024,12 @@ namespace ReportManager40
             switch (category)
             {
                 case "页眉":
+                case "頁首":
                 case "Header":
                     value.Header = GetHeaderData();
                     break;
                 case "标题":
+                case "標題":
                 case "Title":
                     value.Title = GetTitleData();
                     break;
@@ -2036,6 +2038,7 @@ namespace ReportManager40
                     value.Table = GetTableData();
                     break;
                 case "图表":
+                case "圖表":
                 case "Chart":
                     // Rebuilds the chart category as it was registered, with three leading tabs.
                     // This only matches if the chart category resource carries exactly three tab
@@ -2046,30 +2049,37 @@ namespace ReportManager40
                     switch (subCategory)
                     {
                         case "常规":
+                        case "一般":
                         case "General":
                             value.Chart.general = chartGeneral.GetData();
                             break;
                         case "背景区样式":
+                        case "背景區樣式":
                         case "BackgroundAreaStyle":
                             value.Chart.bgArea = chartBgAreaAttr.GetData();
                             break;
                         case "图表区样式":
+                        case "圖表區樣式":
                         case "ChartAreaStyle":
                             value.Chart.plotArea = chartPlotAreaAttr.GetData();
                             break;
                         case "图例":
+                        case "圖例":
                         case "Legend":
                             value.Chart.legend = chartLegendAttr.GetData();
                             break;
                         case "X轴":
+                        case "X軸":
                         case "XAxis":
                             value.Chart.xAxis = chartAxisXAttr.GetData();
                             break;
                         case "Y轴":
+                        case "Y軸":
                         case "YAxis":
                             value.Chart.yAxis = chartAxisYAttr.GetData();
                             break;
                         case "X轴数据":
+                        case "X軸資料":
                         case "XDataSet":
                             value.Chart.xDataSet = chartCategoryAttr.GetData();
 							// When the chosen X column changes, the first Y series that uses the
@@ -2091,20 +2101,24 @@ namespace ReportManager40
                             }
                             break;
                         case "Y轴数据":
+                        case "Y軸資料":
                         case "YDataSet":
                             value.Chart.yDataSets = chartValues;
                             break;
                     }
                     break;
                 case "尾注":
+                case "尾註":
                 case "Tail":
                     value.Tail = GetTailData();
                     break;
                 case "页脚":
+                case "頁尾":
                 case "Footer":
                     value.Footer = GetFooterData();
                     break;
                 case "页面":
+                case "頁面":
                 case "PageSetup":
                     // This path can assign null when the checks fail. The overall GetData checks
                     // for null instead.

@@ -176,6 +176,9 @@ namespace ReportHost
         public static int Run(string[] args)
         {
             PmReportManager manager = new PmReportManager();
+            // As the native host does at start: the code knows only the cultures "en", "zh-CN"
+            // and "zh-TW", and only ChangeLanguage sets them.
+            manager.ChangeLanguage(0x0409);
             switch (args[0])
             {
                 case "create":
@@ -342,6 +345,18 @@ namespace ReportHost
             Console.WriteLine("  grid {0}/{1} = {2}", category, label, HostWindow.Row(HostWindow.Grid(HostWindow.Designer(id)), category, label).Value);
         }
 
+        // The rows of the first category (General), labelled in the current language.
+        static void PrintGeneral(byte id)
+        {
+            GridItem root = HostWindow.Grid(HostWindow.Designer(id)).SelectedGridItem;
+            while (root.Parent != null)
+            {
+                root = root.Parent;
+            }
+            GridItem general = root.GridItems[0];
+            Console.WriteLine("  grid {0}: {1}", general.Label.Trim(), string.Join("; ", general.GridItems.Cast<GridItem>().Select(g => g.Label + " = " + g.Value)));
+        }
+
         static void Designer(string command, PmReportManager manager, HostWindow window)
         {
             CreateReports(manager);
@@ -406,8 +421,8 @@ namespace ReportHost
                     foreach (ushort language in new ushort[] { 0x0804, 0x0404, 0x0409 })
                     {
                         Console.WriteLine("ChangeLanguage(0x{0:X4}) = {1}; UI culture {2}", language, manager.ChangeLanguage(language), System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
-                        PrintRow(1, "General", "Data Type");
-                        PrintRow(2, "General", "Data Type");
+                        PrintGeneral(1);
+                        PrintGeneral(2);
                     }
                     break;
                 case "columns":

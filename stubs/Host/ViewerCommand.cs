@@ -214,6 +214,8 @@ namespace ReportHost
             host.Disposed += delegate { timer.Dispose(); };
 
             PmReportManager designer = new PmReportManager();
+            // As the native host does at start (see ManagerCommand.Run).
+            designer.ChangeLanguage(0x0409);
             byte id = designer.NewReportId();
             Console.WriteLine("CreateReport({0}, Alarms) = {1}", id, designer.CreateReport(NativeBlocks.Attr(id, "Alarms", 0, 1, 0xB0), NativeBlocks.Names(ManagerCommand.AlarmNames)));
             id = designer.NewReportId();

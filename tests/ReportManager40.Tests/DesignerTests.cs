@@ -22,6 +22,8 @@ namespace ReportManager40.Tests
         public DesignerTests()
         {
             window.Show();
+            // As the host does at start; the rows below are found by their English labels.
+            manager.ChangeLanguage(0x0409);
             PmReportManagerTests.Create(manager, 1, "Trend", 2, 1, 0xF8, "Temp", "Pressure");
         }
 
@@ -175,12 +177,18 @@ namespace ReportManager40.Tests
             System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
             try
             {
-                foreach (var language in new[] { Tuple.Create((ushort)0x0804, "zh-CN", "数据收集器", "警报"), Tuple.Create((ushort)0x0404, "zh-TW", "数据收集器", "警报"), Tuple.Create((ushort)0x0409, "en", "DataLoggers", "Alarms") })
+                // The rows are found by their labels in that language: General, Report Name, Data Type.
+                foreach (var language in new[] {
+                    Tuple.Create((ushort)0x0804, "zh-CN", new[] { "常规", "报表名称", "数据类型" }, "数据收集器", "警报"),
+                    Tuple.Create((ushort)0x0404, "zh-TW", new[] { "一般", "報表名稱", "資料類型" }, "数据收集器", "警报"),
+                    Tuple.Create((ushort)0x0409, "en", new[] { "General", "Report Name", "Data Type" }, "DataLoggers", "Alarms") })
                 {
                     Assert.True(manager.ChangeLanguage(language.Item1));
                     Assert.Equal(language.Item2, Thread.CurrentThread.CurrentUICulture.Name);
-                    Assert.Equal(language.Item3, HostWindow.Row(trend, "General", "Data Type").Value);
-                    Assert.Equal(language.Item4, HostWindow.Row(alarms, "General", "Data Type").Value);
+                    string[] labels = language.Item3;
+                    Assert.Equal("Trend", HostWindow.Row(trend, labels[0], labels[1]).Value);
+                    Assert.Equal(language.Item4, HostWindow.Row(trend, labels[0], labels[2]).Value);
+                    Assert.Equal(language.Item5, HostWindow.Row(alarms, labels[0], labels[2]).Value);
                 }
             }
             finally
