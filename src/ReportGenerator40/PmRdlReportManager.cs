@@ -67,6 +67,11 @@ namespace ReportGenerator40
                 dataTableInfo.TableTitle = tableTitle;
             }
 
+            if (dataSets.ContainsKey(dataSetName))
+            {
+                return false;
+            }
+
             dataSets.Add(dataSetName, dataTableInfo);
             return true;
         }
@@ -102,6 +107,12 @@ namespace ReportGenerator40
             }
 
             string reportFileName = Marshal.PtrToStringAuto(fileName);
+            // The file has to stay inside the folder set by SetRdlFilePath: a rooted name or a ".."
+            // part would write elsewhere.
+            if (string.IsNullOrEmpty(reportFileName) || Path.IsPathRooted(reportFileName) || reportFileName.Split('\\', '/').Contains(".."))
+            {
+                return -5;
+            }
             if (string.IsNullOrEmpty(rdlFilePath) == true)
             {
                 rdlFilePath = System.Environment.CurrentDirectory;
@@ -163,6 +174,11 @@ namespace ReportGenerator40
                 }
 
                 string reportFileName = Marshal.PtrToStringAuto(fileName);
+                // The file has to stay inside the folder set by SetRdlFilePath.
+                if (string.IsNullOrEmpty(reportFileName) || Path.IsPathRooted(reportFileName) || reportFileName.Split('\\', '/').Contains(".."))
+                {
+                    return -5;
+                }
                 if (string.IsNullOrEmpty(rdlFilePath) == true)
                 {
                     rdlFilePath = System.Environment.CurrentDirectory;
@@ -176,7 +192,7 @@ namespace ReportGenerator40
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.ToString());
-                return 0;
+                return -1;
             }
 
             return 0;

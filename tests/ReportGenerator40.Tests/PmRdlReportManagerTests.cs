@@ -100,6 +100,25 @@ namespace ReportGenerator40.Tests
         }
 
         [Fact]
+        public void FileNameOutsideTheFolder_ReturnsMinus5()
+        {
+            string name = "rdltest-" + Guid.NewGuid().ToString("N") + ".rdl";
+            string outside = Path.Combine(Path.GetDirectoryName(folder), name);
+            try
+            {
+                PmRdlReportManager manager = ManagerFor(folder);
+                Assert.Equal(-5, manager.CreateReport(Info("Orders", "OrderNo", "16"), Str(@"..\" + name)));
+                manager.AddDataSet(Info("Orders", "OrderNo", "16"));
+                Assert.Equal(-5, manager.CreateReportFile(Str(@"..\" + name)));
+                Assert.False(File.Exists(outside));
+            }
+            finally
+            {
+                File.Delete(outside);
+            }
+        }
+
+        [Fact]
         public void RemoveDataSetAndClear_ShowInNextReportFile()
         {
             PmRdlReportManager manager = ManagerFor(folder);
