@@ -70,7 +70,9 @@ namespace ReportGenerator40
             contents[1] = PrintOnFirstPage;
             contents[2] = PrintOnLastPage;
             contents[3] = m_style ?? new StyleType();
-            contents[4] = m_reportItems ?? new ReportItemsType();
+            // Without report items the slot stays null and no ReportItems element is written, as an
+            // empty one is not allowed.
+            contents[4] = m_reportItems;
             m_pageFooter.Items = contents;
             m_pageFooter.ItemsElementName = new ItemsChoiceType76[] { ItemsChoiceType76.Height, ItemsChoiceType76.PrintOnFirstPage, ItemsChoiceType76.PrintOnLastPage, ItemsChoiceType76.Style, ItemsChoiceType76.ReportItems };
             return m_pageFooter;

@@ -15,8 +15,8 @@ namespace ReportGenerator40
         private PageType m_page;
 
         /// <summary>
-        /// Nothing in this class assigns these, so an included header or footer is always an empty
-        /// PageSectionType.
+        /// The constructor sets these to the default sections of PageHeaderGenerator and
+        /// PageFooterGenerator.
         /// </summary>
         private PageSectionType m_pageHeader;
         private PageSectionType m_pageFooter;
@@ -56,6 +56,8 @@ namespace ReportGenerator40
             TopMargin = "1.6cm";
             RightMargin = "1.6cm";
             BottomMargin = "1.6cm";
+            m_pageHeader = new PageHeaderGenerator().CreatePageHeader();
+            m_pageFooter = new PageFooterGenerator().CreatePageFooter();
         }
 
         public PageType CreatePage()

@@ -12,7 +12,7 @@ namespace ReportGenerator40
         private ReportItemsType m_reportItems;
         private StyleType m_style;
         /// <summary>
-        /// This constructor leaves the report items empty, so the header is written with an empty
+        /// This constructor gives no report items, so the header is written without a
         /// ReportItems element.
         /// </summary>
         public PageHeaderGenerator()
@@ -71,7 +71,9 @@ namespace ReportGenerator40
             contents[1] = PrintOnFirstPage;
             contents[2] = PrintOnLastPage;
             contents[3] = m_style ?? new StyleType();
-            contents[4] = m_reportItems ?? new ReportItemsType();
+            // Without report items the slot stays null and no ReportItems element is written, as an
+            // empty one is not allowed.
+            contents[4] = m_reportItems;
             m_pageHeader.Items = contents;
             m_pageHeader.ItemsElementName = new ItemsChoiceType76[] { ItemsChoiceType76.Height, ItemsChoiceType76.PrintOnFirstPage, ItemsChoiceType76.PrintOnLastPage, ItemsChoiceType76.Style, ItemsChoiceType76.ReportItems };
             return m_pageHeader;

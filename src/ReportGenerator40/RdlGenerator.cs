@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
@@ -520,9 +521,11 @@ namespace ReportGenerator40
             {
                 xmlElePath += string.Format("@{0}({1}), ", colName, DbTypeConvert(columnData[colName]).ToString());
             }
-            // This assumes the last two characters are the separator written by the loop. It holds
-            // only when at least one column was added.
-            xmlElePath = xmlElePath.Remove(xmlElePath.Length - 2, 2);
+            // The last two characters are the separator written by the loop, when it added a column.
+            if (columnData.Count > 0)
+            {
+                xmlElePath = xmlElePath.Remove(xmlElePath.Length - 2, 2);
+            }
             xmlElePath += " } </ElementPath> </Query>";
 
             myQuery.Items = new object[4];
@@ -616,7 +619,7 @@ namespace ReportGenerator40
                     TablixGenerator myTablix = tabs[i];
                     TextboxGenerator textbox = txts[i];
 
-                    textbox.m_Left = string.Format("{0}mm", this.MarginLeft);
+                    textbox.m_Left = string.Format(CultureInfo.InvariantCulture, "{0}mm", this.MarginLeft);
                     textbox.m_Top = string.Format("{0}mm", currTop);
                     textbox.m_Width = "190mm";
                     textbox.m_Height = string.Format("{0}mm", 8);
@@ -629,7 +632,7 @@ namespace ReportGenerator40
                     currTop += 9;
 
                     myTablix.Top = string.Format("{0}mm", currTop);
-                    myTablix.Left = string.Format("{0}mm", this.MarginLeft);
+                    myTablix.Left = string.Format(CultureInfo.InvariantCulture, "{0}mm", this.MarginLeft);
                     currTop += 32;
                     myBody.AddTablixType(myTablix.CreateTablix());
                 }
@@ -645,15 +648,15 @@ namespace ReportGenerator40
             // this class are not used for the section.
             pageGen.WithFooter = this.WithFooter;
             pageGen.WithHeader = this.WithHeader;
-            pageGen.PageWidth = string.Format("{0}mm", this.ReportWidth);
-            pageGen.PageHeight = string.Format("{0}mm", this.ReportHeight);
+            pageGen.PageWidth = string.Format(CultureInfo.InvariantCulture, "{0}mm", this.ReportWidth);
+            pageGen.PageHeight = string.Format(CultureInfo.InvariantCulture, "{0}mm", this.ReportHeight);
 
             // 3. 组合Body和Page内容。
             myRptSection.Items = new object[3];
             myRptSection.Items[0] = myBody.CreateBodyType();
             myRptSection.Items[1] = pageGen.CreatePage();
             // The section width is the full page width taken from ReportWidth, in millimetres.
-            myRptSection.Items[2] = string.Format("{0}mm", this.ReportWidth);
+            myRptSection.Items[2] = string.Format(CultureInfo.InvariantCulture, "{0}mm", this.ReportWidth);
             myRptSection.ItemsElementName = new ItemsChoiceType119[3] { ItemsChoiceType119.Body, ItemsChoiceType119.Page, ItemsChoiceType119.Width};         
             myRptSections.ReportSection = new ReportSectionType[] { myRptSection };
             return myRptSections;
@@ -703,6 +706,7 @@ namespace ReportGenerator40
             ReportParameterType para = new ReportParameterType();
             StringLocIDType promptStr = new StringLocIDType();
             promptStr.Value =  prompt;
+            para.Name = name;
             para.Items = new object[] { 
                 true,       //AllowBlank
                 dataType,   //DataType
@@ -787,30 +791,32 @@ namespace ReportGenerator40
             report2.RemoveAttribute("xmlns:xsd");
             report2.RemoveAttribute("xmlns:xsi");
 
-            // These are paths without a prefix, with no namespace manager. They match only
-            // elements whose names carry no namespace as loaded.
-            XmlNodeList queries = xdoc.SelectNodes("Report/DataSets/DataSet/Query");
+            // The elements are in the report definition namespace, so the paths name it through a
+            // namespace manager, and the added elements are in the designer namespace of "rd".
+            XmlNamespaceManager nsManager = new XmlNamespaceManager(xdoc.NameTable);
+            nsManager.AddNamespace("r", "http://schemas.microsoft.com/sqlserver/reporting/2016/01/reportdefinition");
+            XmlNodeList queries = xdoc.SelectNodes("r:Report/r:DataSets/r:DataSet/r:Query", nsManager);
             if ( queries.Count > 0 )
             {
                 for (int i =0;i < queries.Count; i++)
                 {
                     // Every query found gets a UseGenericDesigner element set to true.
-                    XmlNode new_child = xdoc.CreateElement("rd", "UseGenericDesigner", "");
+                    XmlNode new_child = xdoc.CreateElement("rd", "UseGenericDesigner", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
                     new_child.InnerText = "true";
                     queries[i].AppendChild(new_child);
                 }
             }
 
-            XmlNodeList dbSources = xdoc.SelectNodes("Report/DataSources/DataSource");
+            XmlNodeList dbSources = xdoc.SelectNodes("r:Report/r:DataSources/r:DataSource", nsManager);
             if (dbSources.Count > 0)
             {
                 for (int i = 0; i < dbSources.Count; i++)
                 {
                     // Every data source found gets an integrated security type and a newly
                     // generated id. This means each save writes a different DataSourceID.
-                    XmlNode new_child1 = xdoc.CreateElement("rd", "SecurityType", null);
+                    XmlNode new_child1 = xdoc.CreateElement("rd", "SecurityType", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
                     new_child1.InnerText = "Integrated";
-                    XmlNode new_child2 = xdoc.CreateElement("rd", "DataSourceID", null);
+                    XmlNode new_child2 = xdoc.CreateElement("rd", "DataSourceID", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
                     new_child2.InnerText = Guid.NewGuid().ToString().Replace("{", "").Replace("}", "");
                     dbSources[i].AppendChild(new_child1);
                     dbSources[i].AppendChild(new_child2);

@@ -2,6 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
+[assembly: InternalsVisibleTo("ReportGenerator40.Tests")]
+
 namespace ReportGenerator40
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using RDL2010;
 
@@ -39,9 +40,9 @@ namespace ReportGenerator40
             // the counter is never reset, so numbering continues across reports in the same
             // process.
             m_name = name ?? string.Format("Textbox{0}", ++m_textboxIndex);
-            // A clash only gets one "x1" suffix and the result is not checked again, so adding "A"
-            // three times gives "A", "Ax1", "Ax1".
-            if (textBoxNameList.Contains(m_name))
+            // Each clash adds one more "x1" suffix until the name is new, so adding "A" three times
+            // gives "A", "Ax1", "Ax1x1".
+            while (textBoxNameList.Contains(m_name))
             {
                 m_name = string.Format("{0}x1", m_name);
             }
@@ -61,7 +62,7 @@ namespace ReportGenerator40
             m_locValue = new LocIDStringWithDataTypeAttribute();
             m_locValue.DataType = dataType;
             m_locValue.Value = value;
-            if (textBoxNameList.Contains(m_name))
+            while (textBoxNameList.Contains(m_name))
             {
                 m_name = string.Format("{0}x1", m_name);
             }
@@ -77,9 +78,9 @@ namespace ReportGenerator40
             // Items and ItemsElementName are parallel arrays: entry i of one is serialized as the
             // element named by entry i of the other, so both must keep the same length and order.
             object[] contents = new object[5];
-            // These two true values pair with CanGrow and KeepTogether below.
-            contents[0] = true;
-            contents[1] = true;
+            // These two values pair with CanGrow and KeepTogether below.
+            contents[0] = m_CanGrow;
+            contents[1] = m_KeepTogether;
             contents[2] = CreateParagraphs();
             // A new empty StyleType stands in when no style was set, so the Style element is
             // always written.
@@ -93,22 +94,22 @@ namespace ReportGenerator40
 
         /// <summary>
         /// Positions are taken in millimetres and written with a "mm" suffix, e.g. top 10.5 gives
-        /// "10.5mm". The format uses the current culture, so a comma decimal separator would reach
-        /// the output.
+        /// "10.5mm". The format uses the invariant culture, so the decimal separator is always a
+        /// point.
         /// </summary>
         public TextboxType CreateDefaultTextbox(double top, double left, double height, double width)
         {
             TextboxType textbox = new TextboxType();
             textbox.Name = m_name;
             object[] contents = new object[9];
-            contents[0] = true;
-            contents[1] = true;
+            contents[0] = m_CanGrow;
+            contents[1] = m_KeepTogether;
             contents[2] = m_textBoxStyle ?? new StyleType();
             contents[3] = CreateParagraphs();
-            contents[4] = string.Format("{0}mm", top);
-            contents[5] = string.Format("{0}mm", left);
-            contents[6] = string.Format("{0}mm", height);
-            contents[7] = string.Format("{0}mm", width);
+            contents[4] = string.Format(CultureInfo.InvariantCulture, "{0}mm", top);
+            contents[5] = string.Format(CultureInfo.InvariantCulture, "{0}mm", left);
+            contents[6] = string.Format(CultureInfo.InvariantCulture, "{0}mm", height);
+            contents[7] = string.Format(CultureInfo.InvariantCulture, "{0}mm", width);
             contents[8] = m_ZIndex;
             textbox.Items = contents;
             // The element order here differs from CreateTextbox, with Style before Paragraphs.

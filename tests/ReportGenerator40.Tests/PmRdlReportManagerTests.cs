@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Xml.Linq;
+using RDL2010;
 using Xunit;
 
 namespace ReportGenerator40.Tests
@@ -13,6 +18,7 @@ namespace ReportGenerator40.Tests
     public class PmRdlReportManagerTests : IDisposable
     {
         static readonly XNamespace Rdl = "http://schemas.microsoft.com/sqlserver/reporting/2016/01/reportdefinition";
+        static readonly XNamespace Rd = "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner";
 
         // xunit makes a new instance for each test, so each test writes into a folder of its own.
         readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rdltest-" + Guid.NewGuid().ToString("N"))).FullName;
@@ -65,9 +71,13 @@ namespace ReportGenerator40.Tests
 
             XElement report = XDocument.Load(Path.Combine(folder, "out.rdl")).Root;
             Assert.Equal(Rdl + "Report", report.Name);
-            Assert.Equal("DummyDataSource", report.Element(Rdl + "DataSources").Element(Rdl + "DataSource").Attribute("Name").Value);
+            XElement dataSource = report.Element(Rdl + "DataSources").Element(Rdl + "DataSource");
+            Assert.Equal("DummyDataSource", dataSource.Attribute("Name").Value);
+            Assert.Equal("Integrated", dataSource.Element(Rd + "SecurityType").Value);
+            Assert.True(Guid.TryParse(dataSource.Element(Rd + "DataSourceID").Value, out _));
             XElement[] dataSets = report.Element(Rdl + "DataSets").Elements(Rdl + "DataSet").ToArray();
             Assert.Equal(new[] { "Orders", "Items" }, dataSets.Select(d => d.Attribute("Name").Value));
+            Assert.Equal(new[] { "true", "true" }, dataSets.Select(d => d.Element(Rdl + "Query").Element(Rd + "UseGenericDesigner").Value));
             Assert.Equal(new[] { "ItemNo", "Qty", "Price" }, dataSets[1].Descendants(Rdl + "Field").Select(f => f.Attribute("Name").Value));
             Assert.Contains("<ElementPath>Items {@ItemNo(Integer), @Qty(Integer), @Price(Float) }", dataSets[1].Descendants(Rdl + "CommandText").Single().Value);
 
@@ -84,6 +94,71 @@ namespace ReportGenerator40.Tests
             Assert.Equal("297mm", page.Element(Rdl + "PageHeight").Value);
             Assert.Equal("210mm", page.Element(Rdl + "PageWidth").Value);
             Assert.Equal("1.6cm", page.Element(Rdl + "LeftMargin").Value);
+        }
+
+        // RdlGenerator written the way PmRdlReportManager writes it.
+        static XElement Write(RdlGenerator generator, string file)
+        {
+            Stream stream = new FileStream(file, FileMode.Create);
+            generator.WriteXml(ref stream, generator.CreateReport(), file);
+            return XDocument.Load(file).Root;
+        }
+
+        static RdlGenerator OrdersGenerator()
+        {
+            Dictionary<string, DbType> columns = new Dictionary<string, DbType> { { "OrderNo", DbType.String }, { "Placed", DbType.DateTime } };
+            return new RdlGenerator(new List<ReportDataSet> { new ReportDataSet("Source", "Orders", "All orders", columns) });
+        }
+
+        [Fact]
+        public void RdlGenerator_WithHeaderAndFooter_WritesSectionsWithHeight()
+        {
+            RdlGenerator generator = OrdersGenerator();
+            generator.WithHeader = true;
+            generator.WithFooter = true;
+
+            XElement page = Write(generator, Path.Combine(folder, "page.rdl")).Descendants(Rdl + "Page").Single();
+            Assert.Equal("11.43mm", page.Element(Rdl + "PageHeader").Element(Rdl + "Height").Value);
+            Assert.Equal("14.6mm", page.Element(Rdl + "PageFooter").Element(Rdl + "Height").Value);
+            Assert.Null(page.Element(Rdl + "PageHeader").Element(Rdl + "ReportItems"));
+        }
+
+        [Fact]
+        public void RdlGenerator_FractionalSizesUnderCommaCulture_WritesPoint()
+        {
+            RdlGenerator generator = OrdersGenerator();
+            generator.MarginLeft = 12.5;
+            generator.ReportWidth = 210.5;
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            XElement report;
+            try
+            {
+                report = Write(generator, Path.Combine(folder, "sizes.rdl"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            XElement items = report.Descendants(Rdl + "Body").Single().Element(Rdl + "ReportItems");
+            Assert.Equal("12.5mm", items.Element(Rdl + "Textbox").Element(Rdl + "Left").Value);
+            Assert.Equal("12.5mm", items.Element(Rdl + "Tablix").Element(Rdl + "Left").Value);
+            Assert.Equal("210.5mm", report.Descendants(Rdl + "PageWidth").Single().Value);
+            Assert.Equal("210.5mm", report.Descendants(Rdl + "ReportSection").Single().Element(Rdl + "Width").Value);
+        }
+
+        [Fact]
+        public void TextboxGenerator_SameNameThreeTimes_GivesThreeNames()
+        {
+            string name = "Title" + Guid.NewGuid().ToString("N");
+            string[] names = new[]
+            {
+                new TextboxGenerator(name).CreateTextbox().Name,
+                new TextboxGenerator(name, "All orders", StringWithDataTypeAttributeDataType.String).CreateTextbox().Name,
+                new TextboxGenerator(name).CreateTextbox().Name
+            };
+            Assert.Equal(new[] { name, name + "x1", name + "x1x1" }, names);
         }
 
         [Fact]
@@ -178,6 +253,9 @@ namespace ReportGenerator40.Tests
             Assert.Equal(3, supported);
             Assert.Equal(1, enabled);
             Assert.Equal(0, safety.SetInterfaceSafetyOptions(ref dispatch, 1, 1));
+            Guid propertyBag = new Guid("37D84F60-42CB-11CE-8135-00AA004BB851");
+            Assert.Equal(0, safety.GetInterfaceSafetyOptions(ref propertyBag, ref supported, ref enabled));
+            Assert.Equal(2, enabled);
             Assert.Equal(unchecked((int)0x80004002), safety.GetInterfaceSafetyOptions(ref unknown, ref supported, ref enabled));
             Assert.Equal(unchecked((int)0x80004002), safety.SetInterfaceSafetyOptions(ref unknown, 1, 1));
         }
