@@ -375,14 +375,8 @@ namespace ReportManager40
 				return;
 			}
 			
-			// tableValues is swapped at the same positions, but only while both indices fall
-			// inside it.
-			if (((index - 1) > -1) && (index < this.parentWnd.tableValues.Count))
-			{
-				TableColumnStyle tmpCS = (TableColumnStyle)this.parentWnd.tableValues[index];				
-				this.parentWnd.tableValues[index] = this.parentWnd.tableValues[index - 1];
-				this.parentWnd.tableValues[index - 1] = tmpCS;
-			}
+			// The saved tableValues are left as they are until OK rebuilds them in row order, so
+			// Cancel keeps the saved column order.
 			if (((index - 1) > -1) && (index < this.DataItems.Count))
 			{
 				TableColumnsAttr tmpCSA = (TableColumnsAttr)this.DataItems[index];
@@ -422,12 +416,6 @@ namespace ReportManager40
 				return;
 			}			
 			
-			if ((index > -1) && (index < (this.parentWnd.tableValues.Count - 1)))
-			{
-				TableColumnStyle tmpCS = (TableColumnStyle)this.parentWnd.tableValues[index];
-				this.parentWnd.tableValues[index] = this.parentWnd.tableValues[index + 1];
-				this.parentWnd.tableValues[index + 1] = tmpCS;
-			}
 			if ((index > -1) && (index < (this.DataItems.Count - 1)))
 			{
 				TableColumnsAttr tmpCSA = (TableColumnsAttr)this.DataItems[index];

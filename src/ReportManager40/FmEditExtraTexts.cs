@@ -72,7 +72,7 @@ namespace ReportManager40
 				num = (int)this.unusedItemID[0];
 			} else if (maxID < 65535)
 			{
-				num = Convert.ToByte(maxID + 1);
+				num = maxID + 1;
 			} else {
 				return -1;
 			}

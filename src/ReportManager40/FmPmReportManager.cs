@@ -184,8 +184,8 @@ namespace ReportManager40
             this.rptViewer.Cursor = Cursors.Default;
         }
         /// <summary>
-        /// Template-file variant: returns false when the file is missing or no column was read. XML
-        /// errors from loading the file propagate to the caller.
+        /// Template-file variant: returns false when the file is missing, no column was read or
+        /// errorCode is not 0. XML errors from loading the file propagate to the caller.
         /// </summary>
         public bool NewReport(ReportInputAttr inputAttr, string tmpFilePath, IntPtr columnsAttr)
         {
@@ -195,7 +195,7 @@ namespace ReportManager40
             int errorCode = 0;
             Dictionary<object, int> dataColumns = GetDataSets(inputAttr.dataSource, columnsAttr, this.propertiesData.Chart.visible, ref errorCode);
 
-            if ((this.propertiesData != null) && (dataColumns.Count > 0))
+            if ((this.propertiesData != null) && (dataColumns.Count > 0) && (errorCode == 0))
             {
                 this.propertiesData.Attr.columnsAttr = dataColumns;
                 this.propertiesData.Attr.inputAttr = inputAttr;
@@ -214,16 +214,18 @@ namespace ReportManager40
             return false;
         }
         /// <summary>
-        /// Layout-flag variant: needs at least one column and errorCode 0.
+        /// Layout-flag variant: needs at least one column and errorCode 0. Otherwise a report that
+        /// is rebuilt keeps its data.
         /// </summary>
         public bool NewReport(ReportInputAttr inputAttr, IntPtr columnsAttr)
         {
-            this.propertiesData = GetDefaultTemplate(inputAttr.layout);
+            Report template = GetDefaultTemplate(inputAttr.layout);
             int errorCode = 0;
-            Dictionary<object, int> dataColumns = GetDataSets(inputAttr.dataSource, columnsAttr, this.propertiesData.Chart.visible, ref errorCode);
+            Dictionary<object, int> dataColumns = GetDataSets(inputAttr.dataSource, columnsAttr, template.Chart.visible, ref errorCode);
 
             if ((dataColumns.Count > 0) && (errorCode == 0))
             {
+                this.propertiesData = template;
                 this.propertiesData.Attr.columnsAttr = dataColumns;
                 this.propertiesData.Attr.inputAttr = inputAttr;
 
@@ -421,11 +423,13 @@ namespace ReportManager40
         /// Parses a block laid out as an Int32 column count, then per column an Int32 name length
         /// in characters and the UTF-16 name (2 bytes per character). The attribute bytes, two
         /// 4-byte floats and two 16-bit numbers follow. Returns -1 when the count is zero or less
-        /// and -2 when fewer columns were added than announced. Otherwise it returns 0, also after
-        /// a caught exception. Each column is stored with its position as the value.
+        /// and -2 when fewer columns were added than announced, also after a caught exception
+        /// (entries already in DataItems, such as a chart's own two, are not counted). Otherwise
+        /// it returns 0. Each column is stored with its position as the value.
         /// </summary>
         private int ReadColumnsData(IntPtr basePtr, Dictionary<object, int> DataItems)
         {
+            int nOld = DataItems.Count;
             try
             {
                 IntPtr ptr = basePtr;
@@ -453,7 +457,7 @@ namespace ReportManager40
                         xDataIndex += Marshal.SizeOf(strLength);//内存块中此数据字节数        
                         ColumnAttr column = new ColumnAttr();
                         column.name = Marshal.PtrToStringUni(new IntPtr(ptr.ToInt64() + xDataIndex), strLength);
-                        column.name.Replace(' ', '_');
+                        column.name = column.name.Replace(' ', '_');
                         xDataIndex += strLength * 2;
 
                         column.dataType = Marshal.ReadByte(ptr, xDataIndex);//DataType
@@ -495,30 +499,31 @@ namespace ReportManager40
                         column.iTextTable = Marshal.ReadByte(ptr, xDataIndex);
                         xDataIndex += Marshal.SizeOf(column.iTextTable);
 
-                        // A value with the top bit set reads as negative. Convert.ToUInt16 then
-                        // throws OverflowException, and the parse ends in the catch.
-                        column.firstStrNo = Convert.ToUInt16(Marshal.ReadInt16(ptr, xDataIndex));
+                        // The 16 bits are taken as unsigned, so numbers from 32768 up are kept.
+                        column.firstStrNo = (ushort)Marshal.ReadInt16(ptr, xDataIndex);
                         xDataIndex += Marshal.SizeOf(column.firstStrNo);
 
-                        column.lastStrNo = Convert.ToUInt16(Marshal.ReadInt16(ptr, xDataIndex));
+                        column.lastStrNo = (ushort)Marshal.ReadInt16(ptr, xDataIndex);
                         xDataIndex += Marshal.SizeOf(column.lastStrNo);
                         DataItems.Add(column, i);
                     }
                 }
-                if (DataItems.Count != nCols)
+                if (DataItems.Count - nOld != nCols)
                     return -2;
                 #endregion
             }
             catch (Exception ex)
             {
                 MessageBox.Show("ReadColumnsData Error:" + ex.Message);
+                return -2;
             }
             return 0;
         }
 
         /// <summary>
         /// dataType 0 expects six length-prefixed names and 1 expects two; any other count sets
-        /// errorCode to -1. Types 2 and 3 read full column records. Keys are strings for 0 and 1
+        /// errorCode to -1. Types 2 and 3 read full column records; errorCode takes the result of
+        /// ReadColumnsData. Keys are strings for 0 and 1
         /// and ColumnAttr for 2 and 3, which the table and chart builders rely on when casting. An
         /// unknown type returns an empty dictionary.
         /// </summary>
@@ -536,7 +541,7 @@ namespace ReportManager40
                         {
                             xDataIndex += Marshal.SizeOf(strLength);
                             string colName = Marshal.PtrToStringUni(new IntPtr(basePtr.ToInt64() + xDataIndex), strLength);
-                            colName.Replace(" ", "");
+                            colName = colName.Replace(" ", "");
                             xDataIndex += strLength * 2;
                             columns.Add(colName, i);
                         }
@@ -552,7 +557,7 @@ namespace ReportManager40
                         {
                             xDataIndex += Marshal.SizeOf(strLength);
                             string colName = Marshal.PtrToStringUni(new IntPtr(basePtr.ToInt64() + xDataIndex), strLength);
-                            colName.Replace(' ', '_');
+                            colName = colName.Replace(' ', '_');
                             xDataIndex += strLength * 2;
                             columns.Add(colName, i);
                         }
@@ -578,7 +583,7 @@ namespace ReportManager40
                         columns.Add(date, -1);
                         columns.Add(collectNo, -1);
                     }
-                    this.ReadColumnsData(basePtr, columns);
+                    errorCode = this.ReadColumnsData(basePtr, columns);
                     break;
             }
             return columns;

@@ -522,13 +522,14 @@ namespace ReportManager40
                     }
                     else
                     {
+                        // The handler is detached while the old viewers are closed, also when
+                        // all are closed already, and attached again once, at the end of this try
+                        // block.
+                        _dockPanelDocument.ActiveDocumentChanged -= new EventHandler(_dockPanelDocument_ActiveDocumentChanged);
                         foreach (Report r in reportViewers.Keys)
                         {
                             if (!reportViewers[r].IsDisposed)
                             {
-                                // The handler is detached while the old viewers are closed and
-                                // attached again once, at the end of this try block.
-                                _dockPanelDocument.ActiveDocumentChanged -= new EventHandler(_dockPanelDocument_ActiveDocumentChanged);
                                 reportViewers[r].Dispose();
                                 isCloseWnd = true;
                                 reportViewers[r].Close();
@@ -829,14 +830,18 @@ namespace ReportManager40
                         byte rptId = reportNameList[retFrm.DockHandler.TabText];
                         foreach (Report value in reportViewers.Keys)
                         {
+                            // A closed tab's viewer is skipped; the activated one may come later.
                             if (reportViewers[value].IsDisposed)
                             {
-                                return;
+                                continue;
                             }
                             if (value.Attr.inputAttr.rptId == rptId)
                             {
                                 this.activeViewer = reportViewers[value];
                                 this.activeViewer.parentHandle = this.Handle;
+                                // A refresh then asks for and renders this tab's report.
+                                currentRptValue = value;
+                                currentData = reportDataTables[rptId];
                                 // In print layout the count from the PDF render is shown, not the
                                 // normal-layout GetTotalPages.
                                 if (activeViewer.printDisplayMode)
@@ -1318,7 +1323,7 @@ namespace ReportManager40
                 // Rows that do not fill a whole page. Their header and rows are added to the
                 // height spread over further pages.
                 int lastPageDate = count % oneContentPage;
-                int tableLeaveHeight = data.Table.location.X + tailHeight;
+                int tableLeaveHeight = data.Table.location.Y + tailHeight;
                 if (lastPageDate > 0)
                 {
                     // Add header height and data height

@@ -397,12 +397,17 @@ namespace ReportManager40
         {
             try
             {
+                // e.Result stays null when DoWork hit an exception (already shown); the report
+                // on view is kept.
+                if (e.Result == null)
+                {
+                    return;
+                }
                 // BeginInvoke needs the form's window handle to exist, and it queues the viewer
                 // work onto the form's UI thread. ReportViewer members must only be touched from
                 // that thread.
                 this.BeginInvoke(new ThreadStart(delegate()
                 {
-                    // e.Result stays null when DoWork hit an exception.
                     MemoryStream stream = (MemoryStream)e.Result;
                     reportViewer.Clear();
                     reportViewer.Reset();

@@ -266,7 +266,7 @@ namespace ReportManager40
 			{
 				// An existing id means the caller is updating that report, not adding one: the
 				// same source, layout and source id with a new name only renames it; anything else
-				// rebuilds it in place.
+				// rebuilds it in place, or returns -5 and keeps it when the columns do not build.
 				if(rptManagers[i].propertiesData.Attr.inputAttr.rptId == inputAttr.rptId)
 				{
 					if(rptManagers[i].propertiesData.Attr.inputAttr.dataSource == inputAttr.dataSource && rptManagers[i].propertiesData.Attr.inputAttr.layout == inputAttr.layout && rptManagers[i].propertiesData.Attr.inputAttr.dataSourceId == inputAttr.dataSourceId)
@@ -278,7 +278,8 @@ namespace ReportManager40
 						}
 						return inputAttr.rptId;
 					}
-					rptManagers[i].NewReport(inputAttr,columnsAttr);
+					if(!rptManagers[i].NewReport(inputAttr,columnsAttr))
+						return -5;
 					if(rptManagers[i].IsHandleCreated)
 					{
 						rptManagers[i].Show();
@@ -341,6 +342,9 @@ namespace ReportManager40
 				return false;
 			if(inputAttr.layout<0x08 || inputAttr.layout>0xff)//报表布局
 				return false;
+			// As in CreateReport, a name another report has is refused before any id is taken.
+			if(CheckName(inputAttr.rptId,inputAttr.name) != 0)
+				return false;
 
 			byte minID = 0;
 			if(unusedRptID.Count > 0)
@@ -355,8 +359,12 @@ namespace ReportManager40
 			FmPmReportManager rm = new FmPmReportManager(this);
 			if(rm == null)
 				return false;
-			else
-				rm.NewReport(inputAttr,templateFile,columnsAttr);
+			else if(!rm.NewReport(inputAttr,templateFile,columnsAttr))
+			{
+				// As in CreateReport, the id taken is handed back as free.
+				unusedRptID.Add(inputAttr.rptId);
+				return false;
+			}
 			rptManagers.Add(rm);
 			rm.TopLevel = false;
 			return true;
@@ -382,15 +390,16 @@ namespace ReportManager40
 					// The id goes back to the free pool. maxID is not lowered, so later ids still
 					// grow from the old maximum unless a freed id is reused.
 					unusedRptID.Add(ID);
-					// If the removed name starts with a base name recorded by import and is not
-					// that base name itself, it is kept for reuse by the next import of the same
-					// base. For example, "Cost -copy (2)" is kept under the base "Cost".
+					// If the removed name is a copy name made by import from a recorded base name
+					// (the base followed by " -copy "), it is kept for reuse by the next import of
+					// the same base. For example, "Cost -copy (2)" is kept under the base "Cost",
+					// but "Costing" is not.
 					foreach(string name in RptNames.Keys)
 					{
 						if(!name.Equals(rptname) && rptname.Length >= name.Length)
 						{
 							string temp = rptname.Substring(0,name.Length);
-							if(name.Equals(temp))
+							if(name.Equals(temp) && rptname.Substring(name.Length).StartsWith(" -copy "))
 							{
 								unusedImportRptNames.Add(rptname);
 								unusedImportRptNames.Sort();
@@ -601,7 +610,7 @@ namespace ReportManager40
 					if(str.Length < name.Length)
 						continue;
 					str = str.Substring(0,name.Length);
-					if(name.Equals(str))
+					if(name.Equals(str) && unusedImportRptNames[i].Substring(name.Length).StartsWith(" -copy "))
 					{
 						sName = unusedImportRptNames[i];
 						unusedImportRptNames.RemoveAt(i);
@@ -709,8 +718,8 @@ namespace ReportManager40
 								return false;
 							}
 
-							// The checks run before an id is taken, so a rejected file uses up no
-							// id.
+							// The checks and the reading of the report body run before an id is
+							// taken, so a rejected file or one that fails to parse uses up no id.
 							int state = CheckReportValid(rpt.Attr.inputAttr);
 							if(state != 0)
 							{
@@ -728,6 +737,7 @@ namespace ReportManager40
 								}
 								return false;
 							}
+							rpt.Read(rootNode);
 
 							// The id is taken with the same rule as CreateReport, smallest freed
 							// id or maxID+1. NewReportId returns 0 when all 64 are used, and that
@@ -747,12 +757,8 @@ namespace ReportManager40
 							}
 
 							rpt.Attr.inputAttr.rptId = newRptID;
-							// The id is written back to the caller before the report body is read,
-							// so a failure in Read leaves the caller holding an id that was never
-							// added.
 							Marshal.StructureToPtr(rpt.Attr.inputAttr, outAttr, true);
 							
-							rpt.Read(rootNode);
 							FmPmReportManager rm = new FmPmReportManager(this);
 							rm.TopLevel = false;
 							rm.propertiesData = rpt;
@@ -825,12 +831,14 @@ namespace ReportManager40
 		public void Close(byte wID)
 		{
 			// Id 0 closes (hides) every report. Any other id only clears the active flag; both let
-			// the next Open of that id show it again instead of returning early.
+			// the next Open of that id show it again instead of returning early. A report never
+			// opened has no window, and Close would dispose its form.
 			if(wID == 0)
 			{
 				for(int i=0; i<rptManagers.Count; i++)
 				{
-					rptManagers[i].Close();
+					if(rptManagers[i].IsHandleCreated)
+						rptManagers[i].Close();
 					rptManagers[i].isActive = false;
 				}
 			}
@@ -849,6 +857,9 @@ namespace ReportManager40
 		public void Clear()
 		{
 			_reportList.m_list.Clear();
+			// The dropped reports' forms, shown or not, are released with them.
+			for(int i=0; i<rptManagers.Count; i++)
+				rptManagers[i].Dispose();
 			rptManagers.Clear();
 			unusedRptID.Clear();
 			RptNames.Clear();

@@ -136,6 +136,59 @@ namespace ReportManager40.Tests
         }
 
         [Fact]
+        public void ColumnsEditor_AMoveIsKeptOnOkOnly()
+        {
+            PmReportManagerTests.Create(manager, 2, "Plain", 2, 1, 0xB0, "Temp", "Pressure");
+            PropertyGrid grid = HostWindow.Grid(Open(2));
+
+            foreach (bool ok in new[] { false, true })
+            {
+                HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Table", "Columns"), "FmEditColumns", delegate(Form dialog)
+                {
+                    CheckedListBox list = HostWindow.Descendants(dialog).OfType<CheckedListBox>().First();
+                    list.SelectedIndex = list.Items.IndexOf("Pressure");
+                    HostWindow.Descendants(dialog).OfType<Button>().First(b => b.Name == "button_up").PerformClick();
+                    ((Button)(ok ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
+                });
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(new MemoryStream(manager.Write()));
+                Assert.Equal(ok ? new[] { "Pressure", "Temp" } : new[] { "Temp", "Pressure" },
+                    doc.SelectNodes("//Rpt[@ID='2']/Table/Column").Cast<XmlElement>().Select(c => c.GetAttribute("HText")));
+            }
+        }
+
+        [Fact]
+        public void ExtraTextsEditor_NumbersTheItemAfter255()
+        {
+            PropertyGrid grid = HostWindow.Grid(Open(1));
+
+            Exception thrown = null;
+            string last = null;
+            HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Title", "More Texts"), "FmEditExtraTexts", delegate(Form dialog)
+            {
+                Button add = HostWindow.Descendants(dialog).OfType<Button>().First(b => b.Name == "_btnAdd");
+                try
+                {
+                    for (int i = 0; i < 256; i++)
+                    {
+                        add.PerformClick();
+                    }
+                }
+                catch (Exception e)
+                {
+                    thrown = e;
+                }
+                CheckedListBox list = HostWindow.Descendants(dialog).OfType<CheckedListBox>().First();
+                last = (string)list.Items[list.Items.Count - 1];
+                ((Button)dialog.CancelButton).PerformClick();
+            });
+
+            Assert.Null(thrown);
+            Assert.Equal("Title256", last);
+        }
+
+        [Fact]
         public void AnExtraTextWithAnEmptyCaption_IsPreviewed()
         {
             // A saved report whose title has a second text with its caption cleared.
@@ -166,6 +219,18 @@ namespace ReportManager40.Tests
 
             Assert.True(manager.Open(1, window.Panel.Handle, window.Handle));
             Assert.True(designer.Visible);
+        }
+
+        [Fact]
+        public void Read_ReleasesTheReportsShownBefore()
+        {
+            Form designer = Open(1);
+
+            Assert.True(manager.Read(manager.Write()));
+
+            Assert.True(designer.IsDisposed);
+            Assert.True(manager.Open(1, window.Panel.Handle, window.Handle));
+            Assert.True(HostWindow.Designer(1).Visible);
         }
 
         [Fact]

@@ -84,8 +84,11 @@ namespace ReportManager40.Tests
             Assert.Equal(-1, Create(manager, 2, "Trend", 2, 2, 0xF8, "Flow"));
             Assert.Equal(-3, Create(manager, 5, "Late", 2, 2, 0xF8, "Flow"));
             Assert.Equal(-5, Create(manager, 2, "Short", 0, 0, 0xB0, ManagerCommand.AlarmNames.Take(5).ToArray()));
+            // Rebuilding report 1 from too few names is refused and keeps it.
+            Assert.Equal(-5, Create(manager, 1, "Trend", 0, 0, 0xB0, ManagerCommand.AlarmNames.Take(5).ToArray()));
 
             Assert.Equal(new[] { "Trend" }, Names(manager));
+            Assert.Equal(new byte[] { 1, 2, 0xF8 }, new[] { manager.GetIdAt(0), Attr(manager, 1).dataSource, Attr(manager, 1).layout });
             Assert.Equal(2, manager.NewReportId());
         }
 

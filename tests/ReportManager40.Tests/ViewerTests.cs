@@ -95,6 +95,29 @@ namespace ReportManager40.Tests
         }
 
         [Fact]
+        public void ClosingTheFirstReportsTabShowsThePagesOfTheNextOne()
+        {
+            host.Runtime.OpenAll(host.Handle);
+            TreeView tree = ViewerCommand.Tree();
+            Choose(tree, 0);
+            host.Rows = 30;
+            Choose(tree, 1);
+            Choose(tree, 0);
+            Assert.Equal("3", Total());
+
+            // The user closes the tab of "Alarms"; the tab of "Logger" becomes the active one.
+            ((Form)ViewerCommand.Dock().ActiveDocument).Close();
+            Application.DoEvents();
+            Assert.Equal("Logger (#2)", Shown());
+            Assert.Equal("1", Total());
+            Assert.Equal("Logger (#2)", tree.SelectedNode.Text);
+            ViewerCommand.Click("toolStripButton_refresh");
+            Assert.Equal(2, host.Requests.Last());
+            Assert.Equal("Logger (#2)", Shown());
+            Assert.Equal(70, Rows().Length);
+        }
+
+        [Fact]
         public void OneReportIsShownTitledWithItsNameAndAnUnknownIdIsRefused()
         {
             Assert.False(host.Runtime.Open(9, host.Handle));
