@@ -21,6 +21,8 @@ namespace ReportManager40
 		public FmReportProperties fmParentWnd;
 
 		private List<string> itemSelect = new List<string>();
+		// The saved table styles as they were when the dialog opened; Cancel puts them back.
+		private ArrayList savedTableValues;
 
 		/// <summary> 
 		/// Required designer variable.
@@ -64,6 +66,7 @@ namespace ReportManager40
 				case SectionType.Table:
 					button_up.Enabled  = true;
 					button_down.Enabled = true;
+					savedTableValues = new ArrayList(parentWnd.tableValues);
 					InitTableProperty();
 					break;
 				case SectionType.Chart:
@@ -195,6 +198,18 @@ namespace ReportManager40
 
 			this.checkedListBox_col.SelectedIndex = 0;
 			propertyGrid_col.SelectedObject = (ChartValueAttr)this.DataItems[0];
+		}
+
+		/// <summary>
+		/// Closing without OK puts back the table styles that the moves swapped in place.
+		/// </summary>
+		private void FmEditColumns_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			if (this.DialogResult != DialogResult.OK && savedTableValues != null)
+			{
+				parentWnd.tableValues.Clear();
+				parentWnd.tableValues.AddRange(savedTableValues);
+			}
 		}
 
 		/// <summary>
@@ -375,8 +390,14 @@ namespace ReportManager40
 				return;
 			}
 			
-			// The saved tableValues are left as they are until OK rebuilds them in row order, so
-			// Cancel keeps the saved column order.
+			// tableValues is swapped at the same positions, but only while both indices fall
+			// inside it. OK rebuilds it in row order, and Cancel puts back the order it had.
+			if (((index - 1) > -1) && (index < this.parentWnd.tableValues.Count))
+			{
+				TableColumnStyle tmpCS = (TableColumnStyle)this.parentWnd.tableValues[index];				
+				this.parentWnd.tableValues[index] = this.parentWnd.tableValues[index - 1];
+				this.parentWnd.tableValues[index - 1] = tmpCS;
+			}
 			if (((index - 1) > -1) && (index < this.DataItems.Count))
 			{
 				TableColumnsAttr tmpCSA = (TableColumnsAttr)this.DataItems[index];
@@ -416,6 +437,12 @@ namespace ReportManager40
 				return;
 			}			
 			
+			if ((index > -1) && (index < (this.parentWnd.tableValues.Count - 1)))
+			{
+				TableColumnStyle tmpCS = (TableColumnStyle)this.parentWnd.tableValues[index];
+				this.parentWnd.tableValues[index] = this.parentWnd.tableValues[index + 1];
+				this.parentWnd.tableValues[index + 1] = tmpCS;
+			}
 			if ((index > -1) && (index < (this.DataItems.Count - 1)))
 			{
 				TableColumnsAttr tmpCSA = (TableColumnsAttr)this.DataItems[index];
@@ -536,6 +563,7 @@ namespace ReportManager40
             this.MinimizeBox = false;
             this.Name = "FmEditColumns";
             this.Load += new System.EventHandler(this.FmEditColumns_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FmEditColumns_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
 
