@@ -168,9 +168,8 @@ namespace ReportManager40 {
 						i++;
 						break;
 					default:
-						// Literal text is wrapped in double quotes without escaping, so a quote
-						// inside the caption ends up inside the expression as it stands.
-						str += "& \"" + temp + "\"";
+						// Literal text is wrapped in double quotes, each quote inside it doubled.
+						str += "& \"" + temp.Replace("\"", "\"\"") + "\"";
 						break;
 				}
 			}
@@ -200,14 +199,16 @@ namespace ReportManager40 {
 			// enough, so each match is checked against the original caption for a '[' before it
 			// and a ']' after it.
 			string[] substr = caption.Split(new char[] { '[', ']' });
+			// p is where the current piece starts in the caption, each piece being followed by one
+			// bracket.
+			int p = 0;
 			foreach (var t in substr) {
 				string temp = t;
 				switch (temp) {
 					case "Date":
-						// m carries the search position across all placeholder kinds, so matches
-						// are found left to right; a word that is not bracketed still moves m past
-						// itself.
-						m = caption.IndexOf("Date", m);
+						// The search starts at the piece itself, so the same word earlier in plain
+						// text, e.g. "Date: [Date]", is not taken for it.
+						m = caption.IndexOf("Date", p);
 						if (m != -1) {
 							// m > 0 is required, so a placeholder can never sit at index 0 with a
 							// bracket in front; the length test keeps caption[m + 4] in range.
@@ -220,7 +221,7 @@ namespace ReportManager40 {
 						}
 						break;
 					case "Time":
-						m = caption.IndexOf("Time", m);
+						m = caption.IndexOf("Time", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 4 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 4] == ']')) {
 								tmp.Add("[Time]");
@@ -231,7 +232,7 @@ namespace ReportManager40 {
 						}
 						break;
 					case "Page#":
-						m = caption.IndexOf("Page#", m);
+						m = caption.IndexOf("Page#", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 5 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 5] == ']')) {
 								tmp.Add("[Page#]");
@@ -242,7 +243,7 @@ namespace ReportManager40 {
 						}
 						break;
 					case "PageNumber":
-						m = caption.IndexOf("PageNumber", m);
+						m = caption.IndexOf("PageNumber", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 10 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 10] == ']')) {
 								tmp.Add("[PageNumber]");
@@ -253,7 +254,7 @@ namespace ReportManager40 {
 						}
 						break;
 					case "Total#":
-						m = caption.IndexOf("Total#", m);
+						m = caption.IndexOf("Total#", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 6 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 6] == ']')) {
 								tmp.Add("[Total#]");
@@ -264,7 +265,7 @@ namespace ReportManager40 {
 						}
 						break;
 					case "TotalPages":
-						m = caption.IndexOf("TotalPages", m);
+						m = caption.IndexOf("TotalPages", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 10 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 10] == ']')) {
 								tmp.Add("[TotalPages]");
@@ -277,6 +278,7 @@ namespace ReportManager40 {
 					default:
 						break;
 				}
+				p += t.Length + 1;
 			}
 			// No recognised placeholder means the whole caption comes back as one literal item.
 			if (tmp.Count == 0) {
@@ -480,14 +482,14 @@ namespace ReportManager40 {
 			if (next == -1) {
 				next = strfont.Length;
 			}
-			float size = (float)Convert.ToDouble(strfont.Substring(index + 1, next - index - 1));
+			float size = (float)Convert.ToDouble(strfont.Substring(index + 1, next - index - 1), System.Globalization.CultureInfo.InvariantCulture);
 			return new Font(name, size, style);
 		}
 
 		internal static string Font2Str(Font font) {
 			// Every style word is followed by a comma except Strikeout, so the string may or may
-			// not end with a comma.
-			string strfont = font.Name + "," + font.Size.ToString() + ',';
+			// not end with a comma. The size is written with a decimal point in every culture.
+			string strfont = font.Name + "," + font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture) + ',';
 			if (font.Bold) {
 				strfont += "Bold,";
 			}
@@ -1037,9 +1039,9 @@ namespace ReportManager40 {
 			GetAttribute(group, "DataItem", ref value.dataItem);
 			GetAttribute(group, "Format", ref value.format);
 			foreach (object key in Attr.columnsAttr.Keys) {
-				// Assumes ColumnAttr keys; with a string-keyed data source this cast throws.
-				ColumnAttr t=(ColumnAttr)key;
-				if (t.name.Equals(value.dataItem)) {
+				// Alarms and operation logs (data sources below 2) have plain string keys.
+				string t = key is string ? (string)key : ((ColumnAttr)key).name;
+				if (t.Equals(value.dataItem)) {
 					value.ID = Attr.columnsAttr[key];
 					break;
 				}
@@ -1072,8 +1074,8 @@ namespace ReportManager40 {
 					GetAttribute(node, "Value", ref value.pointValue);
 					GetAttribute(node, "ValueVisible", ref value.pointValueVisible);
 					foreach (object k in Attr.columnsAttr.Keys) {
-						ColumnAttr t=(ColumnAttr)k;
-						if (t.name.Equals(value.dataItem)) {
+						string t = k is string ? (string)k : ((ColumnAttr)k).name;
+						if (t.Equals(value.dataItem)) {
 							value.ID = Attr.columnsAttr[k];
 							break;
 						}

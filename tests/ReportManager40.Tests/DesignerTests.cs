@@ -96,6 +96,18 @@ namespace ReportManager40.Tests
         }
 
         [Fact]
+        public void ACaptionWithTheWordDateAndQuotes_IsPreviewedWithItsPlaceholders()
+        {
+            Form designer = Open(1);
+            PropertyGrid grid = HostWindow.Grid(designer);
+
+            Assert.True(HostWindow.Edit(HostWindow.Row(grid, "Title", "Caption"), "Date: [Date] \"Plant\" [Page#]"));
+
+            Assert.Contains("= \"Date: \"& Year(Globals!ExecutionTime) & \"-\" & Month(Globals!ExecutionTime) & \"-\" & Day(Globals!ExecutionTime)& \" \"\"Plant\"\" \"& (Globals!PageNumber)",
+                HostWindow.PreviewTexts(HostWindow.Viewer(designer)));
+        }
+
+        [Fact]
         public void ColumnsExtraTextsAndPageSetupEditors_ChangeThePreview()
         {
             Form designer = Open(1);

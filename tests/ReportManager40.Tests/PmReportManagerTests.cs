@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using ReportHost;
 using Xunit;
@@ -120,16 +122,41 @@ namespace ReportManager40.Tests
             PmReportManager manager = new PmReportManager();
             Create(manager, 1, "Trend", 2, 1, 0xF8, "Temp", "Pressure");
             Create(manager, 2, "Alarms", 0, 0, 0xB0, ManagerCommand.AlarmNames);
+            // A chart on the alarms, whose fields are plain names.
+            Create(manager, 3, "Alarm chart", 0, 0, 0xF8, ManagerCommand.AlarmNames);
             byte[] saved = manager.Write();
 
             PmReportManager restored = new PmReportManager();
             Assert.True(restored.Read(saved));
 
-            Assert.Equal(new[] { "Trend", "Alarms" }, Names(restored));
-            Assert.Equal(new byte[] { 1, 2 }, new[] { restored.GetIdAt(0), restored.GetIdAt(1) });
-            Assert.Equal(new byte[] { 0xF8, 0xB0 }, new[] { Attr(restored, 1).layout, Attr(restored, 2).layout });
+            Assert.Equal(new[] { "Trend", "Alarms", "Alarm chart" }, Names(restored));
+            Assert.Equal(new byte[] { 1, 2, 3 }, new[] { restored.GetIdAt(0), restored.GetIdAt(1), restored.GetIdAt(2) });
+            Assert.Equal(new byte[] { 0xF8, 0xB0, 0xF8 }, new[] { Attr(restored, 1).layout, Attr(restored, 2).layout, Attr(restored, 3).layout });
             Assert.Equal(saved, restored.Write());
-            Assert.Equal(3, restored.NewReportId());
+            Assert.Equal(4, restored.NewReportId());
+        }
+
+        [Fact]
+        public void Read_OfWrite_WithACommaAsDecimalSeparator_KeepsTheFontSizes()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                PmReportManager manager = new PmReportManager();
+                Create(manager, 1, "Trend", 2, 1, 0xF8, "Temp", "Pressure");
+                byte[] saved = manager.Write();
+
+                PmReportManager restored = new PmReportManager();
+                Assert.True(restored.Read(saved));
+
+                // The default fonts are 8.25 points.
+                Assert.Equal(saved, restored.Write());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
