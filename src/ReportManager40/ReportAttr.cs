@@ -1192,7 +1192,7 @@ namespace ReportManager40
                 index = IndexOf(categoryName, _Resource.GetString("IDS_TEXT_COLOR", _cultureInfo));
                 if (index != -1)
                 {
-                    color = this[index] == null ? System.Drawing.Color.Black : (Color)(this[index].Value);
+                    color = this[index].Value == null ? System.Drawing.Color.Black : (Color)(this[index].Value);
                     if (color.IsKnownColor)
                     {
                         textStyle.color = color;
@@ -1783,10 +1783,13 @@ namespace ReportManager40
                 int index = IndexOf(category, _Resource.GetString("IDS_PAG_SIZE", _cultureInfo));
                 if (index != -1)
                 {
-                    // The page size property holds a PageSetup object itself. Direction and
-                    // margins are then overwritten from their own grid entries and from
-                    // pageMargin, so the size editor's copies of those fields are not used.
-                    setup = (PageSetup)this[index].Value;
+                    // The page size property holds a PageSetup object itself, which may be the
+                    // report's own, so its size is copied. Direction and margins are then taken
+                    // from their own grid entries and from pageMargin.
+                    PageSetup size = (PageSetup)this[index].Value;
+                    setup.size = size.size;
+                    setup.width = size.width;
+                    setup.height = size.height;
                 }
                 // The direction entry is indexed without a -1 check. It is filled by SetPageSetup,
                 // so SetData must have run before this.
@@ -1799,7 +1802,7 @@ namespace ReportManager40
                 // Only a setup that passes every check becomes the new "last good" values. Each
                 // failure case below restores just the pair of values it concerns, pushes them
                 // back into the grid through SetPageSetup, and returns null. The last values start
-                // at zero, so a failure before any successful check writes zeros back.
+                // as the setup that SetData loaded.
                 int retValue = CheckPageSetup(setup);
                 switch (retValue)
                 {
@@ -1916,8 +1919,11 @@ namespace ReportManager40
         {
             // The dictionary is replaced by the caller's dictionary, so later changes to the input
             // sets' columns show through here. Clearing first empties the old dictionary, and any
-            // other holder of that old dictionary sees it emptied.
-            columnList.Clear();
+            // other holder of that old dictionary sees it emptied; the caller's own is kept.
+            if (columnList != value.columnsAttr)
+            {
+                columnList.Clear();
+            }
             columnList = value.columnsAttr;
         }
         // 设置是否绘制X轴最大、最小值
@@ -1942,6 +1948,12 @@ namespace ReportManager40
             SetTailData(value.showTail, value.Tail);
             SetFooterData(value.showFooter, value.Footer);
             SetPageSetup(value.PageSetup);
+            lastWidht = value.PageSetup.width;
+            lastHeight = value.PageSetup.height;
+            lastLeft = value.PageSetup.leftMargin;
+            lastTop = value.PageSetup.topMargin;
+            lastRight = value.PageSetup.rightMargin;
+            lastBottom = value.PageSetup.bottomMargin;
         }
         #endregion
 
@@ -1972,7 +1984,7 @@ namespace ReportManager40
                 value.Chart.xDataSet = chartCategoryAttr.GetData();
                 // This is the same X and Y exclusion as in the per-section GetData. The list is
                 // modified in place, and the same list is then handed to the report.
-                if (!xAxisItem.Equals(value.Chart.xDataSet))
+                if (!xAxisItem.Equals(value.Chart.xDataSet.dataItem))
                 {
                     xAxisItem = value.Chart.xDataSet.dataItem;
                     for (int i = 0; i < chartValues.Count; i++)
@@ -2086,7 +2098,7 @@ namespace ReportManager40
 							// same data item is removed. This keeps a column from being both the
 							// category axis and a value series. Only one matching series is
 							// removed per call, because the loop breaks after Remove.
-							if (!xAxisItem.Equals(value.Chart.xDataSet))
+							if (!xAxisItem.Equals(value.Chart.xDataSet.dataItem))
                             {
                                 xAxisItem = value.Chart.xDataSet.dataItem;
                                 for (int i = 0; i < chartValues.Count; i++)
@@ -2120,9 +2132,9 @@ namespace ReportManager40
                 case "页面":
                 case "頁面":
                 case "PageSetup":
-                    // This path can assign null when the checks fail. The overall GetData checks
-                    // for null instead.
-                    value.PageSetup = GetPageSetup();
+                    // A rejected setup (null) leaves the report's previous setup in place, as in
+                    // the overall GetData.
+                    value.PageSetup = GetPageSetup() ?? value.PageSetup;
                     break;
             }
         }
