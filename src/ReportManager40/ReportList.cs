@@ -54,7 +54,7 @@ namespace ReportManager40
                     // replaces the stored list rather than adding to it.
                     if (rootNode != null) { rootNode.RemoveAll(); }
                 }
-                else
+                if (rootNode == null)
                 {
                     rootNode =xmlDoc.CreateElement("Report");
                     xmlDoc.AppendChild(rootNode);
