@@ -150,9 +150,9 @@ namespace ReportManager40
                 {
                     ChangeLanguage(i, cate, _Resource.GetString(_ProArray[i].name, _cultureInfo), _Resource.GetString(_ProArray[i].Description, _cultureInfo));
                 }
-                // Only the line type list is refreshed here. The gradient type converter keeps the
-                // item texts it was built with.
+                // The line type and gradient type lists are refreshed here.
                 lineType.ChangeItems();
+                gradientType.ChangeItems();
             }
             catch (Exception ex)
             {
@@ -253,11 +253,9 @@ namespace ReportManager40
                 pos = IndexOf(_Resource.GetString("IDS_CHT_CL_BW", _cultureInfo));
                 if (pos != -1)
                 {
-                    // An unset width becomes "", and float.Parse throws on it. That exception is
-                    // caught below, so the colour and gradient fields are then not filled. Parsing
-                    // uses the current culture, so a width such as "0.5" depends on the decimal
-                    // separator.
-                    string value = this[pos].Value == null ? "" : Convert.ToString(this[pos].Value);
+                    // An unset width falls back to 1. Parsing uses the current culture, so a width
+                    // such as "0.5" depends on the decimal separator.
+                    string value = this[pos].Value == null ? "1" : Convert.ToString(this[pos].Value);
                     area.borderWidth = float.Parse(value);
                 }
                 pos = IndexOf(_Resource.GetString("IDS_CHT_CL_BC", _cultureInfo));

@@ -523,9 +523,8 @@ namespace ReportManager40
                 if (index != -1)
                 {
                     // The width row is declared as a string. It is turned into text and parsed
-                    // with the current culture's format, so a null or empty value makes
-                    // float.Parse throw.
-                    _str = Convert.ToString(this[index].Value);
+                    // with the current culture's format; an unset width falls back to 1.
+                    _str = (this[index].Value == null) ? "1" : Convert.ToString(this[index].Value);
                     value.majorGridWidth = float.Parse(_str);
                 }
 
@@ -565,7 +564,7 @@ namespace ReportManager40
                 index = IndexOf(_Resource.GetString("IDS_CHT_AXIS_MINOR_W", _cultureInfo));
                 if (index != -1)
                 {
-                    _str = Convert.ToString(this[index].Value);
+                    _str = (this[index].Value == null) ? "1" : Convert.ToString(this[index].Value);
                     value.minorGridWidth = float.Parse(_str);
                 }
 

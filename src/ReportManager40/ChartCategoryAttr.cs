@@ -162,8 +162,12 @@ namespace ReportManager40
                 itemsConvertor.SetItems(items);
                 int i = IndexOf(_Resource.GetString("IDS_CHT_CAT_ITEM", _cultureInfo));
                 lastDataItem = value.dataItem;
-                // Stops at the first match. If no name matches, the item row keeps its previous
-                // value.
+                // Stops at the first match. If no name matches, the item row is left empty, which
+                // GetData reads as an empty data item.
+                if (i != -1)
+                {
+                    this[i].Value = null;
+                }
                 for (int j = 0; j < items.Count + 2; j++)
                 {
                     if (value.dataItem.Equals(itemsConvertor._hash[j]))
@@ -190,10 +194,12 @@ namespace ReportManager40
                     {
                         case "Date":
                             PmReportManager.SendMessage(this._parent.Handle, 10007, 1, 0);
+                            this[i].ReadOnly = false;
                             dateTimeConvertor.SetItems(dateFormat);
                             break;
                         case "Time":
                             PmReportManager.SendMessage(_parent.Handle, 10007, 1, 0);
+                            this[i].ReadOnly = false;
                             dateTimeConvertor.SetItems(timeFormat);
                             break;
                         default:

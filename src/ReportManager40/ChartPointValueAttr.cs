@@ -35,8 +35,8 @@ namespace ReportManager40
                            provider.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService));
                 if (edSvc != null)
                 {
-                    // The current value is cast to String, so the position row must hold a string
-                    // or null, even though its row type is declared Int32.
+                    // The current value is cast to String, so the position row holds a string or
+                    // null, as its row type String says.
                     ConverterForm chartValueForm = new ConverterForm(1, edSvc, (String)value);
                     edSvc.DropDownControl(chartValueForm);
                     return chartValueForm.selectType;
@@ -52,7 +52,7 @@ namespace ReportManager40
         /// Order must match the rows added below, because ChangeLanguage works by position.
         /// </summary>
         RptProp[] _ProArray = new RptProp[] {new RptProp{name="IDS_CHT_VALUE_PV_VISIBLE",Description="IDS_CHT_VALUE_PV_VISIBLE_DSC",dataType=typeof(System.Boolean),visible=true},
-                                            new RptProp{name="IDS_CHT_VALUE_PV_LOCATION",Description="IDS_CHT_VALUE_PV_LOCATION_DSC",dataType=typeof(System.Int32),visible=true},
+                                            new RptProp{name="IDS_CHT_VALUE_PV_LOCATION",Description="IDS_CHT_VALUE_PV_LOCATION_DSC",dataType=typeof(System.String),visible=true},
 												new RptProp{name="IDS_CHT_VALUE_PV_ANGLE",Description="IDS_CHT_VALUE_PV_ANGLE_DSC",dataType=typeof(System.String),visible=true},
 												new RptProp{name="IDS_CHT_VALUE_PV_FONT",Description="IDS_CHT_VALUE_PV_FONT_DSC",dataType=typeof(System.Drawing.Font),visible=true},
                                                 new RptProp{name="IDS_CHT_VALUE_PV_COLOR",Description="IDS_CHT_VALUE_PV_COLOR_DSC",dataType=typeof(System.Drawing.Color),visible=true} }; 
@@ -326,10 +326,9 @@ namespace ReportManager40
                 tableIdx = this.IndexOf(_Resource.GetString("IDS_CHT_VALUE_PV_ANGLE", _cultureInfo));
                 if (tableIdx != -1)
                 {
-                    // The angle is unboxed as int; if the converter left text in the row, this
-                    // throws and the catch reports it, and the fields after it keep their
-                    // defaults.
-                    value.pointValueAngle = this[tableIdx].Value == null ? 0 : (int)this[tableIdx].Value;
+                    // The row holds an int from SetData, or the text the angle converter leaves
+                    // after an edit in the grid.
+                    value.pointValueAngle = this[tableIdx].Value == null ? 0 : Convert.ToInt32(this[tableIdx].Value);
                 }
                 tableIdx = this.IndexOf(_Resource.GetString("IDS_CHT_VALUE_PV_FONT", _cultureInfo));
                 if (tableIdx != -1)

@@ -452,15 +452,14 @@ namespace ReportManager40
 			switch(value)
 			{
 				case 0:
-					// The match is on the exact culture name. A culture such as "en-US" falls to
-					// default and leaves selectType as it was, while the button is still
-					// highlighted.
+					// The match is on the exact culture name. Any other culture, such as "en-US",
+					// gets the English name, as it gets the English texts.
 					switch(CultureInfo.CurrentUICulture.Name)
 					{
 						case "en":selectType="LeftTop";break;
 						case "zh-CN":selectType="左上";break;
 						case "zh-TW":selectType="左上";break;
-						default:break;
+						default:selectType="LeftTop";break;
 					}
 					// Select moves focus to the picked button, so the current choice is both
 					// focused and green.
@@ -473,7 +472,7 @@ namespace ReportManager40
 						case "en":selectType="LeftCenter";break;
 						case "zh-CN":selectType="左中";break;
 						case "zh-TW":selectType="左中";break;
-						default:break;
+						default:selectType="LeftCenter";break;
 					}
 					leftCenter.Select();
 					leftCenter.BackColor=Color.Green;
@@ -484,7 +483,7 @@ namespace ReportManager40
 						case "en":selectType="LeftBottom";break;
 						case "zh-CN":selectType="左下";break;
 						case "zh-TW":selectType="左下";break;
-						default:break;
+						default:selectType="LeftBottom";break;
 					}
 					leftBottom.Select();
 					leftBottom.BackColor=Color.Green;
@@ -495,7 +494,7 @@ namespace ReportManager40
 						case "en":selectType="CenterTop";break;
 						case "zh-CN":selectType="中上";break;
 						case "zh-TW":selectType="中上";break;
-						default:break;
+						default:selectType="CenterTop";break;
 					}
 					centerTop.Select();
 					centerTop.BackColor=Color.Green;
@@ -506,7 +505,7 @@ namespace ReportManager40
 						case "en":selectType="CenterCenter";break;
 						case "zh-CN":selectType="正中";break;
 						case "zh-TW":selectType="正中";break;
-						default:break;
+						default:selectType="CenterCenter";break;
 					}
 					centerCenter.Select();
 					centerCenter.BackColor=Color.Green;
@@ -517,7 +516,7 @@ namespace ReportManager40
 						case "en":selectType="CenterBottom";break;
 						case "zh-CN":selectType="中下";break;
 						case "zh-TW":selectType="中下";break;
-						default:break;
+						default:selectType="CenterBottom";break;
 					}
 					centerBottom.Select();
 					centerBottom.BackColor=Color.Green;
@@ -528,7 +527,7 @@ namespace ReportManager40
 						case "en":selectType="RightTop";break;
 						case "zh-CN":selectType="右上";break;
 						case "zh-TW":selectType="右上";break;
-						default:break;
+						default:selectType="RightTop";break;
 					}
 					rightTop.Select();
 					rightTop.BackColor=Color.Green;
@@ -539,7 +538,7 @@ namespace ReportManager40
 						case "en":selectType="RightCenter";break;
 						case "zh-CN":selectType="右中";break;
 						case "zh-TW":selectType="右中";break;
-						default:break;
+						default:selectType="RightCenter";break;
 					}
 					rightCenter.Select();
 					rightCenter.BackColor=Color.Green;
@@ -550,7 +549,7 @@ namespace ReportManager40
 						case "en":selectType="RightBottom";break;
 						case "zh-CN":selectType="右下";break;
 						case "zh-TW":selectType="右下";break;
-						default:break;
+						default:selectType="RightBottom";break;
 					}
 					rightBottom.Select();
 					rightBottom.BackColor=Color.Green;
@@ -561,7 +560,7 @@ namespace ReportManager40
 						case "en":selectType="TopLeft";break;
 						case "zh-CN":selectType="顶部居左";break;
 						case "zh-TW":selectType="頂部居左";break;
-						default:break;
+						default:selectType="TopLeft";break;
 					}
 					topLeft.Select();
 					topLeft.BackColor=Color.Green;
@@ -572,7 +571,7 @@ namespace ReportManager40
 						case "en":selectType="TopCenter";break;
 						case "zh-CN":selectType="顶部居中";break;
 						case "zh-TW":selectType="頂部居中";break;
-						default:break;
+						default:selectType="TopCenter";break;
 					}
 					topCenter.Select();
 					topCenter.BackColor=Color.Green;
@@ -583,7 +582,7 @@ namespace ReportManager40
 						case "en":selectType="TopRight";break;
 						case "zh-CN":selectType="顶部居右";break;
 						case "zh-TW":selectType="頂部居右";break;
-						default:break;
+						default:selectType="TopRight";break;
 					}
 					topRight.Select();
 					topRight.BackColor=Color.Green;
@@ -594,7 +593,7 @@ namespace ReportManager40
 						case "en":selectType="BottomLeft";break;
 						case "zh-CN":selectType="底部居左";break;
 						case "zh-TW":selectType="底部居左";break;
-						default:break;
+						default:selectType="BottomLeft";break;
 					}
 					bottomLeft.Select();
 					bottomLeft.BackColor=Color.Green;
@@ -605,7 +604,7 @@ namespace ReportManager40
 						case "en":selectType="BottomCenter";break;
 						case "zh-CN":selectType="底部居中";break;
 						case "zh-TW":selectType="底部居中";break;
-						default:break;
+						default:selectType="BottomCenter";break;
 					}
 					bottomCenter.Select();
 					bottomCenter.BackColor=Color.Green;
@@ -616,7 +615,7 @@ namespace ReportManager40
 						case "en":selectType="BottomRight";break;
 						case "zh-CN":selectType="底部居右";break;
 						case "zh-TW":selectType="底部居右";break;
-						default:break;
+						default:selectType="BottomRight";break;
 					}
 					bottomRight.Select();
 					bottomRight.BackColor=Color.Green;break;

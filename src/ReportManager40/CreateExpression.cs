@@ -256,7 +256,7 @@ namespace ReportManager40
                     dateExp = "=Day" + expstr + " & \".\" & Month" + expstr + "& \".\" & Right(Year" + expstr + ",2)";
                     break;
                 case (int)ConfigHelper.EnumDateFormat.fiveteen:
-                    dateExp = "=Right(Year" + expstr + ",2) & \"-\" & Month" + expstr + " & \"-\" & Day" + expstr;
+                    dateExp = "=Right(Year" + expstr + ",2) & \"/\" & Month" + expstr + " & \"/\" & Day" + expstr;
                     break;
                 case (int)ConfigHelper.EnumDateFormat.sixteen:
                     dateExp = "=Month" + expstr + " & \"/\" & Day" + expstr + "& \"/\" & Right(Year" + expstr + ",2)";

@@ -300,7 +300,7 @@ namespace ReportManager40
         {
             if (m_isChild)
             {
-                return CanResetValue(m_Property.ComponentType);
+                return basePropertyDescriptor.CanResetValue(m_Property.ComponentType);
             }
             else
             {
@@ -323,7 +323,7 @@ namespace ReportManager40
         {
             if (m_isChild)
             {
-                return GetValue(m_Property.ComponentType);
+                return basePropertyDescriptor.GetValue(m_Property.ComponentType);
             }
             else
             {
@@ -341,11 +341,12 @@ namespace ReportManager40
         {
             if (m_isChild)
             {
-                ResetValue(m_Property.ComponentType);
+                basePropertyDescriptor.ResetValue(m_Property.ComponentType);
             }
             else
             {
-                SetValue(m_Property.ComponentType, m_Property.Value);
+                // The spec's default value is restored; a spec without one keeps its value.
+                SetValue(m_Property.ComponentType, m_Property.Def != null ? m_Property.Def.Value : m_Property.Value);
             }
         }
 
@@ -359,7 +360,7 @@ namespace ReportManager40
         {
             if (m_isChild)
             {
-                SetValue(m_Property.ComponentType, value);
+                basePropertyDescriptor.SetValue(m_Property.ComponentType, value);
             }
             else
             {
@@ -378,7 +379,7 @@ namespace ReportManager40
         public override bool ShouldSerializeValue(object component)
         {
             if (m_isChild)
-                return ShouldSerializeValue(m_Property.ComponentType);
+                return basePropertyDescriptor.ShouldSerializeValue(m_Property.ComponentType);
             else
             {
                 object o = GetValue(component);
@@ -389,7 +390,8 @@ namespace ReportManager40
                 }
                 if (m_Property.Value == null && o == null)
                     return false;
-                return !(o.Equals(m_Property.Value));
+                // A value differs from the spec's default value, or from none when no default is set.
+                return !(o.Equals(m_Property.Def != null ? m_Property.Def.Value : null));
             }
         }
 
@@ -623,6 +625,7 @@ namespace ReportManager40
                 // The dialog result is not checked, and the same value object is returned whatever
                 // the user chose.
                 ef.ShowDialog();
+                ef.Dispose();
             }
 
             return value;
@@ -679,6 +682,7 @@ namespace ReportManager40
                 {
                     value = ps.GetData();
                 }
+                ps.Dispose();
             }
             return value;
         }
@@ -784,6 +788,7 @@ namespace ReportManager40
                         PmReportManager.SendMessage(((System.Windows.Forms.Control)(textAttr._parent)).Handle, 10001, 0, 0);
                     }
                 }
+                ctrl.Dispose();
             }
 
             return value;
@@ -859,6 +864,7 @@ namespace ReportManager40
                         break;
                 }
                 ctrl.ShowDialog();
+                ctrl.Dispose();
             }
             return value;
         }

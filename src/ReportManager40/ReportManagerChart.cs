@@ -538,8 +538,7 @@ namespace ReportManager40
             return "";
         }
         /// <summary>
-        /// Relabels the rows and the line-style list for the current culture. The gradient list is
-        /// not refreshed here.
+        /// Relabels the rows and the line-style and gradient lists for the current culture.
         /// </summary>
         public void ChangeLanguage()
         {
@@ -569,6 +568,7 @@ namespace ReportManager40
                     ChangeLanguage(i, Category, _Resource.GetString(_ProArray[i].name, _cultureInfo), _Resource.GetString(_ProArray[i].Description, _cultureInfo));
                 }
                 lineType.ChangeItems();
+                gradientType.ChangeItems();
             }
             catch (Exception ex)
             {
@@ -653,8 +653,8 @@ namespace ReportManager40
             }
         }
         /// <summary>
-        /// Reads grid values into a new ChartArea. Unset style and gradient rows fall back to 2 and
-        /// 7, and unset colours to black.
+        /// Reads grid values into a new ChartArea. Unset style, width and gradient rows fall back to
+        /// 2, 1 and 7, and unset colours to black.
         /// </summary>
         public ChartArea GetData()
         {
@@ -670,8 +670,9 @@ namespace ReportManager40
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_BW", _cultureInfo));
                 if (index != -1)
                 {
-                    // The width is stored as text in the grid and parsed back to a float here.
-                    string Value_temp = ((this[index].Value == null) ? "" : Convert.ToString(this[index].Value));
+                    // The width is stored as text in the grid and parsed back to a float here. An
+                    // unset width falls back to 1.
+                    string Value_temp = ((this[index].Value == null) ? "1" : Convert.ToString(this[index].Value));
                     value.borderWidth = float.Parse(Value_temp);
                 }
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_BC", _cultureInfo));

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using System.Xml;
 using Microsoft.Reporting.WinForms;
 using ReportHost;
@@ -77,6 +79,71 @@ namespace ReportManager40.Tests
             Assert.Equal("Trend 2010", manager.GetNameAt(0));
         }
 
+        // A row of the chart section's part (e.g. "XDataSet"), expanded as a user does.
+        static GridItem ChartRow(PropertyGrid grid, string part, string label)
+        {
+            GridItem row = HostWindow.Row(grid, "Chart", part);
+            row.Expanded = true;
+            return row.GridItems.Cast<GridItem>().First(g => g.Label == label);
+        }
+
+        // Stands in for the grid's drop-down, which Mono does not open for the designer inside the
+        // host's panel: the editor's control is shown, and pick clicks in it as a user does.
+        class DropDown : IWindowsFormsEditorService
+        {
+            readonly Action<Control> pick;
+            public DropDown(Action<Control> pick) { this.pick = pick; }
+            public void DropDownControl(Control control)
+            {
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(control);
+                    form.Show();
+                    pick(control);
+                    form.Controls.Remove(control);
+                }
+            }
+            public void CloseDropDown() { }
+            public DialogResult ShowDialog(Form dialog) { return dialog.ShowDialog(); }
+        }
+
+        [Fact]
+        public void ChartRows_KeepWhatTheUserPicks()
+        {
+            Form designer = Open(1);
+            PropertyGrid grid = HostWindow.Grid(designer);
+            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                // A regional English culture, as a host that sets none of its three languages has.
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+                GridItem location = ChartRow(grid, "Legend", "Location");
+                // The legend position drop-down; its first button is the left-top position.
+                location.GetType().GetMethod("EditValue").Invoke(location, new object[] { new DropDown(c => ((Button)c.Controls[0]).PerformClick()) });
+                Assert.Equal("LeftTop", ChartRow(grid, "Legend", "Location").Value);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
+            }
+
+            // The Y values editor: each value's line style, marker and label rows open into their own rows.
+            Assert.True(HostWindow.Edit(ChartRow(grid, "XDataSet", "Data Item"), "Temp"));
+            string[] parts = null;
+            HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Chart", "YDataSet"), "FmEditColumns", delegate(Form dialog)
+            {
+                PropertyGrid values = HostWindow.Descendants(dialog).OfType<PropertyGrid>().First();
+                parts = new[] { "Line Style", "Point Marker", "Point Value" }.Select(p => HostWindow.Row(values, "Value", p))
+                    .Where(row => row.Expandable && row.GridItems.Count > 0).Select(row => row.Label).ToArray();
+                ((Button)dialog.CancelButton).PerformClick();
+            });
+            Assert.Equal(new[] { "Line Style", "Point Marker", "Point Value" }, parts);
+
+            // New columns from the host: the rebuilt report has no X item, and the row shows none.
+            Assert.Equal(0, manager.ModifyColumnsAttr(2, 1, 5, "Source 5", NativeBlocks.Columns(new Column("Flow"), new Column("Level"))));
+            Assert.Null(ChartRow(grid, "XDataSet", "Data Item").Value);
+        }
+
         [Fact]
         public void CaptionEditor_InsertsAPlaceholderThatThePreviewShowsAsADate()
         {
@@ -93,6 +160,33 @@ namespace ReportManager40.Tests
             Assert.Equal("[Date]", HostWindow.Row(grid, "Tail", "Caption").Value);
             Assert.Contains(HostWindow.PreviewTexts(HostWindow.Viewer(designer)), t => t.Contains("Year(Globals!ExecutionTime)"));
             Assert.Contains(PmReportManager.UM_NEED_SAVE, window.Received);
+        }
+
+        [Fact]
+        public void CaptionEditor_OfAnExtraText_OpensAgainAfterOK()
+        {
+            Form designer = Open(1);
+            PropertyGrid grid = HostWindow.Grid(designer);
+            int opened = 0;
+
+            HostWindow.EditWithDialog(grid, HostWindow.Row(grid, "Title", "More Texts"), "FmEditExtraTexts", delegate(Form dialog)
+            {
+                HostWindow.Descendants(dialog).OfType<Button>().First(b => b.Name == "_btnAdd").PerformClick();
+                PropertyGrid texts = HostWindow.Descendants(dialog).OfType<PropertyGrid>().First();
+                for (int i = 0; i < 2; i++)
+                {
+                    HostWindow.EditWithDialog(texts, HostWindow.Row(texts, null, "Caption"), "FmTextCaption", delegate(Form caption)
+                    {
+                        opened++;
+                        HostWindow.Descendants(caption).OfType<Button>().First(b => b.Text == "[Date]").PerformClick();
+                        ((Button)caption.AcceptButton).PerformClick();
+                    });
+                }
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+
+            Assert.Equal(2, opened);
+            Assert.Contains(HostWindow.PreviewTexts(HostWindow.Viewer(designer)), t => t.Contains("Year(Globals!ExecutionTime)"));
         }
 
         [Fact]
