@@ -71,7 +71,7 @@ namespace ReportManager40
    
 
             new RptProp{name = "IDS_CHT_AXIS_TICK_MAJOR", Description = "IDS_CHT_AXIS_TICK_MAJOR_DSC", dataType = typeof(int), visible = true },
-            new RptProp{name = "IDS_CHT_AXIS_TICK_MINOR", Description = "IDS_CHT_AXIS_TICK_MAJOR_DSC", dataType = typeof(int), visible = true },
+            new RptProp{name = "IDS_CHT_AXIS_TICK_MINOR", Description = "IDS_CHT_AXIS_TICK_MINOR_DSC", dataType = typeof(int), visible = true },
 
              new RptProp{name = "IDS_CHT_AXIS_MARK_MAX", Description = "IDS_CHT_AXIS_MARK_MAX_DSC", dataType = typeof(int), visible = true },
             new RptProp{name = "IDS_CHT_AXIS_MARK_MIN", Description = "IDS_CHT_AXIS_MARK_MIN_DSC", dataType = typeof(int), visible = true },
