@@ -4,8 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 using System.Drawing.Design;
-using ReportManager40.PubReserveTab.Variant;
-using ReportManager40.PubReserveTab.RefLine;
 
 namespace ReportManager40 
 {
