@@ -423,25 +423,25 @@ namespace ReportManager40
             // page count in WParam and 0x2714 the current page. 0x2716 ends the busy state.
             switch (m.Msg)
             {
-                case (int)0x2712:
+                case PmReportManager.UM_RPT_NODE_CLICK:
                     ShowReportViewers();
                     break;
-                case (int)0x2713:
+                case PmReportManager.UM_TOTAL_PAGE:
                     ReportTotalPage = m.WParam.ToInt32();
                     ResertToolBar();
                     break;
-                case (int)0x2714:
+                case PmReportManager.UM_CURRENT_PAGE:
                     // Setting Text raises TextChanged, which validates the number and moves the
                     // viewer to that page.
                     toolStripTextBox_current.Text = m.WParam.ToString();
                     break;
-                case (int)0x2716:
+                case PmReportManager.UM_RPT_READY:
                     // activeViewer must be set when this message arrives. In print layout the busy
                     // state is ended by RunWorkerCompleted instead.
                     if (!activeViewer.printDisplayMode)
                     {
                         SetCtrlEnable();
-                        PmReportManager.SendMessage(mainFormHandle, 5026, 0, 0);
+                        PmReportManager.SendMessage(mainFormHandle, PmReportManager.UM_RPT_SHOWED, 0, 0);
                     }
                     break;
                 default:
@@ -789,7 +789,7 @@ namespace ReportManager40
                     Marshal.StructureToPtr(rrm, hwnd, true); //复制到内存
                     // The block is freed as soon as this call returns. The host must read rptId,
                     // dataSource and dataSourceId during the call and keep no pointer to them.
-                    PmReportManager.SendMessage(this.mainFormHandle, 10005, (long)hwnd, 0);//通知程序刷新数据
+                    PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_REFRESH_DATA, (long)hwnd, 0);//通知程序刷新数据
                     Marshal.FreeHGlobal(hwnd); //释放空间
                 }
             }
@@ -1573,7 +1573,7 @@ namespace ReportManager40
             // while printDisplayMode is set.
             toolStripLabel_surch.Enabled = false;
             toolStripLabel_next.Enabled = false;
-            PmReportManager.SendMessage(this.mainFormHandle, 5026, 0, 0);
+            PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_RPT_SHOWED, 0, 0);
         }
 
         // This background thread is busy
