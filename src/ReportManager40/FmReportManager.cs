@@ -563,22 +563,22 @@ namespace ReportManager40
                     string[] addRptList = new string[PEReportManager._reportList.m_list.Count];
                     for (int i = 0; i < PEReportManager._reportList.m_list.Count; i++)
                     {
-                        Report value = PEReportManager._reportList.m_list[i];
-                        string index = "";
+                        Report report = PEReportManager._reportList.m_list[i];
+                        string tabText = "";
                         // The tab text "name (#id)" is the key of reportNameList and is matched
                         // again in _dockPanelDocument_ActiveDocumentChanged and ShowReportViewers.
                         // It must stay identical in all three places. For name "Sales" and rptId 3
                         // it is "Sales (#3)".
-                        index = value.Attr.inputAttr.name + " (#" + value.Attr.inputAttr.rptId.ToString() + ")";
+                        tabText = report.Attr.inputAttr.name + " (#" + report.Attr.inputAttr.rptId.ToString() + ")";
                         FmReportViewer FmViewer = new FmReportViewer();
-                        FmViewer.TabText = index;
+                        FmViewer.TabText = tabText;
                         // A second report with the same name and id throws ArgumentException here.
                         // The catch below shows it, and the rest of the list and the tree are
                         // skipped.
-                        reportNameList.Add(index, value.Attr.inputAttr.rptId);
-                        reportViewers.Add(value, FmViewer);
+                        reportNameList.Add(tabText, report.Attr.inputAttr.rptId);
+                        reportViewers.Add(report, FmViewer);
 
-                        addRptList[i] = index;
+                        addRptList[i] = tabText;
                     }
                     reportTree.AddItems(addRptList);
                     reportTree.Show(this._dockPanelDocument, DockState.DockLeft);
@@ -622,17 +622,17 @@ namespace ReportManager40
             // returned.
             for (int j = 0; j < PEReportManager._reportList.m_list.Count; j++)
             {
-                Report value = PEReportManager._reportList.m_list[j];
-                if (rptID.Equals(value.Attr.inputAttr.rptId))
+                Report report = PEReportManager._reportList.m_list[j];
+                if (rptID.Equals(report.Attr.inputAttr.rptId))
                 {
                     activeViewer.parentHandle = this.Handle;
-                    SendRefreshMessage(value.Attr.inputAttr);
+                    SendRefreshMessage(report.Attr.inputAttr);
                     // The table is named from Report.GetDataSetName for the data source, in its
                     // "en" form, before rendering.
-                    currentData.TableName = Report.GetDataSetName(value.Attr.inputAttr.dataSource, "en");
-                    this._labelTitleBar.Text = value.Attr.inputAttr.name + " (#" + value.Attr.inputAttr.rptId.ToString() + ")";
+                    currentData.TableName = Report.GetDataSetName(report.Attr.inputAttr.dataSource, "en");
+                    this._labelTitleBar.Text = report.Attr.inputAttr.name + " (#" + report.Attr.inputAttr.rptId.ToString() + ")";
                     this.Text = this._labelTitleBar.Text;
-                    currentRptValue = value;
+                    currentRptValue = report;
                     SetCtrlDisEnable();
                     RefreshRptThread();
                     return true;
@@ -773,7 +773,7 @@ namespace ReportManager40
         /// render right after this returns, so any data the host supplies in answer must arrive
         /// before then.
         /// </summary>
-        private void SendRefreshMessage(ReportInputAttr value)
+        private void SendRefreshMessage(ReportInputAttr inputAttr)
         {
             try
             {
@@ -782,15 +782,15 @@ namespace ReportManager40
                 if (this.mainFormHandle != IntPtr.Zero)
                 {
                     ReportRefreshMessage rrm = new ReportRefreshMessage();
-                    rrm.rptId = value.rptId;
-                    rrm.dataSource = value.dataSource;
-                    rrm.dataSourceId = value.dataSourceId;
-                    IntPtr hwnd = Marshal.AllocHGlobal(Marshal.SizeOf(rrm));
-                    Marshal.StructureToPtr(rrm, hwnd, true); //复制到内存
+                    rrm.rptId = inputAttr.rptId;
+                    rrm.dataSource = inputAttr.dataSource;
+                    rrm.dataSourceId = inputAttr.dataSourceId;
+                    IntPtr refreshMessagePtr = Marshal.AllocHGlobal(Marshal.SizeOf(rrm));
+                    Marshal.StructureToPtr(rrm, refreshMessagePtr, true); //复制到内存
                     // The block is freed as soon as this call returns. The host must read rptId,
                     // dataSource and dataSourceId during the call and keep no pointer to them.
-                    PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_REFRESH_DATA, (long)hwnd, 0);//通知程序刷新数据
-                    Marshal.FreeHGlobal(hwnd); //释放空间
+                    PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_REFRESH_DATA, (long)refreshMessagePtr, 0);//通知程序刷新数据
+                    Marshal.FreeHGlobal(refreshMessagePtr); //释放空间
                 }
             }
             catch (Exception exc)
@@ -828,19 +828,19 @@ namespace ReportManager40
                         // An active tab whose text is not a key of reportNameList throws here, and
                         // the catch reports it.
                         byte rptId = reportNameList[retFrm.DockHandler.TabText];
-                        foreach (Report value in reportViewers.Keys)
+                        foreach (Report report in reportViewers.Keys)
                         {
                             // A closed tab's viewer is skipped; the activated one may come later.
-                            if (reportViewers[value].IsDisposed)
+                            if (reportViewers[report].IsDisposed)
                             {
                                 continue;
                             }
-                            if (value.Attr.inputAttr.rptId == rptId)
+                            if (report.Attr.inputAttr.rptId == rptId)
                             {
-                                this.activeViewer = reportViewers[value];
+                                this.activeViewer = reportViewers[report];
                                 this.activeViewer.parentHandle = this.Handle;
                                 // A refresh then asks for and renders this tab's report.
-                                currentRptValue = value;
+                                currentRptValue = report;
                                 currentData = reportDataTables[rptId];
                                 // In print layout the count from the PDF render is shown, not the
                                 // normal-layout GetTotalPages.
@@ -880,25 +880,25 @@ namespace ReportManager40
                     // never shown from the tree.
                     if (ActiveReportID > 0)
                     {
-                        foreach (Report value in reportViewers.Keys)
+                        foreach (Report report in reportViewers.Keys)
                         {
-                            if (value.Attr.inputAttr.rptId == ActiveReportID)
+                            if (report.Attr.inputAttr.rptId == ActiveReportID)
                             {
                                 // Choosing the report that is already shown does nothing.
-                                if (reportViewers[value].Equals(activeViewer) && !activeViewer.IsDisposed)
+                                if (reportViewers[report].Equals(activeViewer) && !activeViewer.IsDisposed)
                                 {
                                     return;
                                 }
                                 //2011-08-24 Add 解决报表定义中没有数据则不会创建任何Viewer导致的系统错误
-                                if (reportViewers[value].IsDisposed)
+                                if (reportViewers[report].IsDisposed)
                                 {
-                                    reportViewers[value] = new FmReportViewer();
-                                    reportViewers[value].TabText = reportTree.CurrentNodeName;
+                                    reportViewers[report] = new FmReportViewer();
+                                    reportViewers[report].TabText = reportTree.CurrentNodeName;
 
-                                    this.activeViewer = reportViewers[value];
+                                    this.activeViewer = reportViewers[report];
                                     this.activeViewer.parentHandle = this.Handle;
-                                    SendRefreshMessage(value.Attr.inputAttr);
-                                    currentData.TableName = Report.GetDataSetName(value.Attr.inputAttr.dataSource, "en");
+                                    SendRefreshMessage(report.Attr.inputAttr);
+                                    currentData.TableName = Report.GetDataSetName(report.Attr.inputAttr.dataSource, "en");
                                     reportDataTables[ActiveReportID] = currentData;
                                     // refreshOwner makes _dockPanelDocument_ActiveDocumentChanged
                                     // return at once while Show makes this viewer the active
@@ -906,19 +906,19 @@ namespace ReportManager40
                                     // of a report that has not been rendered yet.
                                     this.refreshOwner = true;
                                     this.activeViewer.Show(this._dockPanelDocument);
-                                    currentRptValue = value;
+                                    currentRptValue = report;
                                     this.refreshOwner = false;
                                     SetCtrlDisEnable();
                                     RefreshRptThread();
                                     break;
                                 }
                                
-                                this.activeViewer = reportViewers[value];
+                                this.activeViewer = reportViewers[report];
                                 this.activeViewer.parentHandle = this.Handle;
                                 //2011-04-07 modify 解决RMControl添加到DockPanel中六处错误提示的问题
                                 if (this.activeViewer.IsHandleCreated)
                                 {
-                                    currentRptValue = value;
+                                    currentRptValue = report;
                                     currentData = reportDataTables[ActiveReportID];
                                     this.activeViewer.Activate();
                                     ReportTotalPage = this.activeViewer.RptViewer.LocalReport.GetTotalPages();
@@ -928,13 +928,13 @@ namespace ReportManager40
 
                                 // First display of this viewer: request the data, dock the viewer,
                                 // then render.
-                                SendRefreshMessage(value.Attr.inputAttr);
-                                currentData.TableName = Report.GetDataSetName(value.Attr.inputAttr.dataSource, "en");
+                                SendRefreshMessage(report.Attr.inputAttr);
+                                currentData.TableName = Report.GetDataSetName(report.Attr.inputAttr.dataSource, "en");
                                 reportDataTables[ActiveReportID] = currentData;
                                 // Same guard as in the disposed-viewer branch above.
                                 this.refreshOwner = true;
                                 this.activeViewer.Show(this._dockPanelDocument);
-                                currentRptValue = value;
+                                currentRptValue = report;
                                 
                                 this.refreshOwner = false;
                                 SetCtrlDisEnable();
@@ -1417,22 +1417,22 @@ namespace ReportManager40
                     }
                 }
 
-                int TryToFPage = Convert.ToInt32(currentNum);
+                int pageNumber = Convert.ToInt32(currentNum);
                 // Accepts 1 to ReportTotalPage. Resetting Text re-enters this handler with the
                 // current page, which passes. A valid page is also kept in currentPage, which
                 // ResertToolBar restores after a refresh.
-                if (TryToFPage > 0 && TryToFPage < ReportTotalPage + 1)
+                if (pageNumber > 0 && pageNumber < ReportTotalPage + 1)
                 {
-                    this.activeViewer.RptViewer.CurrentPage = TryToFPage;
-                    this.activeViewer.currentPage = TryToFPage;
-                    if (TryToFPage == 1)
+                    this.activeViewer.RptViewer.CurrentPage = pageNumber;
+                    this.activeViewer.currentPage = pageNumber;
+                    if (pageNumber == 1)
                     {
                         toolStripButton_next.Enabled = true;
                         toolStripButton_last.Enabled = true;
                         toolStripButton_first.Enabled = false;
                         toolStripButton_prev.Enabled = false;
                     }
-                    else if (TryToFPage == ReportTotalPage)
+                    else if (pageNumber == ReportTotalPage)
                     {
                         toolStripButton_next.Enabled = false;
                         toolStripButton_last.Enabled = false;
@@ -1662,15 +1662,15 @@ namespace ReportManager40
             {
                 // In multi-report mode the Report whose viewer is active is edited. With no viewer
                 // map, currentRptValue is edited instead. Cancel or a null result changes nothing.
-                foreach (Report value in reportViewers.Keys)
+                foreach (Report report in reportViewers.Keys)
                 {
-                    if (reportViewers[value].Equals(activeViewer))
+                    if (reportViewers[report].Equals(activeViewer))
                     {
-                        fmps.SetData(value.PageSetup);
+                        fmps.SetData(report.PageSetup);
                         if (fmps.ShowDialog() == DialogResult.OK && fmps.GetData() != null)
                         {
-                            value.PageSetup = fmps.GetData();
-                            currentRptValue = value;
+                            report.PageSetup = fmps.GetData();
+                            currentRptValue = report;
                             // Positions are recomputed for the new page size before re-rendering.
                             CalculateLocation(currentRptValue);
                             RefreshRptThread();
