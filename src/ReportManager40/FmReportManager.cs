@@ -1604,8 +1604,7 @@ namespace ReportManager40
                 // The bytes become a string only so the regex can scan the PDF keywords. The
                 // decoded text is not used for anything else.
                 string filestr = Encoding.Default.GetString(fileContents);
-                MatchCollection m = r.Matches(filestr);
-                e.Result = m.Count;
+                e.Result = r.Matches(filestr).Count;
             }
             catch (Exception exc)
             {
