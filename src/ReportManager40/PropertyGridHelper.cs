@@ -778,14 +778,14 @@ namespace ReportManager40
                     if (context.Instance is ReportAttr)
                     {
                         ReportAttr form = (ReportAttr)context.Instance;
-                        PmReportManager.SendMessage(form._parentHandle, 10001, 0, 0);
+                        PmReportManager.SendMessage(form._parentHandle, PmReportManager.UM_GET_DATA, 0, 0);
                     }
                     else
                     {
                         TextAttr textAttr = (TextAttr)context.Instance;
                         // Reading Control.Handle creates the window handle if the control does not
                         // have one yet.
-                        PmReportManager.SendMessage(((System.Windows.Forms.Control)(textAttr._parent)).Handle, 10001, 0, 0);
+                        PmReportManager.SendMessage(((System.Windows.Forms.Control)(textAttr._parent)).Handle, PmReportManager.UM_GET_DATA, 0, 0);
                     }
                 }
                 ctrl.Dispose();
