@@ -785,7 +785,7 @@ namespace ReportManager40
                         TextAttr textAttr = (TextAttr)context.Instance;
                         // Reading Control.Handle creates the window handle if the control does not
                         // have one yet.
-                        PmReportManager.SendMessage(((System.Windows.Forms.Control)(textAttr._parent)).Handle, PmReportManager.UM_GET_DATA, 0, 0);
+                        PmReportManager.SendMessage(textAttr._parent.Handle, PmReportManager.UM_GET_DATA, 0, 0);
                     }
                 }
                 ctrl.Dispose();
