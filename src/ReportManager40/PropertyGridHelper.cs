@@ -382,16 +382,16 @@ namespace ReportManager40
                 return basePropertyDescriptor.ShouldSerializeValue(m_Property.ComponentType);
             else
             {
-                object o = GetValue(component);
+                object currentValue = GetValue(component);
 
-                if (o == null)
+                if (currentValue == null)
                 {
                     return false;
                 }
-                if (m_Property.Value == null && o == null)
+                if (m_Property.Value == null && currentValue == null)
                     return false;
                 // A value differs from the spec's default value, or from none when no default is set.
-                return !(o.Equals(m_Property.Def != null ? m_Property.Def.Value : null));
+                return !(currentValue.Equals(m_Property.Def != null ? m_Property.Def.Value : null));
             }
         }
 
@@ -948,10 +948,10 @@ namespace ReportManager40
         /// <returns>object</returns>
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string sTemp = "";
+            string rangeMessage = "";
             // The message states the inclusive range. For example, with Min 0 and Max 255 it reads
             // "The scope of the value is:(0-255)".
-            sTemp = "The scope of the value is:(" + Min.ToString() + "-" + Max.ToString() + ")";
+            rangeMessage = "The scope of the value is:(" + Min.ToString() + "-" + Max.ToString() + ")";
 
             try
             {
@@ -962,7 +962,7 @@ namespace ReportManager40
                     int iValue = Convert.ToInt32(value);
                     if (iValue > Max || iValue < Min)
                     {
-                        throw new System.ArgumentException(sTemp);
+                        throw new System.ArgumentException(rangeMessage);
                     }
                     return value;
                 }
@@ -970,7 +970,7 @@ namespace ReportManager40
             }
             catch
             {
-                throw new System.ArgumentException(sTemp);
+                throw new System.ArgumentException(rangeMessage);
             }
         }
 
@@ -1001,8 +1001,8 @@ namespace ReportManager40
         /// <returns>object</returns>
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {
-            string sTemp = "";
-            sTemp = "The scope of the value is:(" + Min.ToString() + "-" + Max.ToString() + ")";
+            string rangeMessage = "";
+            rangeMessage = "The scope of the value is:(" + Min.ToString() + "-" + Max.ToString() + ")";
             try
             {
                 if (value is string)
@@ -1012,18 +1012,18 @@ namespace ReportManager40
                     int iValue = Convert.ToInt32((string)value);
                     if (iValue > Max || iValue < Min)
                     {
-                        throw new System.ArgumentException(sTemp);
+                        throw new System.ArgumentException(rangeMessage);
                     }
                     // The result is a normalized string, not an int. For example " 007" becomes
                     // "7".
                     return iValue.ToString();
                 }
                 // Null and non-string input are refused with the range message.
-                throw new System.ArgumentException(sTemp);
+                throw new System.ArgumentException(rangeMessage);
             }
             catch
             {
-                throw new System.ArgumentException(sTemp);
+                throw new System.ArgumentException(rangeMessage);
             }
         }
     }
@@ -1076,8 +1076,8 @@ namespace ReportManager40
         /// <returns>object</returns>
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            string sTemp = "";
-            sTemp = "The scope of the value is:(" + Min.ToString() + "-" + Max.ToString() + ")";
+            string rangeMessage = "";
+            rangeMessage = "The scope of the value is:(" + Min.ToString() + "-" + Max.ToString() + ")";
 
             try
             {
@@ -1088,7 +1088,7 @@ namespace ReportManager40
                     float fPoint = float.Parse((string)value);
                     if (fPoint > Max || fPoint < Min)
                     {
-                        throw new System.ArgumentException(sTemp);
+                        throw new System.ArgumentException(rangeMessage);
                     }
                     return value;
                 }
@@ -1096,7 +1096,7 @@ namespace ReportManager40
             }
             catch
             {
-                throw new System.ArgumentException(sTemp);
+                throw new System.ArgumentException(rangeMessage);
             }
         }
 
@@ -1128,8 +1128,8 @@ namespace ReportManager40
         /// <returns>object</returns>
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {
-            string sTemp = "";
-            sTemp = "The scope of the value is:(" + Min.ToString() + "-" + Max.ToString() + ")";
+            string rangeMessage = "";
+            rangeMessage = "The scope of the value is:(" + Min.ToString() + "-" + Max.ToString() + ")";
             try
             {
                 if (value is string)
@@ -1138,17 +1138,17 @@ namespace ReportManager40
                     float fPoint = float.Parse((string)value);
                     if (fPoint > Max || fPoint < Min)
                     {
-                        throw new System.ArgumentException(sTemp);
+                        throw new System.ArgumentException(rangeMessage);
                     }
                     // Returned as a string rebuilt by float.ToString. For example "2.50" becomes
                     // "2.5".
                     return fPoint.ToString();
                 }
-                throw new System.ArgumentException(sTemp);
+                throw new System.ArgumentException(rangeMessage);
             }
             catch
             {
-                throw new System.ArgumentException(sTemp);
+                throw new System.ArgumentException(rangeMessage);
             }
         }
     }
