@@ -382,8 +382,7 @@ namespace ReportManager40
                 props[ i ] = new CPropertyDescriptor(ref ps, attrs, false);
             }
    
-            PropertyDescriptorCollection coll = new PropertyDescriptorCollection(props);
-            return coll;
+            return new PropertyDescriptorCollection(props);
         }
         /// <summary>
         /// Colours that are not known colours are shown as plain RGB colours, as in ReportAttr.
