@@ -268,27 +268,27 @@ namespace ReportManager40
 		{
 			Size size=new Size(20,20);
 			// Width is read once, at load time. Later size changes do not move the buttons.
-			int width=Width/2;
+			int halfWidth=Width/2;
 			
-			leftTop.Location=new Point(width-34,2);
+			leftTop.Location=new Point(halfWidth-34,2);
 			leftTop.Size=size;
-			leftCenter.Location=new Point(width-34,24);
+			leftCenter.Location=new Point(halfWidth-34,24);
 			leftCenter.Size=size;
-			leftBottom.Location=new Point(width-34,46);
+			leftBottom.Location=new Point(halfWidth-34,46);
 			leftBottom.Size=size;
 			
-			centerTop.Location=new Point(width-10,2);
+			centerTop.Location=new Point(halfWidth-10,2);
 			centerTop.Size=size;
-			centerCenter.Location=new Point(width-10,24);
+			centerCenter.Location=new Point(halfWidth-10,24);
 			centerCenter.Size=size;
-			centerBottom.Location=new Point(width-10,46);
+			centerBottom.Location=new Point(halfWidth-10,46);
 			centerBottom.Size=size;
 			
-			rightTop.Location=new Point(width+14,2);
+			rightTop.Location=new Point(halfWidth+14,2);
 			rightTop.Size=size;
-			rightCenter.Location=new Point(width+14,24);
+			rightCenter.Location=new Point(halfWidth+14,24);
 			rightCenter.Size=size;
-			rightBottom.Location=new Point(width+14,46);
+			rightBottom.Location=new Point(halfWidth+14,46);
 			rightBottom.Size=size;
 		}
 		
@@ -300,34 +300,34 @@ namespace ReportManager40
 		private void SetLegendLocationSize()
 		{
 			Size size=new Size(20,20);
-			int width=Width/2;
+			int halfWidth=Width/2;
 			
-			leftTop.Location=new Point(width-56,24);
+			leftTop.Location=new Point(halfWidth-56,24);
 			leftTop.Size=size;
-			leftCenter.Location=new Point(width-56,46);
+			leftCenter.Location=new Point(halfWidth-56,46);
 			leftCenter.Size=size;
-			leftBottom.Location=new Point(width-56,68);
+			leftBottom.Location=new Point(halfWidth-56,68);
 			leftBottom.Size=size;
 			
-			topLeft.Location=new Point(width-32,2);
+			topLeft.Location=new Point(halfWidth-32,2);
 			topLeft.Size=size;
-			topCenter.Location=new Point(width-10,2);
+			topCenter.Location=new Point(halfWidth-10,2);
 			topCenter.Size=size;
-			topRight.Location=new Point(width+12,2);
+			topRight.Location=new Point(halfWidth+12,2);
 			topRight.Size=size;
 			
-			rightTop.Location=new Point(width+34,24);
+			rightTop.Location=new Point(halfWidth+34,24);
 			rightTop.Size=size;
-			rightCenter.Location=new Point(width+34,46);
+			rightCenter.Location=new Point(halfWidth+34,46);
 			rightCenter.Size=size;
-			rightBottom.Location=new Point(width+34,68);
+			rightBottom.Location=new Point(halfWidth+34,68);
 			rightBottom.Size=size;
 			
-			bottomLeft.Location=new Point(width-32,90);
+			bottomLeft.Location=new Point(halfWidth-32,90);
 			bottomLeft.Size=size;
-			bottomCenter.Location=new Point(width-10,90);
+			bottomCenter.Location=new Point(halfWidth-10,90);
 			bottomCenter.Size=size;
-			bottomRight.Location=new Point(width+12,90);
+			bottomRight.Location=new Point(halfWidth+12,90);
 			bottomRight.Size=size;
 		}
 		
