@@ -26,11 +26,11 @@ namespace ReportManager40
                 return "";
             try
             {
-                string tmpStr = "Column";
+                string columnPrefix = "Column";
                 // The name must be "Column" followed by a number, for example "Column12" gives id
                 // 12. A shorter or non-numeric name makes Substring or Convert throw, and the
                 // catch below shows the message and returns "".
-                int columnId = Convert.ToInt32(columnName.Substring(tmpStr.Length, (columnName.Length - tmpStr.Length)));
+                int columnId = Convert.ToInt32(columnName.Substring(columnPrefix.Length, (columnName.Length - columnPrefix.Length)));
                 if (columnId < 0)
                 {
                     MessageBox.Show("GetColumnExpression Error:ID<0");
@@ -357,23 +357,23 @@ namespace ReportManager40
             {
                 string nameOrexpression = "Fields!" + column.name + ".Value";
                 string middleExpression = "";
-                string middleExpression2 = "";
-                string middleExpression3 = "";
-                string middleExpression4 = "";
+                string scaledExpression = "";
+                string upperClampedExpression = "";
+                string lowerClampedExpression = "";
                 string numStr = "";
                 //calc scaling;
                 if (column.scaling == (byte)ConfigHelper.EnumTranslation.yes)
                 {
-                    middleExpression2 = nameOrexpression + "*" + column.gain.ToString() + "+" + column.offset.ToString();
+                    scaledExpression = nameOrexpression + "*" + column.gain.ToString() + "+" + column.offset.ToString();
                     // Adding 0.5 to non-negative values and subtracting 0.5 from negative ones,
                     // followed by Fix truncating toward zero, rounds half away from zero. For
                     // example 2.6 becomes 3.1 and then 3, and -2.6 becomes -3.1 and then -3.
-                    middleExpression = "IIf(" + middleExpression2 + ">=0," + middleExpression2 + "+0.5," + middleExpression2 + "-0.5)";
-                    middleExpression3 = "IIf(" + middleExpression + ">32767,32767," + middleExpression + ")";
-                    middleExpression4 = "IIf(" + middleExpression + "<-32768,-32768," + middleExpression + ")";
+                    middleExpression = "IIf(" + scaledExpression + ">=0," + scaledExpression + "+0.5," + scaledExpression + "-0.5)";
+                    upperClampedExpression = "IIf(" + middleExpression + ">32767,32767," + middleExpression + ")";
+                    lowerClampedExpression = "IIf(" + middleExpression + "<-32768,-32768," + middleExpression + ")";
                     // The sign of the unrounded value picks which clamp applies: the upper bound
                     // when it is above zero, otherwise the lower bound.
-                    numStr = "Fix(IIf(" + middleExpression2 + ">0," + middleExpression3 + "," + middleExpression4 + "))";
+                    numStr = "Fix(IIf(" + scaledExpression + ">0," + upperClampedExpression + "," + lowerClampedExpression + "))";
                 }
                 else
                     numStr = nameOrexpression;
@@ -404,19 +404,19 @@ namespace ReportManager40
             {
                 string nameOrexpression = "Fields!" + column.name + ".Value";
                 string middleExpression = "";
-                string middleExpression2 = "";
-                string middleExpression3 = "";
-                string middleExpression4 = "";
+                string scaledExpression = "";
+                string upperClampedExpression = "";
+                string lowerClampedExpression = "";
                 string numStr = "";
                 //calc scaling;
                 if (column.scaling == (byte)ConfigHelper.EnumTranslation.yes)
                 {
-                    middleExpression2 = nameOrexpression + "*" + column.gain.ToString() + "+" + column.offset.ToString();
-                    middleExpression = "IIf(" + middleExpression2 + ">=0," + middleExpression2 + "+0.5," + middleExpression2 + "-0.5)";
+                    scaledExpression = nameOrexpression + "*" + column.gain.ToString() + "+" + column.offset.ToString();
+                    middleExpression = "IIf(" + scaledExpression + ">=0," + scaledExpression + "+0.5," + scaledExpression + "-0.5)";
                     // These are the Int32 limits, used in place of the Int16 ones.
-                    middleExpression3 = "IIf(" + middleExpression + ">2147483647,2147483647," + middleExpression + ")";
-                    middleExpression4 = "IIf(" + middleExpression + "<-2147483648,-2147483648," + middleExpression + ")";
-                    numStr = "Fix(IIf(" + middleExpression2 + ">0," + middleExpression3 + "," + middleExpression4 + "))";
+                    upperClampedExpression = "IIf(" + middleExpression + ">2147483647,2147483647," + middleExpression + ")";
+                    lowerClampedExpression = "IIf(" + middleExpression + "<-2147483648,-2147483648," + middleExpression + ")";
+                    numStr = "Fix(IIf(" + scaledExpression + ">0," + upperClampedExpression + "," + lowerClampedExpression + "))";
                 }
                 else
                     numStr = nameOrexpression;
