@@ -410,7 +410,7 @@ namespace ReportManager40
                     // 新增数据检查
                     headerHeightChk = new CheckIntVlaue(0, 1000);
                     cellHeightChk = new CheckIntVlaue(0, 1000);
-                    lineWidthChk = new CheckFloatVlaue((float)0.25, 10);
+                    lineWidthChk = new CheckFloatVlaue(0.25f, 10);
                     headerFooterHeight = new CheckIntVlaue(0, 100);
                     tableHeaderAlign = new CBAlignment(parent, null);
                     tableAutoFormat = new TableAutoFormat(parent, null);
@@ -1225,7 +1225,7 @@ namespace ReportManager40
                 // Measures the caption in pixels with the parent form's graphics. The resulting
                 // size is stored with the style, so a caption change also updates the size the
                 // report sees. The Graphics object is created per call and disposed here.
-                Graphics gh = ((Control)_parent).CreateGraphics();
+                Graphics gh = _parent.CreateGraphics();
                 gh.PageUnit = GraphicsUnit.Pixel;
                 SizeF siz = gh.MeasureString(textStyle.caption, textStyle.font);
                 textStyle.size.Width = (int)(siz.Width);

@@ -252,7 +252,7 @@ namespace ReportManager40
 
                 // The layout places texts by their size, so it is measured again from the
                 // caption and font, as ReportAttr does for the primary texts.
-                Graphics gh = ((Control)_parent).CreateGraphics();
+                Graphics gh = _parent.CreateGraphics();
                 gh.PageUnit = GraphicsUnit.Pixel;
                 SizeF siz = gh.MeasureString(value.caption, value.font);
                 value.size.Width = (int)(siz.Width);
