@@ -517,8 +517,7 @@ namespace ReportManager40
                 index = IndexOf(categoryName, _Resource.GetString("IDS_TEXT_CAPTION", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName, _Resource.GetString("IDS_TEXT_ALIGN", _cultureInfo));
                 if (index != -1)
@@ -528,8 +527,7 @@ namespace ReportManager40
                 index = IndexOf(categoryName, _Resource.GetString("IDS_HEADER_MORE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Rtxt = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
-                    this[index].Editor = Rtxt;
+                    this[index].Editor = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName, _Resource.GetString("IDS_HEADER_HEIGHT", _cultureInfo));
                 if (index != -1)
@@ -562,8 +560,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TEXT_CAPTION", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_TEXT_ALIGN", _cultureInfo));
@@ -575,8 +572,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TITLE_MORE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Rtxt = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
-                    this[index].Editor = Rtxt;
+                    this[index].Editor = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
                 }
             }
             catch (Exception e)
@@ -620,8 +616,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TAB_COLUMNS", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Rtxt = new EditorAttribute(typeof(EditorOfTable), typeof(UITypeEditor));
-                    this[index].Editor = Rtxt;
+                    this[index].Editor = new EditorAttribute(typeof(EditorOfTable), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_TAB_GRIDS", _cultureInfo));
@@ -710,8 +705,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_CHT_VALUES", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Rtxt = new EditorAttribute(typeof(EditorOfTable), typeof(UITypeEditor));
-                    this[index].Editor = Rtxt;
+                    this[index].Editor = new EditorAttribute(typeof(EditorOfTable), typeof(UITypeEditor));
                 }
             }
             catch (Exception e)
@@ -737,8 +731,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TEXT_CAPTION", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_TEXT_ALIGN", _cultureInfo));
@@ -750,8 +743,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TAIL_MORE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Foot = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
-                    this[index].Editor = Foot;
+                    this[index].Editor = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
                 }
             }
             catch (Exception e)
@@ -777,8 +769,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TEXT_CAPTION", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_TEXT_ALIGN", _cultureInfo));
@@ -790,8 +781,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_FOOTER_MORE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_FOOTER_HEIGHT", _cultureInfo));
@@ -823,8 +813,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_PAG_SIZE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Popup = new EditorAttribute(typeof(PageSetupEditor), typeof(UITypeEditor));
-                    this[index].Editor = Popup;
+                    this[index].Editor = new EditorAttribute(typeof(PageSetupEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_PAG_DIRECTION", _cultureInfo));
@@ -1803,8 +1792,7 @@ namespace ReportManager40
                 // failure case below restores just the pair of values it concerns, pushes them
                 // back into the grid through SetPageSetup, and returns null. The last values start
                 // as the setup that SetData loaded.
-                int retValue = CheckPageSetup(setup);
-                switch (retValue)
+                switch (CheckPageSetup(setup))
                 {
                     case 0:
                         lastWidht = setup.width;
