@@ -909,10 +909,10 @@ namespace ReportManager40
                             }
                             // The data type text depends on the culture, so it is recomputed from
                             // the stored data source instead of only being relabeled.
-                            int columnsIndex = IndexOf(_Resource.GetString("IDS_GEN_DATATYPE", _cultureInfo));
-                            if (columnsIndex != -1)
+                            int dataTypeIndex = IndexOf(_Resource.GetString("IDS_GEN_DATATYPE", _cultureInfo));
+                            if (dataTypeIndex != -1)
                             {
-                                this[columnsIndex].Value = Report.GetDataSetName(reportInputSets.inputAttr.dataSource, _cultureInfo.Name);
+                                this[dataTypeIndex].Value = Report.GetDataSetName(reportInputSets.inputAttr.dataSource, _cultureInfo.Name);
                             }
 
                             break;
@@ -1977,10 +1977,10 @@ namespace ReportManager40
                     xAxisItem = value.Chart.xDataSet.dataItem;
                     for (int i = 0; i < chartValues.Count; i++)
                     {
-                        ChartValue tmp = (ChartValue)chartValues[i];
-						if (tmp.dataItem.Equals(xAxisItem))
+                        ChartValue chartValue = (ChartValue)chartValues[i];
+						if (chartValue.dataItem.Equals(xAxisItem))
                         {
-                            chartValues.Remove(tmp);
+                            chartValues.Remove(chartValue);
                             break;
                         }
                     }
@@ -1995,10 +1995,10 @@ namespace ReportManager40
             {
                 value.Footer = GetFooterData();
             }
-            PageSetup ret = GetPageSetup();
-            if (ret != null)
+            PageSetup pageSetup = GetPageSetup();
+            if (pageSetup != null)
             {
-                value.PageSetup = ret;
+                value.PageSetup = pageSetup;
             }
             else
             {
@@ -2043,8 +2043,8 @@ namespace ReportManager40
                     // Rebuilds the chart category as it was registered, with three leading tabs.
                     // This only matches if the chart category resource carries exactly three tab
                     // markers. The index is used without a -1 check.
-                    string flag = "\t\t\t" + category;
-					int index = IndexOf(flag, _Resource.GetString("IDS_CHT_VISIBLE", _cultureInfo));
+                    string chartCategory = "\t\t\t" + category;
+					int index = IndexOf(chartCategory, _Resource.GetString("IDS_CHT_VISIBLE", _cultureInfo));
 					value.Chart.visible = (bool)this[index].Value;
                     switch (subCategory)
                     {
@@ -2091,10 +2091,10 @@ namespace ReportManager40
                                 xAxisItem = value.Chart.xDataSet.dataItem;
                                 for (int i = 0; i < chartValues.Count; i++)
                                 {
-                                    ChartValue tmp = (ChartValue)chartValues[i];
-									if (tmp.dataItem.Equals(xAxisItem))
+                                    ChartValue chartValue = (ChartValue)chartValues[i];
+									if (chartValue.dataItem.Equals(xAxisItem))
                                     {
-                                        chartValues.Remove(tmp);
+                                        chartValues.Remove(chartValue);
                                         break;
                                     }
                                 }
