@@ -261,7 +261,7 @@ namespace ReportManager40
                 Color color = Color.White;
                 // Reused by all three colour conversions; each ColorNameToRGB call writes red,
                 // green and blue into elements 0, 1 and 2 before they are read.
-                int[] data = new int[3];
+                int[] rgb = new int[3];
 
                 // The culture is refreshed here but the names in the table only change in
                 // ChangeLanguage; if the UI culture changed without ChangeLanguage being called,
@@ -293,8 +293,8 @@ namespace ReportManager40
                     }
                     else
                     {
-                        Report.ColorNameToRGB(value.borderColor.Name, data);
-                        color = Color.FromArgb(data[0], data[1], data[2]);
+                        Report.ColorNameToRGB(value.borderColor.Name, rgb);
+                        color = Color.FromArgb(rgb[0], rgb[1], rgb[2]);
                         this[index].Value = color;
                     }
                 }
@@ -321,8 +321,8 @@ namespace ReportManager40
                     }
                     else
                     {
-                        Report.ColorNameToRGB(value.headerGridColor.Name, data);
-                        color = Color.FromArgb(data[0], data[1], data[2]);
+                        Report.ColorNameToRGB(value.headerGridColor.Name, rgb);
+                        color = Color.FromArgb(rgb[0], rgb[1], rgb[2]);
                         this[index].Value = color;
                     }
                 }
@@ -349,8 +349,8 @@ namespace ReportManager40
                     }
                     else
                     {
-                        Report.ColorNameToRGB(value.dataGridColor.Name, data);
-                        color = Color.FromArgb(data[0], data[1], data[2]);
+                        Report.ColorNameToRGB(value.dataGridColor.Name, rgb);
+                        color = Color.FromArgb(rgb[0], rgb[1], rgb[2]);
                         this[index].Value = color;
                     }
                 }
