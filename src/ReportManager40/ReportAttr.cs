@@ -410,7 +410,7 @@ namespace ReportManager40
                     // 新增数据检查
                     headerHeightChk = new CheckIntVlaue(0, 1000);
                     cellHeightChk = new CheckIntVlaue(0, 1000);
-                    lineWidthChk = new CheckFloatVlaue((float)0.25, 10);
+                    lineWidthChk = new CheckFloatVlaue(0.25f, 10);
                     headerFooterHeight = new CheckIntVlaue(0, 100);
                     tableHeaderAlign = new CBAlignment(parent, null);
                     tableAutoFormat = new TableAutoFormat(parent, null);
@@ -517,8 +517,7 @@ namespace ReportManager40
                 index = IndexOf(categoryName, _Resource.GetString("IDS_TEXT_CAPTION", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName, _Resource.GetString("IDS_TEXT_ALIGN", _cultureInfo));
                 if (index != -1)
@@ -528,8 +527,7 @@ namespace ReportManager40
                 index = IndexOf(categoryName, _Resource.GetString("IDS_HEADER_MORE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Rtxt = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
-                    this[index].Editor = Rtxt;
+                    this[index].Editor = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName, _Resource.GetString("IDS_HEADER_HEIGHT", _cultureInfo));
                 if (index != -1)
@@ -562,8 +560,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TEXT_CAPTION", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_TEXT_ALIGN", _cultureInfo));
@@ -575,8 +572,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TITLE_MORE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Rtxt = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
-                    this[index].Editor = Rtxt;
+                    this[index].Editor = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
                 }
             }
             catch (Exception e)
@@ -620,8 +616,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TAB_COLUMNS", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Rtxt = new EditorAttribute(typeof(EditorOfTable), typeof(UITypeEditor));
-                    this[index].Editor = Rtxt;
+                    this[index].Editor = new EditorAttribute(typeof(EditorOfTable), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_TAB_GRIDS", _cultureInfo));
@@ -710,8 +705,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_CHT_VALUES", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Rtxt = new EditorAttribute(typeof(EditorOfTable), typeof(UITypeEditor));
-                    this[index].Editor = Rtxt;
+                    this[index].Editor = new EditorAttribute(typeof(EditorOfTable), typeof(UITypeEditor));
                 }
             }
             catch (Exception e)
@@ -737,8 +731,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TEXT_CAPTION", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_TEXT_ALIGN", _cultureInfo));
@@ -750,8 +743,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TAIL_MORE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Foot = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
-                    this[index].Editor = Foot;
+                    this[index].Editor = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
                 }
             }
             catch (Exception e)
@@ -777,8 +769,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_TEXT_CAPTION", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(TextCaptionEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_TEXT_ALIGN", _cultureInfo));
@@ -790,8 +781,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_FOOTER_MORE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute attr = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
-                    this[index].Editor = attr;
+                    this[index].Editor = new EditorAttribute(typeof(SubUIEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_FOOTER_HEIGHT", _cultureInfo));
@@ -823,8 +813,7 @@ namespace ReportManager40
                     _Resource.GetString("IDS_PAG_SIZE", _cultureInfo));
                 if (index != -1)
                 {
-                    EditorAttribute Popup = new EditorAttribute(typeof(PageSetupEditor), typeof(UITypeEditor));
-                    this[index].Editor = Popup;
+                    this[index].Editor = new EditorAttribute(typeof(PageSetupEditor), typeof(UITypeEditor));
                 }
                 index = IndexOf(categoryName,
                     _Resource.GetString("IDS_PAG_DIRECTION", _cultureInfo));
@@ -920,10 +909,10 @@ namespace ReportManager40
                             }
                             // The data type text depends on the culture, so it is recomputed from
                             // the stored data source instead of only being relabeled.
-                            int columnsIndex = IndexOf(_Resource.GetString("IDS_GEN_DATATYPE", _cultureInfo));
-                            if (columnsIndex != -1)
+                            int dataTypeIndex = IndexOf(_Resource.GetString("IDS_GEN_DATATYPE", _cultureInfo));
+                            if (dataTypeIndex != -1)
                             {
-                                this[columnsIndex].Value = Report.GetDataSetName(reportInputSets.inputAttr.dataSource, _cultureInfo.Name);
+                                this[dataTypeIndex].Value = Report.GetDataSetName(reportInputSets.inputAttr.dataSource, _cultureInfo.Name);
                             }
 
                             break;
@@ -1225,7 +1214,7 @@ namespace ReportManager40
                 // Measures the caption in pixels with the parent form's graphics. The resulting
                 // size is stored with the style, so a caption change also updates the size the
                 // report sees. The Graphics object is created per call and disposed here.
-                Graphics gh = ((Control)_parent).CreateGraphics();
+                Graphics gh = _parent.CreateGraphics();
                 gh.PageUnit = GraphicsUnit.Pixel;
                 SizeF siz = gh.MeasureString(textStyle.caption, textStyle.font);
                 textStyle.size.Width = (int)(siz.Width);
@@ -1803,8 +1792,7 @@ namespace ReportManager40
                 // failure case below restores just the pair of values it concerns, pushes them
                 // back into the grid through SetPageSetup, and returns null. The last values start
                 // as the setup that SetData loaded.
-                int retValue = CheckPageSetup(setup);
-                switch (retValue)
+                switch (CheckPageSetup(setup))
                 {
                     case 0:
                         lastWidht = setup.width;
@@ -1989,10 +1977,10 @@ namespace ReportManager40
                     xAxisItem = value.Chart.xDataSet.dataItem;
                     for (int i = 0; i < chartValues.Count; i++)
                     {
-                        ChartValue tmp = (ChartValue)chartValues[i];
-						if (tmp.dataItem.Equals(xAxisItem))
+                        ChartValue chartValue = (ChartValue)chartValues[i];
+						if (chartValue.dataItem.Equals(xAxisItem))
                         {
-                            chartValues.Remove(tmp);
+                            chartValues.Remove(chartValue);
                             break;
                         }
                     }
@@ -2007,10 +1995,10 @@ namespace ReportManager40
             {
                 value.Footer = GetFooterData();
             }
-            PageSetup ret = GetPageSetup();
-            if (ret != null)
+            PageSetup pageSetup = GetPageSetup();
+            if (pageSetup != null)
             {
-                value.PageSetup = ret;
+                value.PageSetup = pageSetup;
             }
             else
             {
@@ -2055,8 +2043,8 @@ namespace ReportManager40
                     // Rebuilds the chart category as it was registered, with three leading tabs.
                     // This only matches if the chart category resource carries exactly three tab
                     // markers. The index is used without a -1 check.
-                    string flag = "\t\t\t" + category;
-					int index = IndexOf(flag, _Resource.GetString("IDS_CHT_VISIBLE", _cultureInfo));
+                    string chartCategory = "\t\t\t" + category;
+					int index = IndexOf(chartCategory, _Resource.GetString("IDS_CHT_VISIBLE", _cultureInfo));
 					value.Chart.visible = (bool)this[index].Value;
                     switch (subCategory)
                     {
@@ -2103,10 +2091,10 @@ namespace ReportManager40
                                 xAxisItem = value.Chart.xDataSet.dataItem;
                                 for (int i = 0; i < chartValues.Count; i++)
                                 {
-                                    ChartValue tmp = (ChartValue)chartValues[i];
-									if (tmp.dataItem.Equals(xAxisItem))
+                                    ChartValue chartValue = (ChartValue)chartValues[i];
+									if (chartValue.dataItem.Equals(xAxisItem))
                                     {
-                                        chartValues.Remove(tmp);
+                                        chartValues.Remove(chartValue);
                                         break;
                                     }
                                 }
