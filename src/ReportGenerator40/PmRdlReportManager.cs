@@ -80,13 +80,13 @@ namespace ReportGenerator40
         {
             InputDataSetInfo structDataSetInfo = (InputDataSetInfo)Marshal.PtrToStructure(dataSetInfo, typeof(InputDataSetInfo));
 
-            ReportDataSet Table1 = new ReportDataSet();
+            ReportDataSet reportDataSet = new ReportDataSet();
             {
-                Table1.DataSetName = Marshal.PtrToStringAuto(structDataSetInfo.DataSetNamePtr, structDataSetInfo.DataSetNameLength);
-                Table1.DataSourceName = Marshal.PtrToStringAuto(structDataSetInfo.DataSourceNamePtr, structDataSetInfo.DataSourceNameLength);
-                Table1.TableTitle = Marshal.PtrToStringAuto(structDataSetInfo.TableTitlePtr, structDataSetInfo.TableTitleLength);
+                reportDataSet.DataSetName = Marshal.PtrToStringAuto(structDataSetInfo.DataSetNamePtr, structDataSetInfo.DataSetNameLength);
+                reportDataSet.DataSourceName = Marshal.PtrToStringAuto(structDataSetInfo.DataSourceNamePtr, structDataSetInfo.DataSourceNameLength);
+                reportDataSet.TableTitle = Marshal.PtrToStringAuto(structDataSetInfo.TableTitlePtr, structDataSetInfo.TableTitleLength);
 
-                Table1.TableColumnsInfo = new Dictionary<string, System.Data.DbType>();
+                reportDataSet.TableColumnsInfo = new Dictionary<string, System.Data.DbType>();
             }
 
             string[] tableColumnName = Marshal.PtrToStringAuto(structDataSetInfo.DataSetColumnsNamePtr, structDataSetInfo.DataSetColumnsNameLength).Split(';');
@@ -102,7 +102,7 @@ namespace ReportGenerator40
                 int value = -1;
                 if (int.TryParse(tableColumnType[i], out value))
                 {
-                    Table1.TableColumnsInfo.Add(tableColumnName[i], (DbType)value);
+                    reportDataSet.TableColumnsInfo.Add(tableColumnName[i], (DbType)value);
                 }
             }
 
@@ -126,11 +126,11 @@ namespace ReportGenerator40
             {
                 reportFileName = string.Format(@"{0}\{1}", rdlFilePath, reportFileName);
             }
-            List<ReportDataSet> reportDataSets = new List<ReportDataSet>() { Table1 };
+            List<ReportDataSet> reportDataSets = new List<ReportDataSet>() { reportDataSet };
             rdlGenerator = new RdlGenerator(reportDataSets);
-            Stream m_streamReport = new FileStream(reportFileName, FileMode.Create);
+            Stream reportStream = new FileStream(reportFileName, FileMode.Create);
             rdlGenerator.CreateReport();
-            rdlGenerator.WriteXml(ref m_streamReport, rdlGenerator.CreateReport(),reportFileName);
+            rdlGenerator.WriteXml(ref reportStream, rdlGenerator.CreateReport(),reportFileName);
             return 0;
         }
 
@@ -147,12 +147,12 @@ namespace ReportGenerator40
                 foreach (KeyValuePair<string, DataTableInfo> kvp in dataSets)
                 {
                     {
-                        ReportDataSet Table1 = new ReportDataSet();
+                        ReportDataSet reportDataSet = new ReportDataSet();
 
-                        Table1.DataSetName = kvp.Value.DataTableName;
-                        Table1.DataSourceName = kvp.Value.DataSourceName;
-                        Table1.TableTitle = kvp.Value.TableTitle;
-                        Table1.TableColumnsInfo = new Dictionary<string, System.Data.DbType>();
+                        reportDataSet.DataSetName = kvp.Value.DataTableName;
+                        reportDataSet.DataSourceName = kvp.Value.DataSourceName;
+                        reportDataSet.TableTitle = kvp.Value.TableTitle;
+                        reportDataSet.TableColumnsInfo = new Dictionary<string, System.Data.DbType>();
                         string[] tableColumnName = kvp.Value.DataTableColumnsName;
                         string[] tableColumnType = kvp.Value.DataTableColumnsType;
                         if (tableColumnName.Length != tableColumnType.Length)
@@ -165,11 +165,11 @@ namespace ReportGenerator40
                             int value = -1;
                             if (int.TryParse(tableColumnType[i], out value))
                             {
-                                Table1.TableColumnsInfo.Add(tableColumnName[i], (DbType)value);
+                                reportDataSet.TableColumnsInfo.Add(tableColumnName[i], (DbType)value);
                             }
 
                         }
-                        reportDataSets.Add(Table1);
+                        reportDataSets.Add(reportDataSet);
                     }
                 }
 
@@ -185,9 +185,9 @@ namespace ReportGenerator40
                 }
                 reportFileName = rdlFilePath.EndsWith(@"\") ? rdlFilePath + reportFileName : string.Format(@"{0}\{1}", rdlFilePath, reportFileName);
                 rdlGenerator = new RdlGenerator(reportDataSets);
-                Stream m_streamReport = new FileStream(reportFileName, FileMode.Create);
+                Stream reportStream = new FileStream(reportFileName, FileMode.Create);
                 rdlGenerator.CreateReport();
-                rdlGenerator.WriteXml(ref m_streamReport, rdlGenerator.CreateReport(),reportFileName);
+                rdlGenerator.WriteXml(ref reportStream, rdlGenerator.CreateReport(),reportFileName);
             }
             catch (System.Exception ex)
             {
