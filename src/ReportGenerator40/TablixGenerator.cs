@@ -201,15 +201,15 @@ namespace ReportGenerator40
         {
             TablixRowType tabrow1 = new TablixRowType();
             TablixCellsType tabrow1cells = new TablixCellsType();
-            int i = m_reportData.TableColumnsInfo.Count;
+            int columnCount = m_reportData.TableColumnsInfo.Count;
 
-            tabrow1cells.Items = new object[i];
-            for (int j = 0; j < i; j++)
+            tabrow1cells.Items = new object[columnCount];
+            for (int j = 0; j < columnCount; j++)
             {
                 //格式：KeyValuePair<columnName,DataType>
-                var dataType = m_reportData.TableColumnsInfo.ElementAt(j);
-                var columnName = dataType.Key;
-                var columnDataType=RdlGenerator.DbTypeConvert(dataType.Value);
+                var column = m_reportData.TableColumnsInfo.ElementAt(j);
+                var columnName = column.Key;
+                var columnDataType=RdlGenerator.DbTypeConvert(column.Value);
                 tabrow1cells.Items[j] = CreateTablixCell(columnName, columnDataType);
             }
             // Both rows are 7mm high; the first item is the row height and the second is its
@@ -223,22 +223,22 @@ namespace ReportGenerator40
         /// </summary>
         private TablixRowType CreateTablixRow2()
         {
-            TablixRowType tabrow1 = new TablixRowType();
-            TablixCellsType tabrow1cells = new TablixCellsType();
-            int i = m_reportData.TableColumnsInfo.Count;
+            TablixRowType tabrow2 = new TablixRowType();
+            TablixCellsType tabrow2cells = new TablixCellsType();
+            int columnCount = m_reportData.TableColumnsInfo.Count;
 
-            tabrow1cells.Items = new object[i];
-            for (int j = 0; j < i; j++)
+            tabrow2cells.Items = new object[columnCount];
+            for (int j = 0; j < columnCount; j++)
             {
-                var dataType = m_reportData.TableColumnsInfo.ElementAt(j);
-                var columnName = dataType.Key;
-                var columnDataType = RdlGenerator.DbTypeConvert(dataType.Value);
+                var column = m_reportData.TableColumnsInfo.ElementAt(j);
+                var columnName = column.Key;
+                var columnDataType = RdlGenerator.DbTypeConvert(column.Value);
                 // The column name goes straight into the expression, so the name must be a valid
                 // field name in the report's data set.
-                tabrow1cells.Items[j] = CreateTablixCell(columnName,"=Fields!" +columnName+".Value", columnDataType);
+                tabrow2cells.Items[j] = CreateTablixCell(columnName,"=Fields!" +columnName+".Value", columnDataType);
             }
-            tabrow1.Items = new object[] { "7mm", tabrow1cells };
-            return tabrow1;
+            tabrow2.Items = new object[] { "7mm", tabrow2cells };
+            return tabrow2;
         }
 
         /// <summary>
