@@ -558,14 +558,14 @@ namespace ReportGenerator40
             return myFields;
         }
 
-        private FieldType CreateField(string item, System.Data.DbType dbType)
+        private FieldType CreateField(string columnName, System.Data.DbType dbType)
         {
             FieldType myField = new FieldType();
-            myField.Name = item;
+            myField.Name = columnName;
             myField.Items = new object[1];
             // The field's data field is the column name itself, matching the @ attribute name in
             // the query path.
-            myField.Items[0] = item;
+            myField.Items[0] = columnName;
             return myField;
         }
         #endregion
@@ -781,15 +781,15 @@ namespace ReportGenerator40
             xdoc.XmlResolver = null;
             xdoc.Load(reportFileName);
 
-            XmlElement report2 = xdoc.DocumentElement;
+            XmlElement reportElement = xdoc.DocumentElement;
             // The serializer writes its own namespace declarations. These lines replace them with
             // the 2016 report definition, designer and default font family namespaces and drop the
             // xsd and xsi ones, so the viewer accepts the file.
-            report2.SetAttribute("xmlns", "http://schemas.microsoft.com/sqlserver/reporting/2016/01/reportdefinition");
-            report2.SetAttribute("xmlns:rd", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
-            report2.SetAttribute("xmlns:df", "http://schemas.microsoft.com/sqlserver/reporting/2016/01/reportdefinition/defaultfontfamily");
-            report2.RemoveAttribute("xmlns:xsd");
-            report2.RemoveAttribute("xmlns:xsi");
+            reportElement.SetAttribute("xmlns", "http://schemas.microsoft.com/sqlserver/reporting/2016/01/reportdefinition");
+            reportElement.SetAttribute("xmlns:rd", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
+            reportElement.SetAttribute("xmlns:df", "http://schemas.microsoft.com/sqlserver/reporting/2016/01/reportdefinition/defaultfontfamily");
+            reportElement.RemoveAttribute("xmlns:xsd");
+            reportElement.RemoveAttribute("xmlns:xsi");
 
             // The elements are in the report definition namespace, so the paths name it through a
             // namespace manager, and the added elements are in the designer namespace of "rd".
@@ -801,9 +801,9 @@ namespace ReportGenerator40
                 for (int i =0;i < queries.Count; i++)
                 {
                     // Every query found gets a UseGenericDesigner element set to true.
-                    XmlNode new_child = xdoc.CreateElement("rd", "UseGenericDesigner", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
-                    new_child.InnerText = "true";
-                    queries[i].AppendChild(new_child);
+                    XmlNode useGenericDesigner = xdoc.CreateElement("rd", "UseGenericDesigner", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
+                    useGenericDesigner.InnerText = "true";
+                    queries[i].AppendChild(useGenericDesigner);
                 }
             }
 
@@ -814,12 +814,12 @@ namespace ReportGenerator40
                 {
                     // Every data source found gets an integrated security type and a newly
                     // generated id. This means each save writes a different DataSourceID.
-                    XmlNode new_child1 = xdoc.CreateElement("rd", "SecurityType", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
-                    new_child1.InnerText = "Integrated";
-                    XmlNode new_child2 = xdoc.CreateElement("rd", "DataSourceID", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
-                    new_child2.InnerText = Guid.NewGuid().ToString().Replace("{", "").Replace("}", "");
-                    dbSources[i].AppendChild(new_child1);
-                    dbSources[i].AppendChild(new_child2);
+                    XmlNode securityType = xdoc.CreateElement("rd", "SecurityType", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
+                    securityType.InnerText = "Integrated";
+                    XmlNode dataSourceId = xdoc.CreateElement("rd", "DataSourceID", "http://schemas.microsoft.com/SQLServer/reporting/reportdesigner");
+                    dataSourceId.InnerText = Guid.NewGuid().ToString().Replace("{", "").Replace("}", "");
+                    dbSources[i].AppendChild(securityType);
+                    dbSources[i].AppendChild(dataSourceId);
                 }
             }
             // The file is saved a second time, overwriting what the serializer wrote.
@@ -853,37 +853,37 @@ namespace ReportGenerator40
         /// </summary>
         static public StringWithDataTypeAttributeDataType DbTypeConvert(System.Data.DbType dbtype)
         {
-            StringWithDataTypeAttributeDataType otp = StringWithDataTypeAttributeDataType.String;
+            StringWithDataTypeAttributeDataType dataType = StringWithDataTypeAttributeDataType.String;
             switch (dbtype)
             {
                 case System.Data.DbType.Boolean:
-                    otp = StringWithDataTypeAttributeDataType.Boolean;
+                    dataType = StringWithDataTypeAttributeDataType.Boolean;
                     break;
                 case System.Data.DbType.AnsiString:
                 case System.Data.DbType.String:
                 case System.Data.DbType.AnsiStringFixedLength:
                 case System.Data.DbType.StringFixedLength:
-                    otp = StringWithDataTypeAttributeDataType.String;
+                    dataType = StringWithDataTypeAttributeDataType.String;
                     break;
                 case System.Data.DbType.Int16:
                 case System.Data.DbType.Int32:
                 case System.Data.DbType.UInt16:
                 case System.Data.DbType.UInt32:
-                    otp = StringWithDataTypeAttributeDataType.Integer;
+                    dataType = StringWithDataTypeAttributeDataType.Integer;
                     break;
                 case System.Data.DbType.Double:
                 case System.Data.DbType.Single:
-                    otp = StringWithDataTypeAttributeDataType.Float;
+                    dataType = StringWithDataTypeAttributeDataType.Float;
                     break;
                 case System.Data.DbType.Date:
                 case System.Data.DbType.DateTime:
-                    otp = StringWithDataTypeAttributeDataType.Date;
+                    dataType = StringWithDataTypeAttributeDataType.Date;
                     break;
                 default:
-                    otp = StringWithDataTypeAttributeDataType.String;
+                    dataType = StringWithDataTypeAttributeDataType.String;
                     break;
             }
-            return otp;
+            return dataType;
         }
 
         /// <summary>
