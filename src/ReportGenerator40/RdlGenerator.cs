@@ -534,7 +534,7 @@ namespace ReportGenerator40
             myQuery.Items[0] = xmlElePath;
             myQuery.Items[1] = QueryTypeCommandType.Text;
             myQuery.Items[2] = dbSrcName;
-            myQuery.Items[3] = (uint)20;
+            myQuery.Items[3] = 20u;
             // This array must have the same length and order as Items. The serializer uses it to
             // pick the element name for each slot.
             myQuery.ItemsElementName = new ItemsChoiceType1[4] { ItemsChoiceType1.CommandText, ItemsChoiceType1.CommandType, ItemsChoiceType1.DataSourceName, ItemsChoiceType1.Timeout };
