@@ -256,12 +256,11 @@ namespace ReportGenerator40
             StyleType cellStyle = new StyleType();
             // Header style: no outer border, a light grey 1pt bottom rule, white background and
             // 2pt padding on all sides, listed in the same order as the element names below.
-            object[] items = {
+            cellStyle.Items = new object[] {
                     RdlGenerator.CreateBorderByStyle("None"),
                     RdlGenerator.CreateBorder("LightGrey","Solid", "1pt"),
                     "White", "2pt","2pt","2pt","2pt"
                 };
-            cellStyle.Items = items;
             cellStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.Border,
                     ItemsChoiceType11.BottomBorder,
@@ -272,11 +271,10 @@ namespace ReportGenerator40
                     ItemsChoiceType11.PaddingBottom
                 };
             StyleType fontStyle = new StyleType();
-            object[] fontItems =
+            fontStyle.Items = new object[]
             { 
                 "Microsoft YaHei UI", "11pt","Bold","#666666" 
             };
-            fontStyle.Items = fontItems;
             fontStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.FontFamily,
                     ItemsChoiceType11.FontSize,
@@ -285,11 +283,10 @@ namespace ReportGenerator40
                 };
 
             StyleType paragraphStyle = new StyleType();
-            object[] paragraphItem =
+            paragraphStyle.Items = new object[]
             { 
                 "Center"
             };
-            paragraphStyle.Items = paragraphItem;
             paragraphStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.TextAlign
                 };
@@ -315,12 +312,11 @@ namespace ReportGenerator40
             TextboxGenerator textbox = new TextboxGenerator(null, value, dtType);
             //Cell Border Style
             StyleType cellStyle = new StyleType();
-            object[] items = {
+            cellStyle.Items = new object[] {
                     RdlGenerator.CreateBorderByStyle("None"),
                     "White",
                     "2pt","2pt","2pt","2pt"
                 };
-            cellStyle.Items = items;
             cellStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.Border,
                     ItemsChoiceType11.BackgroundColor,
@@ -331,11 +327,10 @@ namespace ReportGenerator40
                 };
 
             StyleType fontStyle = new StyleType();
-            object[] fontItems =
+            fontStyle.Items = new object[]
             { 
                 "Microsoft YaHei UI Light", "12pt","Normal","#333333" 
             };
-            fontStyle.Items = fontItems;
             fontStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.FontFamily,
                     ItemsChoiceType11.FontSize,
@@ -344,11 +339,10 @@ namespace ReportGenerator40
                 };
 
             StyleType paragraphStyle = new StyleType();
-            object[] paragraphItem =
+            paragraphStyle.Items = new object[]
             { 
                 "Left"
             };
-            paragraphStyle.Items = paragraphItem;
             paragraphStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.TextAlign
                 };
