@@ -752,8 +752,7 @@ namespace ReportGenerator40
 
         private CellDefinitionsType CreateCellDefinitions()
         {
-            CellDefinitionsType cells = new CellDefinitionsType();
-            return cells;
+            return new CellDefinitionsType();
         }
         #endregion
 
@@ -831,12 +830,11 @@ namespace ReportGenerator40
         #region 创建Type和Item
         static public LocIDStringWithDataTypeAttribute CreateLocIDStringWithData(StringWithDataTypeAttributeDataType type, string value)
         {
-            LocIDStringWithDataTypeAttribute data = new LocIDStringWithDataTypeAttribute()
+            return new LocIDStringWithDataTypeAttribute()
             {
                 DataType = type,
                 Value = value
             };
-            return data;
         }
         static public StringWithDataTypeAttribute CreateStringWithDataType(StringWithDataTypeAttributeDataType type, string value)
         {
