@@ -136,8 +136,7 @@ namespace ReportGenerator40
             ParagraphType paragraph = new ParagraphType();
             TextRunsType textruns = new TextRunsType();
             textruns.TextRun = new TextRunType[] { CreateTextRun(strvalue, valueType) };
-            object[] items = new object[] { new StyleType(), textruns };
-            paragraph.Items = items;
+            paragraph.Items = new object[] { new StyleType(), textruns };
             paragraph.ItemsElementName = new ItemsChoiceType19[] { ItemsChoiceType19.Style, ItemsChoiceType19.TextRuns };
             paragraphs.Paragraph = new ParagraphType[] { paragraph };
             return paragraphs;
