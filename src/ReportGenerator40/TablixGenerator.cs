@@ -201,15 +201,15 @@ namespace ReportGenerator40
         {
             TablixRowType tabrow1 = new TablixRowType();
             TablixCellsType tabrow1cells = new TablixCellsType();
-            int i = m_reportData.TableColumnsInfo.Count;
+            int columnCount = m_reportData.TableColumnsInfo.Count;
 
-            tabrow1cells.Items = new object[i];
-            for (int j = 0; j < i; j++)
+            tabrow1cells.Items = new object[columnCount];
+            for (int j = 0; j < columnCount; j++)
             {
                 //格式：KeyValuePair<columnName,DataType>
-                var dataType = m_reportData.TableColumnsInfo.ElementAt(j);
-                var columnName = dataType.Key;
-                var columnDataType=RdlGenerator.DbTypeConvert(dataType.Value);
+                var column = m_reportData.TableColumnsInfo.ElementAt(j);
+                var columnName = column.Key;
+                var columnDataType=RdlGenerator.DbTypeConvert(column.Value);
                 tabrow1cells.Items[j] = CreateTablixCell(columnName, columnDataType);
             }
             // Both rows are 7mm high; the first item is the row height and the second is its
@@ -223,22 +223,22 @@ namespace ReportGenerator40
         /// </summary>
         private TablixRowType CreateTablixRow2()
         {
-            TablixRowType tabrow1 = new TablixRowType();
-            TablixCellsType tabrow1cells = new TablixCellsType();
-            int i = m_reportData.TableColumnsInfo.Count;
+            TablixRowType tabrow2 = new TablixRowType();
+            TablixCellsType tabrow2cells = new TablixCellsType();
+            int columnCount = m_reportData.TableColumnsInfo.Count;
 
-            tabrow1cells.Items = new object[i];
-            for (int j = 0; j < i; j++)
+            tabrow2cells.Items = new object[columnCount];
+            for (int j = 0; j < columnCount; j++)
             {
-                var dataType = m_reportData.TableColumnsInfo.ElementAt(j);
-                var columnName = dataType.Key;
-                var columnDataType = RdlGenerator.DbTypeConvert(dataType.Value);
+                var column = m_reportData.TableColumnsInfo.ElementAt(j);
+                var columnName = column.Key;
+                var columnDataType = RdlGenerator.DbTypeConvert(column.Value);
                 // The column name goes straight into the expression, so the name must be a valid
                 // field name in the report's data set.
-                tabrow1cells.Items[j] = CreateTablixCell(columnName,"=Fields!" +columnName+".Value", columnDataType);
+                tabrow2cells.Items[j] = CreateTablixCell(columnName,"=Fields!" +columnName+".Value", columnDataType);
             }
-            tabrow1.Items = new object[] { "7mm", tabrow1cells };
-            return tabrow1;
+            tabrow2.Items = new object[] { "7mm", tabrow2cells };
+            return tabrow2;
         }
 
         /// <summary>
@@ -256,12 +256,11 @@ namespace ReportGenerator40
             StyleType cellStyle = new StyleType();
             // Header style: no outer border, a light grey 1pt bottom rule, white background and
             // 2pt padding on all sides, listed in the same order as the element names below.
-            object[] items = {
+            cellStyle.Items = new object[] {
                     RdlGenerator.CreateBorderByStyle("None"),
                     RdlGenerator.CreateBorder("LightGrey","Solid", "1pt"),
                     "White", "2pt","2pt","2pt","2pt"
                 };
-            cellStyle.Items = items;
             cellStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.Border,
                     ItemsChoiceType11.BottomBorder,
@@ -272,11 +271,10 @@ namespace ReportGenerator40
                     ItemsChoiceType11.PaddingBottom
                 };
             StyleType fontStyle = new StyleType();
-            object[] fontItems =
+            fontStyle.Items = new object[]
             { 
                 "Microsoft YaHei UI", "11pt","Bold","#666666" 
             };
-            fontStyle.Items = fontItems;
             fontStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.FontFamily,
                     ItemsChoiceType11.FontSize,
@@ -285,11 +283,10 @@ namespace ReportGenerator40
                 };
 
             StyleType paragraphStyle = new StyleType();
-            object[] paragraphItem =
+            paragraphStyle.Items = new object[]
             { 
                 "Center"
             };
-            paragraphStyle.Items = paragraphItem;
             paragraphStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.TextAlign
                 };
@@ -315,12 +312,11 @@ namespace ReportGenerator40
             TextboxGenerator textbox = new TextboxGenerator(null, value, dtType);
             //Cell Border Style
             StyleType cellStyle = new StyleType();
-            object[] items = {
+            cellStyle.Items = new object[] {
                     RdlGenerator.CreateBorderByStyle("None"),
                     "White",
                     "2pt","2pt","2pt","2pt"
                 };
-            cellStyle.Items = items;
             cellStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.Border,
                     ItemsChoiceType11.BackgroundColor,
@@ -331,11 +327,10 @@ namespace ReportGenerator40
                 };
 
             StyleType fontStyle = new StyleType();
-            object[] fontItems =
+            fontStyle.Items = new object[]
             { 
                 "Microsoft YaHei UI Light", "12pt","Normal","#333333" 
             };
-            fontStyle.Items = fontItems;
             fontStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.FontFamily,
                     ItemsChoiceType11.FontSize,
@@ -344,11 +339,10 @@ namespace ReportGenerator40
                 };
 
             StyleType paragraphStyle = new StyleType();
-            object[] paragraphItem =
+            paragraphStyle.Items = new object[]
             { 
                 "Left"
             };
-            paragraphStyle.Items = paragraphItem;
             paragraphStyle.ItemsElementName = new ItemsChoiceType11[] {
                     ItemsChoiceType11.TextAlign
                 };
