@@ -98,10 +98,10 @@ namespace ReportManager40
 		public int direction = 1;//方向
 		public float width = 21f;//宽
 		public float height = 29.7f;//高
-		public float leftMargin = (float)0.5;//左边距
-		public float topMargin = (float)0.5;//顶边距
-		public float rightMargin = (float)0.5;//右边距
-		public float bottomMargin = (float)0.5;//底边距
+		public float leftMargin = 0.5f;//左边距
+		public float topMargin = 0.5f;//顶边距
+		public float rightMargin = 0.5f;//右边距
+		public float bottomMargin = 0.5f;//底边距
 
 		public override string ToString()
 		{
@@ -146,7 +146,7 @@ namespace ReportManager40
 		public Color bgColor = Color.White;
 		public int borderStyle = 2;
 		public Color borderColor = Color.Black;
-		public float borderWidth = (float)1.0;
+		public float borderWidth = 1.0f;
 		public int space = 4;
 		public SectionType type;
 		public int pageNumFormat;
@@ -199,13 +199,13 @@ namespace ReportManager40
 	{
 		public int borderStyle = 2;//表格边框类型
 		public Color borderColor = Color.Black;//表格边框颜色
-		public float borderWidth = (float)1.0;//表格边框宽度
+		public float borderWidth = 1.0f;//表格边框宽度
 		public int headerGridStyle = 2;//标题栏网格类型
 		public Color headerGridColor = Color.Black;//标题栏网格颜色
-		public float headerGridWidth = (float)1.0;//标题栏网格宽度
+		public float headerGridWidth = 1.0f;//标题栏网格宽度
 		public int dataGridStyle = 2;//数据栏网格类型
 		public Color dataGridColor = Color.Black;//数据栏网格颜色
-		public float dataGridWidth = (float)1.0;//数据栏网格宽度
+		public float dataGridWidth = 1.0f;//数据栏网格宽度
 	};
 	
 	//报表表格
@@ -242,7 +242,7 @@ namespace ReportManager40
 	class ChartArea
 	{
 		public int borderStyle = 2;//边框类型
-		public float borderWidth = (float)1.0;//边框宽度
+		public float borderWidth = 1.0f;//边框宽度
 		public Color borderColor = Color.Black;//边框颜色
 		public Color fillColor = Color.White;//颜色填充
 		public int gradientType = 7;//渐变类型
