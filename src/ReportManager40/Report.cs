@@ -146,7 +146,7 @@ namespace ReportManager40 {
 			string tmpstr = "";
 			int i = 0;
 			for (int k = 0; items != null && k < items.Count; k++) {
-				System.String temp = (System.String)items[k];
+				System.String temp = items[k];
 				tmpstr += temp;
 				switch (temp) {
 					case "[Date]":
