@@ -598,7 +598,7 @@ namespace ReportManager40
 		/// <returns></returns>
 		private string SetImportRptName(string name)
 		{
-			string sName = name as string;
+			string sName = name;
 			// Names that are not yet taken are returned unchanged.
 			if(CheckName(0,sName)!=0)
 			{
@@ -795,7 +795,7 @@ namespace ReportManager40
 					if(rptManagers[i].propertiesData.Attr.inputAttr.rptId == rptID)
 					{
 						System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-						string rptPath = path as string;
+						string rptPath = path;
 
 						System.Xml.XmlElement rootNode = doc.CreateElement("Rpt");
 
