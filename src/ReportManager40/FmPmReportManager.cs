@@ -98,17 +98,17 @@ namespace ReportManager40
             switch (m.Msg)
             {
                 // Refresh request; the host is told with 5024 once ReportRefresh returns.
-                case 10001:
+                case PmReportManager.UM_GET_DATA:
                     this.ReportRefresh();
-                    PmReportManager.SendMessage(this.mainFormHandle, 5024, 0, 0);
+                    PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_NEED_SAVE, 0, 0);
                     break;
-                case 10005:
+                case PmReportManager.UM_REFRESH_DATA:
                     {
                         int temp = 0;
                         string rptNewName = this.properties.GetRptName();
                         // Names over 256 characters are refused and the panel reverts to the
                         // current name.
-                        if (rptNewName.Length > 256)
+                        if (rptNewName.Length > PmReportManager.RPT_NAME_MAX_LENGTH)
                         {
                             properties.ChangeRptName(this.outAttr.name);
                             MessageBox.Show("Report name length shall not be greater than 256!");
@@ -131,15 +131,15 @@ namespace ReportManager40
                         // The report id travels in wParam and the pointer to unmanaged UTF-16 text
                         // in lParam. The buffer is freed as soon as the call returns, so the
                         // receiver must copy the string during the call.
-                        PmReportManager.SendMessage(this.mainFormHandle, 5025, this.outAttr.rptId, (long)ptrStr);
+                        PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_MODIFY_RPT_NAME, this.outAttr.rptId, (long)ptrStr);
                         Marshal.FreeHGlobal(ptrStr);
                         break;
                     }
                 // This is the only place in this class where the controls disabled by a refresh
                 // are enabled again.
-                case 10006:
+                case PmReportManager.UM_RPT_READY:
                     this.SetCtrlEnable();
-                    PmReportManager.SendMessage(this.mainFormHandle, 5026, 0, 0);
+                    PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_RPT_SHOWED, 0, 0);
                     break;
                 default:
                     base.DefWndProc(ref m);
