@@ -37,41 +37,41 @@ namespace ReportManager40 {
 		/// </summary>
 		internal static string FormatDate(int format) {
 			string str = "";
-			string tmpstr = "(Globals!ExecutionTime)";
+			string executionTime = "(Globals!ExecutionTime)";
 			switch (format) {
 				case 0:
 					// Day and month are not zero-padded, so 5 March 2024 shows as 5/3/24.
-					str = "Day" + tmpstr + " & \"/\" & Month" + tmpstr + "& \"/\" & Right(Year" + tmpstr + ",2)";
+					str = "Day" + executionTime + " & \"/\" & Month" + executionTime + "& \"/\" & Right(Year" + executionTime + ",2)";
 					break;
 				case 1:
-					str = "Month" + tmpstr + " & \"/\" & Day" + tmpstr + "& \"/\" & Right(Year" + tmpstr + ",2)";
+					str = "Month" + executionTime + " & \"/\" & Day" + executionTime + "& \"/\" & Right(Year" + executionTime + ",2)";
 					break;
 				case 2:
-					str = "Right(Year" + tmpstr + ",2) & \"/\" & Month" + tmpstr + " & \"/\" & Day" + tmpstr;
+					str = "Right(Year" + executionTime + ",2) & \"/\" & Month" + executionTime + " & \"/\" & Day" + executionTime;
 					break;
 				case 3:
-					str = "Day" + tmpstr + " & \".\" & Month" + tmpstr + "& \".\" & Right(Year" + tmpstr + ",2)";
+					str = "Day" + executionTime + " & \".\" & Month" + executionTime + "& \".\" & Right(Year" + executionTime + ",2)";
 					break;
 				case 4:
-					str = "Month" + tmpstr + " & \".\" & Day" + tmpstr + "& \".\" & Right(Year" + tmpstr + ",2)";
+					str = "Month" + executionTime + " & \".\" & Day" + executionTime + "& \".\" & Right(Year" + executionTime + ",2)";
 					break;
 				case 5:
-					str = "Right(Year" + tmpstr + ",2) & \".\" & Month" + tmpstr + " & \".\" & Day" + tmpstr;
+					str = "Right(Year" + executionTime + ",2) & \".\" & Month" + executionTime + " & \".\" & Day" + executionTime;
 					break;
 				case 6:
-					str = "Day" + tmpstr + " & \"-\" & Month" + tmpstr + "& \"-\" & Right(Year" + tmpstr + ",2)";
+					str = "Day" + executionTime + " & \"-\" & Month" + executionTime + "& \"-\" & Right(Year" + executionTime + ",2)";
 					break;
 				case 7:
-					str = "Month" + tmpstr + " & \"-\" & Day" + tmpstr + "& \"-\" & Right(Year" + tmpstr + ",2)";
+					str = "Month" + executionTime + " & \"-\" & Day" + executionTime + "& \"-\" & Right(Year" + executionTime + ",2)";
 					break;
 				case 8:
-					str = "Right(Year" + tmpstr + ",2) & \"-\" & Month" + tmpstr + " & \"-\" & Day" + tmpstr;
+					str = "Right(Year" + executionTime + ",2) & \"-\" & Month" + executionTime + " & \"-\" & Day" + executionTime;
 					break;
 				case 9:
-					str = "Year" + tmpstr + " & \"-\" & Month" + tmpstr + " & \"-\" & Day" + tmpstr;
+					str = "Year" + executionTime + " & \"-\" & Month" + executionTime + " & \"-\" & Day" + executionTime;
 					break;
 				default:
-					str = "Year" + tmpstr + " & \"-\" & Month" + tmpstr + " & \"-\" & Day" + tmpstr;
+					str = "Year" + executionTime + " & \"-\" & Month" + executionTime + " & \"-\" & Day" + executionTime;
 					break;
 			}
 			return str;
@@ -83,16 +83,16 @@ namespace ReportManager40 {
 		/// </summary>
 		internal static string FormatTime(int format) {
 			string str = "";
-			string tmpstr = "(Globals!ExecutionTime)";
+			string executionTime = "(Globals!ExecutionTime)";
 			switch (format) {
 				case 0:
-					str = "\" \" & Hour" + tmpstr + " & \":\" & Minute" + tmpstr;
+					str = "\" \" & Hour" + executionTime + " & \":\" & Minute" + executionTime;
 					break;
 				case 1:
-					str = "\" \" & Hour" + tmpstr + " & \":\" & Minute" + tmpstr + " & \":\" & Second" + tmpstr;
+					str = "\" \" & Hour" + executionTime + " & \":\" & Minute" + executionTime + " & \":\" & Second" + executionTime;
 					break;
 				default:
-					str = "\" \" & Hour" + tmpstr + " & \":\" & Minute" + tmpstr;
+					str = "\" \" & Hour" + executionTime + " & \":\" & Minute" + executionTime;
 					break;
 			}
 			return str;
@@ -143,37 +143,37 @@ namespace ReportManager40 {
 		/// </summary>
 		internal static string GroupExpression(TextStyle format, List<string> items,ref bool onlyText) {
 			string str = "";
-			string tmpstr = "";
-			int i = 0;
+			string rawText = "";
+			int placeholderCount = 0;
 			for (int k = 0; items != null && k < items.Count; k++) {
-				System.String temp = items[k];
-				tmpstr += temp;
-				switch (temp) {
+				System.String item = items[k];
+				rawText += item;
+				switch (item) {
 					case "[Date]":
 						str += "& " + FormatDate(format.dateFormat);
-						i++;
+						placeholderCount++;
 						break;
 					case "[Time]":
 						str += "& " + FormatTime(format.timeFormat);
-						i++;
+						placeholderCount++;
 						break;
 					case "[PageNumber]":
 					case "[Page#]":
 						str += "& " + FormatPageNumber(format.pageNumFormat);
-						i++;
+						placeholderCount++;
 						break;
 					case "[TotalPages]":
 					case "[Total#]":
 						str += "& " + FormatTotalPages(format.totalPageFormat);
-						i++;
+						placeholderCount++;
 						break;
 					default:
 						// Literal text is wrapped in double quotes, each quote inside it doubled.
-						str += "& \"" + temp.Replace("\"", "\"\"") + "\"";
+						str += "& \"" + item.Replace("\"", "\"\"") + "\"";
 						break;
 				}
 			}
-			if (i > 0) {
+			if (placeholderCount > 0) {
 				// Every piece was prefixed with "& ", so dropping the first character leaves a
 				// leading space; e.g. "Page " then [Page#] gives " \"Page \"&
 				// (Globals!PageNumber)".
@@ -182,7 +182,7 @@ namespace ReportManager40 {
 				// With no placeholder the caption is returned as raw text, not an expression, and
 				// the caller is told so through onlyText.
 				onlyText = true;
-				str = tmpstr;
+				str = rawText;
 			}
 			return str;
 		}
@@ -194,7 +194,7 @@ namespace ReportManager40 {
 			}
 			int m=0;
 			List<string> list = new List<string>();
-			List<string> tmp = new List<string>();
+			List<string> placeholders = new List<string>();
 			// Splitting on both brackets yields the bare words between them; the word alone is not
 			// enough, so each match is checked against the original caption for a '[' before it
 			// and a ']' after it.
@@ -213,7 +213,7 @@ namespace ReportManager40 {
 							// m > 0 is required, so a placeholder can never sit at index 0 with a
 							// bracket in front; the length test keeps caption[m + 4] in range.
 							if ((m > 0) && (m + 4 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 4] == ']')) {
-								tmp.Add("[Date]");
+								placeholders.Add("[Date]");
 								m += 5;
 							} else {
 								m += 4;
@@ -224,7 +224,7 @@ namespace ReportManager40 {
 						m = caption.IndexOf("Time", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 4 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 4] == ']')) {
-								tmp.Add("[Time]");
+								placeholders.Add("[Time]");
 								m += 5;
 							} else {
 								m += 4;
@@ -235,7 +235,7 @@ namespace ReportManager40 {
 						m = caption.IndexOf("Page#", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 5 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 5] == ']')) {
-								tmp.Add("[Page#]");
+								placeholders.Add("[Page#]");
 								m += 6;
 							} else {
 								m += 5;
@@ -246,7 +246,7 @@ namespace ReportManager40 {
 						m = caption.IndexOf("PageNumber", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 10 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 10] == ']')) {
-								tmp.Add("[PageNumber]");
+								placeholders.Add("[PageNumber]");
 								m += 11;
 							} else {
 								m += 10;
@@ -257,7 +257,7 @@ namespace ReportManager40 {
 						m = caption.IndexOf("Total#", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 6 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 6] == ']')) {
-								tmp.Add("[Total#]");
+								placeholders.Add("[Total#]");
 								m += 7;
 							} else {
 								m += 6;
@@ -268,7 +268,7 @@ namespace ReportManager40 {
 						m = caption.IndexOf("TotalPages", p);
 						if (m != -1) {
 							if ((m > 0) && (m + 10 < caption.Length) && (caption[m - 1] == '[') && (caption[m + 10] == ']')) {
-								tmp.Add("[TotalPages]");
+								placeholders.Add("[TotalPages]");
 								m += 11;
 							} else {
 								m += 10;
@@ -281,7 +281,7 @@ namespace ReportManager40 {
 				p += t.Length + 1;
 			}
 			// No recognised placeholder means the whole caption comes back as one literal item.
-			if (tmp.Count == 0) {
+			if (placeholders.Count == 0) {
 				list.Add(caption);
 			} else {
 				int k = 0;
@@ -289,15 +289,15 @@ namespace ReportManager40 {
 				// Second pass: each placeholder found above is located again from k, and the text
 				// between the previous end and it is emitted first, so literals and placeholders
 				// keep their order.
-				for (var i = 0; i < tmp.Count; i++) {
-					switch (tmp[i]) {
+				for (var i = 0; i < placeholders.Count; i++) {
+					switch (placeholders[i]) {
 						case "[Date]":
 							index = caption.IndexOf("[Date]", k);
 							if (index - k > 0) {
 								string str = caption.Substring(k,index - k);
 								list.Add(str);
 							}
-							list.Add(tmp[i]);
+							list.Add(placeholders[i]);
 							// 6 is the length of "[Date]"; each case advances k by the length of
 							// its own bracketed token.
 							k = index + 6;
@@ -308,7 +308,7 @@ namespace ReportManager40 {
 								string str1 = caption.Substring(k, index - k);
 								list.Add(str1);
 							}
-							list.Add(tmp[i]);
+							list.Add(placeholders[i]);
 							k = index + 6;
 							break;
 						case "[Page#]":
@@ -317,7 +317,7 @@ namespace ReportManager40 {
 								string str2 = caption.Substring(k, index - k);
 								list.Add(str2);
 							}
-							list.Add(tmp[i]);
+							list.Add(placeholders[i]);
 							k = index + 7;
 							break;
 						case "[PageNumber]":
@@ -326,7 +326,7 @@ namespace ReportManager40 {
 								string str3 = caption.Substring(k, index - k);
 								list.Add(str3);
 							}
-							list.Add(tmp[i]);
+							list.Add(placeholders[i]);
 							k = index + 12;
 							break;
 						case "[Total#]":
@@ -335,7 +335,7 @@ namespace ReportManager40 {
 								string str4 = caption.Substring(k, index - k);
 								list.Add(str4);
 							}
-							list.Add(tmp[i]);
+							list.Add(placeholders[i]);
 							k = index + 8;
 							break;
 						case "[TotalPages]":
@@ -344,7 +344,7 @@ namespace ReportManager40 {
 								string str5 = caption.Substring(k, index - k);
 								list.Add(str5);
 							}
-							list.Add(tmp[i]);
+							list.Add(placeholders[i]);
 							k = index + 12;
 							break;
 						default:
@@ -845,7 +845,7 @@ namespace ReportManager40 {
 			XmlNode fields = DataSet.SelectSingleNode("Fields");
 			// Fields without an ID get numbers in order of appearance starting at 0; this counter
 			// ignores any explicit IDs, so mixing the two can repeat a number.
-			int size = 0;
+			int nextId = 0;
 			if (Attr.inputAttr.dataSource < 2) {
 				foreach (XmlNode field in fields.SelectNodes("Field")) {
 					string aName = "";
@@ -853,16 +853,16 @@ namespace ReportManager40 {
 					GetAttribute(field, "Name", ref aName);
 					GetAttribute(field, "ID", ref ID);
 					if (ID == -1) {
-						ID = size++;
+						ID = nextId++;
 					}
 					Attr.columnsAttr.Add(aName, ID);
 				}
 			} else {
 				foreach (XmlNode field in fields.SelectNodes("Field")) {
 					ColumnAttr column = new ColumnAttr();
-					int aIDCT = -1;
+					int id = -1;
 					GetAttribute(Attr.inputAttr.dataSource, field, ref column);
-					GetAttribute(field, "ID", ref aIDCT);
+					GetAttribute(field, "ID", ref id);
 					switch (column.name) {
 						case xAxis:
 							// Axis columns are kept with ID -1 and do not take a number from the
@@ -873,10 +873,10 @@ namespace ReportManager40 {
 							Attr.columnsAttr.Add(column, -1);
 							break;
 						default:
-							if (aIDCT == -1) {
-								aIDCT = size++;
+							if (id == -1) {
+								id = nextId++;
 							}
-							Attr.columnsAttr.Add(column, aIDCT);
+							Attr.columnsAttr.Add(column, id);
 							break;
 					}
 				}
@@ -1014,21 +1014,21 @@ namespace ReportManager40 {
 
 			XmlNode other = axis.SelectSingleNode("Other");
 			GetAttribute(other, "ShowLabel", ref data.showLabel);
-			byte tmp = 0;
-			GetAttribute(other, "AdvancedStyle", ref tmp);
+			byte styleFlags = 0;
+			GetAttribute(other, "AdvancedStyle", ref styleFlags);
 			// AdvancedStyle packs three flags: 1 margin, 2 reverse, 4 interlaced; e.g. 5 gives
 			// margin and interlaced.
-			if ((tmp & 0x01) == 1) {
+			if ((styleFlags & 0x01) == 1) {
 				data.advancedStyle.margin = true;
 			} else {
 				data.advancedStyle.margin = false;
 			}
-			if ((tmp & 0x02) == 2) {
+			if ((styleFlags & 0x02) == 2) {
 				data.advancedStyle.reverse = true;
 			} else {
 				data.advancedStyle.reverse = false;
 			}
-			if ((tmp & 0x04) == 4) {
+			if ((styleFlags & 0x04) == 4) {
 				data.advancedStyle.interlaced = true;
 			} else {
 				data.advancedStyle.interlaced = false;
@@ -1415,18 +1415,18 @@ namespace ReportManager40 {
 
 			XmlElement other = xmlDoc.CreateElement("Other");
 			other.SetAttribute("ShowLabel", data.showLabel ? "1" : "0");
-			byte tmp = 0;
+			byte styleFlags = 0;
 			if (data.advancedStyle.margin) {
-				tmp |= 0x01;
+				styleFlags |= 0x01;
 			}
 			if (data.advancedStyle.reverse) {
-				tmp |= 0x02;
+				styleFlags |= 0x02;
 			}
 			if (data.advancedStyle.interlaced) {
 				// Same bit layout as ReadChartAxis: 1 margin, 2 reverse, 4 interlaced.
-				tmp |= 0x04;
+				styleFlags |= 0x04;
 			}
-			other.SetAttribute("AdvancedStyle", tmp.ToString());
+			other.SetAttribute("AdvancedStyle", styleFlags.ToString());
 			axis.AppendChild(other);
 		}
 
