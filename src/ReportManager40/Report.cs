@@ -203,8 +203,7 @@ namespace ReportManager40 {
 			// bracket.
 			int p = 0;
 			foreach (var t in substr) {
-				string temp = t;
-				switch (temp) {
+				switch (t) {
 					case "Date":
 						// The search starts at the piece itself, so the same word earlier in plain
 						// text, e.g. "Date: [Date]", is not taken for it.
@@ -294,8 +293,7 @@ namespace ReportManager40 {
 						case "[Date]":
 							index = caption.IndexOf("[Date]", k);
 							if (index - k > 0) {
-								string str = caption.Substring(k,index - k);
-								list.Add(str);
+								list.Add(caption.Substring(k,index - k));
 							}
 							list.Add(placeholders[i]);
 							// 6 is the length of "[Date]"; each case advances k by the length of
@@ -305,8 +303,7 @@ namespace ReportManager40 {
 						case "[Time]":
 							index = caption.IndexOf("[Time]", k);
 							if (index - k > 0) {
-								string str1 = caption.Substring(k, index - k);
-								list.Add(str1);
+								list.Add(caption.Substring(k, index - k));
 							}
 							list.Add(placeholders[i]);
 							k = index + 6;
@@ -314,8 +311,7 @@ namespace ReportManager40 {
 						case "[Page#]":
 							index = caption.IndexOf("[Page#]", k);
 							if (index - k > 0) {
-								string str2 = caption.Substring(k, index - k);
-								list.Add(str2);
+								list.Add(caption.Substring(k, index - k));
 							}
 							list.Add(placeholders[i]);
 							k = index + 7;
@@ -323,8 +319,7 @@ namespace ReportManager40 {
 						case "[PageNumber]":
 							index = caption.IndexOf("[PageNumber]", k);
 							if (index - k > 0) {
-								string str3 = caption.Substring(k, index - k);
-								list.Add(str3);
+								list.Add(caption.Substring(k, index - k));
 							}
 							list.Add(placeholders[i]);
 							k = index + 12;
@@ -332,8 +327,7 @@ namespace ReportManager40 {
 						case "[Total#]":
 							index = caption.IndexOf("[Total#]", k);
 							if (index - k > 0) {
-								string str4 = caption.Substring(k, index - k);
-								list.Add(str4);
+								list.Add(caption.Substring(k, index - k));
 							}
 							list.Add(placeholders[i]);
 							k = index + 8;
@@ -341,8 +335,7 @@ namespace ReportManager40 {
 						case "[TotalPages]":
 							index = caption.IndexOf("[TotalPages]", k);
 							if (index - k > 0) {
-								string str5 = caption.Substring(k, index - k);
-								list.Add(str5);
+								list.Add(caption.Substring(k, index - k));
 							}
 							list.Add(placeholders[i]);
 							k = index + 12;
@@ -354,8 +347,7 @@ namespace ReportManager40 {
 				// Whatever follows the last placeholder is added as a trailing literal; nothing is
 				// added when the caption ends on a placeholder.
 				if (k != caption.Length) {
-					string str6 = caption.Substring(k, caption.Length - k);
-					list.Add(str6);
+					list.Add(caption.Substring(k, caption.Length - k));
 				}
 			}
 			return list;
@@ -576,8 +568,7 @@ namespace ReportManager40 {
 			}
 			string strHeight = rect.Substring(nextW + 1, rect.Length - nextW - 1);
 			size.Height = int.Parse(strHeight);
-			Rectangle recta = new Rectangle(p, size);
-			return recta;
+			return new Rectangle(p, size);
 		}
 
 		/// <summary>
@@ -585,8 +576,7 @@ namespace ReportManager40 {
 		/// reads back with int.Parse.
 		/// </summary>
 		internal static string Rect2Str(RectangleF rect) {
-			string strRectF = string.Format(@"{0}{1}{2}", rect.Left, "," + rect.Top.ToString() + "," + rect.Width.ToString() + ",", rect.Height);
-			return strRectF;
+			return string.Format(@"{0}{1}{2}", rect.Left, "," + rect.Top.ToString() + "," + rect.Width.ToString() + ",", rect.Height);
 		}
 
 		internal static string RGBToColorName(Color color) {
@@ -641,8 +631,7 @@ namespace ReportManager40 {
 		/// </summary>
 		internal static void GetAttribute(XmlNode node, string key, ref bool value) {
 			if (node.Attributes[key] != null) {
-				string tmpstr = node.Attributes[key].Value;
-				if (tmpstr == "1") {
+				if (node.Attributes[key].Value == "1") {
 					value = true;
 				} else {
 					value = false;
@@ -708,50 +697,43 @@ namespace ReportManager40 {
 		/// </summary>
 		internal static void GetAttribute(XmlNode node, string key, ref Color value) {
 			if (node.Attributes[key] != null) {
-				string tmpstr = node.Attributes[key].Value;
-				value = Color.FromName(tmpstr);
+				value = Color.FromName(node.Attributes[key].Value);
 			}
 		}
 
 		internal static void GetAttribute(XmlNode node, string key, ref Font value) {
 			if (node.Attributes[key] != null) {
-				Font font = Str2Font(node.Attributes[key].Value);
-				value = font;
+				value = Str2Font(node.Attributes[key].Value);
 			}
 		}
 
 		internal static void GetAttribute(XmlNode node, string key, ref Point value) {
 			if (node.Attributes[key] != null) {
-				Point point = Str2Point(node.Attributes[key].Value);
-				value = point;
+				value = Str2Point(node.Attributes[key].Value);
 			}
 		}
 
 		internal static void GetAttribute(XmlNode node, string key, ref PointF value) {
 			if (node.Attributes[key] != null) {
-				PointF pointf = Str2PointF(node.Attributes[key].Value);
-				value = pointf;
+				value = Str2PointF(node.Attributes[key].Value);
 			}
 		}
 
 		internal static void GetAttribute(XmlNode node, string key, ref Size value) {
 			if (node.Attributes[key] != null) {
-				Size size = Str2Size(node.Attributes[key].Value);
-				value = size;
+				value = Str2Size(node.Attributes[key].Value);
 			}
 		}
 
 		internal static void GetAttribute(XmlNode node, string key, ref SizeF value) {
 			if (node.Attributes[key] != null) {
-				SizeF sizef = Str2SizeF(node.Attributes[key].Value);
-				value = sizef;
+				value = Str2SizeF(node.Attributes[key].Value);
 			}
 		}
 
 		internal static void GetAttribute(XmlNode node, string key, ref Rectangle value) {
 			if (node.Attributes[key] != null) {
-				Rectangle rect = Str2Rect(node.Attributes[key].Value);
-				value = rect;
+				value = Str2Rect(node.Attributes[key].Value);
 			}
 		}
 
@@ -1488,8 +1470,7 @@ namespace ReportManager40 {
 				header.SetAttribute("Height", Header.height.ToString());
 				WriteTextStyle(header, xmlDoc, Header.primary);
 				for (int i = 0; i < Header.texts.Count; i++) {
-					TextStyle temp = (TextStyle)Header.texts[i];
-					WriteTextStyle(header, xmlDoc, temp);
+					WriteTextStyle(header, xmlDoc, (TextStyle)Header.texts[i]);
 				}
 				elem.AppendChild(header);
 			}
@@ -1499,8 +1480,7 @@ namespace ReportManager40 {
 				title.SetAttribute("Visible", Title.visible ? "1" : "0");
 				WriteTextStyle(title, xmlDoc, Title.primary);
 				for (int i = 0; i < Title.texts.Count; i++) {
-					TextStyle temp = (TextStyle)Title.texts[i];
-					WriteTextStyle(title, xmlDoc, temp);
+					WriteTextStyle(title, xmlDoc, (TextStyle)Title.texts[i]);
 				}
 				elem.AppendChild(title);
 			}
@@ -1532,8 +1512,7 @@ namespace ReportManager40 {
 				tail.SetAttribute("Visible", Tail.visible ? "1" : "0");
 				WriteTextStyle(tail, xmlDoc, Tail.primary);
 				for (int i = 0; i < Tail.texts.Count; i++) {
-					TextStyle temp = (TextStyle)Tail.texts[i];
-					WriteTextStyle(tail, xmlDoc, temp);
+					WriteTextStyle(tail, xmlDoc, (TextStyle)Tail.texts[i]);
 				}
 				elem.AppendChild(tail);
 			}
@@ -1544,8 +1523,7 @@ namespace ReportManager40 {
 				footer.SetAttribute("Height", Footer.height.ToString());
 				WriteTextStyle(footer, xmlDoc, Footer.primary);
 				for (int i = 0; i < Footer.texts.Count; i++) {
-					TextStyle temp = (TextStyle)Footer.texts[i];
-					WriteTextStyle(footer, xmlDoc, temp);
+					WriteTextStyle(footer, xmlDoc, (TextStyle)Footer.texts[i]);
 				}
 				elem.AppendChild(footer);
 			}
