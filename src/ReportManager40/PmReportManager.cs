@@ -623,9 +623,9 @@ namespace ReportManager40
 				{
 					if(key.Equals(name))
 					{
-						int num = RptNames[key];
-						num++;
-						RptNames[key] = num;
+						int count = RptNames[key];
+						count++;
+						RptNames[key] = count;
 						sName += " -copy (" + RptNames[key].ToString() + ")";
 						return sName;
 					}
