@@ -398,8 +398,7 @@ namespace ReportManager40
 					{
 						if(!name.Equals(rptname) && rptname.Length >= name.Length)
 						{
-							string temp = rptname.Substring(0,name.Length);
-							if(name.Equals(temp) && rptname.Substring(name.Length).StartsWith(" -copy "))
+							if(name.Equals(rptname.Substring(0,name.Length)) && rptname.Substring(name.Length).StartsWith(" -copy "))
 							{
 								unusedImportRptNames.Add(rptname);
 								unusedImportRptNames.Sort();
