@@ -104,7 +104,7 @@ namespace ReportManager40
                     break;
                 case PmReportManager.UM_REFRESH_DATA:
                     {
-                        int temp = 0;
+                        int nameCheck = 0;
                         string rptNewName = this.properties.GetRptName();
                         // Names over 256 characters are refused and the panel reverts to the
                         // current name.
@@ -116,8 +116,8 @@ namespace ReportManager40
                         }
                         // CheckName returning -1 means another report already uses the name; the
                         // panel reverts.
-                        temp = this._parentObject.CheckName(this.outAttr.rptId, rptNewName);
-                        if (temp == -1)
+                        nameCheck = this._parentObject.CheckName(this.outAttr.rptId, rptNewName);
+                        if (nameCheck == -1)
                         {
                             properties.ChangeRptName(this.outAttr.name);
                             MessageBox.Show("Report name must be unique!");
