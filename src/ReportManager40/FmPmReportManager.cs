@@ -314,8 +314,7 @@ namespace ReportManager40
         {
             try
             {
-                FmReportProperties temp = (FmReportProperties)e.Argument;
-                Report rd = temp.GetData();
+                Report rd = ((FmReportProperties)e.Argument).GetData();
                 if (FmReportProperties.haveError)
                 {
                     FmReportProperties.haveError = false;
@@ -700,8 +699,7 @@ namespace ReportManager40
                         // so colIndex lines up with them.
                         foreach (ColumnAttr col in columns.Keys)
                         {
-                            string strValue = CreateRowData(col.dataType, col.nDigit, col.nFracDigit, col.displayType);
-                            row[colIndex] = strValue;
+                            row[colIndex] = CreateRowData(col.dataType, col.nDigit, col.nFracDigit, col.displayType);
                             colIndex++;
                         }
                         table.Rows.Add(row);
