@@ -9,12 +9,12 @@ namespace ReportManager40
         public List<Report> m_list = new List<Report>();
 
         /// <summary>
-        /// Reads into m_list when fa is true and writes m_list when it is false. Loading appends to
+        /// Reads into m_list when load is true and writes m_list when it is false. Loading appends to
         /// m_list and does not clear it first, so loading twice keeps both sets.
         /// </summary>
-        public void Serialize(XmlDocument xmlDoc, bool fa)
+        public void Serialize(XmlDocument xmlDoc, bool load)
         {
-            if (fa) // Deserialize
+            if (load) // Deserialize
             {
                 if (xmlDoc.ChildNodes.Count > 0)
                 {
