@@ -98,17 +98,17 @@ namespace ReportManager40
             switch (m.Msg)
             {
                 // Refresh request; the host is told with 5024 once ReportRefresh returns.
-                case 10001:
+                case PmReportManager.UM_GET_DATA:
                     this.ReportRefresh();
-                    PmReportManager.SendMessage(this.mainFormHandle, 5024, 0, 0);
+                    PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_NEED_SAVE, 0, 0);
                     break;
-                case 10005:
+                case PmReportManager.UM_REFRESH_DATA:
                     {
-                        int temp = 0;
+                        int nameCheck = 0;
                         string rptNewName = this.properties.GetRptName();
                         // Names over 256 characters are refused and the panel reverts to the
                         // current name.
-                        if (rptNewName.Length > 256)
+                        if (rptNewName.Length > PmReportManager.RPT_NAME_MAX_LENGTH)
                         {
                             properties.ChangeRptName(this.outAttr.name);
                             MessageBox.Show("Report name length shall not be greater than 256!");
@@ -116,8 +116,8 @@ namespace ReportManager40
                         }
                         // CheckName returning -1 means another report already uses the name; the
                         // panel reverts.
-                        temp = this._parentObject.CheckName(this.outAttr.rptId, rptNewName);
-                        if (temp == -1)
+                        nameCheck = this._parentObject.CheckName(this.outAttr.rptId, rptNewName);
+                        if (nameCheck == -1)
                         {
                             properties.ChangeRptName(this.outAttr.name);
                             MessageBox.Show("Report name must be unique!");
@@ -131,15 +131,15 @@ namespace ReportManager40
                         // The report id travels in wParam and the pointer to unmanaged UTF-16 text
                         // in lParam. The buffer is freed as soon as the call returns, so the
                         // receiver must copy the string during the call.
-                        PmReportManager.SendMessage(this.mainFormHandle, 5025, this.outAttr.rptId, (long)ptrStr);
+                        PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_MODIFY_RPT_NAME, this.outAttr.rptId, (long)ptrStr);
                         Marshal.FreeHGlobal(ptrStr);
                         break;
                     }
                 // This is the only place in this class where the controls disabled by a refresh
                 // are enabled again.
-                case 10006:
+                case PmReportManager.UM_RPT_READY:
                     this.SetCtrlEnable();
-                    PmReportManager.SendMessage(this.mainFormHandle, 5026, 0, 0);
+                    PmReportManager.SendMessage(this.mainFormHandle, PmReportManager.UM_RPT_SHOWED, 0, 0);
                     break;
                 default:
                     base.DefWndProc(ref m);
@@ -314,8 +314,7 @@ namespace ReportManager40
         {
             try
             {
-                FmReportProperties temp = (FmReportProperties)e.Argument;
-                Report rd = temp.GetData();
+                Report rd = ((FmReportProperties)e.Argument).GetData();
                 if (FmReportProperties.haveError)
                 {
                     FmReportProperties.haveError = false;
@@ -700,8 +699,7 @@ namespace ReportManager40
                         // so colIndex lines up with them.
                         foreach (ColumnAttr col in columns.Keys)
                         {
-                            string strValue = CreateRowData(col.dataType, col.nDigit, col.nFracDigit, col.displayType);
-                            row[colIndex] = strValue;
+                            row[colIndex] = CreateRowData(col.dataType, col.nDigit, col.nFracDigit, col.displayType);
                             colIndex++;
                         }
                         table.Rows.Add(row);

@@ -398,8 +398,7 @@ namespace ReportManager40
 					{
 						if(!name.Equals(rptname) && rptname.Length >= name.Length)
 						{
-							string temp = rptname.Substring(0,name.Length);
-							if(name.Equals(temp) && rptname.Substring(name.Length).StartsWith(" -copy "))
+							if(name.Equals(rptname.Substring(0,name.Length)) && rptname.Substring(name.Length).StartsWith(" -copy "))
 							{
 								unusedImportRptNames.Add(rptname);
 								unusedImportRptNames.Sort();
@@ -598,7 +597,7 @@ namespace ReportManager40
 		/// <returns></returns>
 		private string SetImportRptName(string name)
 		{
-			string sName = name as string;
+			string sName = name;
 			// Names that are not yet taken are returned unchanged.
 			if(CheckName(0,sName)!=0)
 			{
@@ -623,9 +622,9 @@ namespace ReportManager40
 				{
 					if(key.Equals(name))
 					{
-						int num = RptNames[key];
-						num++;
-						RptNames[key] = num;
+						int count = RptNames[key];
+						count++;
+						RptNames[key] = count;
 						sName += " -copy (" + RptNames[key].ToString() + ")";
 						return sName;
 					}
@@ -795,7 +794,7 @@ namespace ReportManager40
 					if(rptManagers[i].propertiesData.Attr.inputAttr.rptId == rptID)
 					{
 						System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-						string rptPath = path as string;
+						string rptPath = path;
 
 						System.Xml.XmlElement rootNode = doc.CreateElement("Rpt");
 
