@@ -201,7 +201,7 @@ namespace ReportManager40
         /// </summary>
         private void reportViewer_RenderingComplete(object sender, Microsoft.Reporting.WinForms.RenderingCompleteEventArgs e)
         {
-            PmReportManager.SendMessage(parentHandle, 10006, 0, 0);			   //打印预览总页数
+            PmReportManager.SendMessage(parentHandle, PmReportManager.UM_RPT_READY, 0, 0);			   //打印预览总页数
             if (NeedInitToolbar)
             {
                 // Cleared before the count is sent. The total page count is not sent again until
@@ -217,7 +217,7 @@ namespace ReportManager40
                     if (this.Parent != null)
                     {
                         //打印，总页数传参。注意避免搞晕与打印预览之间的消息顺序。
-                        PmReportManager.SendMessage(parentHandle, 10003, totalPages, 0);
+                        PmReportManager.SendMessage(parentHandle, PmReportManager.UM_TOTAL_PAGE, totalPages, 0);
 
                     }
                 }
@@ -228,7 +228,7 @@ namespace ReportManager40
         {
             // e.NewPage is the 1-based page the viewer moves to, passed to the host as the first
             // message parameter.
-            PmReportManager.SendMessage(parentHandle, 10004, e.NewPage, 0);
+            PmReportManager.SendMessage(parentHandle, PmReportManager.UM_CURRENT_PAGE, e.NewPage, 0);
         }
 
         #endregion
