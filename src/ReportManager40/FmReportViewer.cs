@@ -211,7 +211,7 @@ namespace ReportManager40
                 // is still consumed.
                 if (printDisplayMode == false)
                 {
-                    int totalPages = ((Microsoft.Reporting.WinForms.LocalReport)reportViewer.LocalReport).GetTotalPages();  //报表总页数
+                    int totalPages = reportViewer.LocalReport.GetTotalPages();  //报表总页数
                     // The count is sent only while the form has a parent control. A form without a
                     // parent uses up the one-shot flag without notifying the host.
                     if (this.Parent != null)
