@@ -290,14 +290,14 @@ namespace ReportManager40
                     // throw, and the outer catch shows the message and returns false.
                     if (data.Attr.inputAttr.dataSource < 2)
                     {
-                        foreach (Object obj in data.Attr.columnsAttr.Keys)
+                        foreach (Object key in data.Attr.columnsAttr.Keys)
                         {
                             // The first key whose name matches wins. If the new name "Column<n>"
                             // is already used by another column of the table, the rename throws
                             // DuplicateNameException, which ends up in the outer catch.
-                            if (((string)obj).Equals(table.Columns[i].ColumnName))
+                            if (((string)key).Equals(table.Columns[i].ColumnName))
                             {
-                                table.Columns[i].ColumnName = "Column" + data.Attr.columnsAttr[obj].ToString();
+                                table.Columns[i].ColumnName = "Column" + data.Attr.columnsAttr[key].ToString();
                                 break;
                             }
                         }
@@ -311,11 +311,11 @@ namespace ReportManager40
                             !table.Columns[i].ColumnName.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57") &&
                             !table.Columns[i].ColumnName.Equals("Date_Time"))
                         {
-                            foreach (Object obj in data.Attr.columnsAttr.Keys)
+                            foreach (Object key in data.Attr.columnsAttr.Keys)
                             {
-                                if (((ColumnAttr)obj).name.Equals(table.Columns[i].ColumnName))
+                                if (((ColumnAttr)key).name.Equals(table.Columns[i].ColumnName))
                                 {
-                                    table.Columns[i].ColumnName = "Column" + data.Attr.columnsAttr[obj].ToString();
+                                    table.Columns[i].ColumnName = "Column" + data.Attr.columnsAttr[key].ToString();
                                     break;
                                 }
                             }
@@ -484,9 +484,9 @@ namespace ReportManager40
                 itemsName.Add(Rdl.ItemsChoiceType37.DataSources);
                 
                 ArrayList alFields = new ArrayList();
-                foreach (Object obj in data.Attr.columnsAttr.Keys)
+                foreach (Object key in data.Attr.columnsAttr.Keys)
                 {
-                    alFields.Add(obj);
+                    alFields.Add(key);
                 }
 
                 // With no columns there is no DataSets element, and the table and chart have no
@@ -537,8 +537,8 @@ namespace ReportManager40
                     itemsName.Add(Rdl.ItemsChoiceType37.PageWidth);
                     items.Add(data.PageSetup.width + "cm");
                     itemsName.Add(Rdl.ItemsChoiceType37.PageHeight);
-                    float bodyHeight = data.PageSetup.height - data.PageSetup.leftMargin - data.PageSetup.rightMargin - 0.1F;//2010.11.02 mod 原为0.2F
-                    items.Add(bodyHeight+"cm");
+                    float bodyWidth = data.PageSetup.height - data.PageSetup.leftMargin - data.PageSetup.rightMargin - 0.1F;//2010.11.02 mod 原为0.2F
+                    items.Add(bodyWidth+"cm");
                     itemsName.Add(Rdl.ItemsChoiceType37.Width);
                 }
                 else
@@ -547,8 +547,8 @@ namespace ReportManager40
                     itemsName.Add(Rdl.ItemsChoiceType37.PageWidth);
                     items.Add(data.PageSetup.height + "cm");
                     itemsName.Add(Rdl.ItemsChoiceType37.PageHeight); 
-                    float bodyHeight = data.PageSetup.width - data.PageSetup.leftMargin - data.PageSetup.rightMargin - 0.1F;//2010.11.02 mod 原为0.2F
-                    items.Add(bodyHeight + "cm");
+                    float bodyWidth = data.PageSetup.width - data.PageSetup.leftMargin - data.PageSetup.rightMargin - 0.1F;//2010.11.02 mod 原为0.2F
+                    items.Add(bodyWidth + "cm");
                     itemsName.Add(Rdl.ItemsChoiceType37.Width);
                 }
 
@@ -731,22 +731,22 @@ namespace ReportManager40
             /// </summary>
             private Rdl.PageHeaderFooterType CreateFooter(ReportText data)
             {
-                Rdl.PageHeaderFooterType header = new Rdl.PageHeaderFooterType();
+                Rdl.PageHeaderFooterType footer = new Rdl.PageHeaderFooterType();
                 HeaderFooterRdlGenerator generator = new HeaderFooterRdlGenerator();
-                header.Items = new object[]
+                footer.Items = new object[]
                 {
                     data.height.ToString()+"pt",
                     true,
                     true,
                     generator.CreateItems(data,"Footer")
                 };
-                header.ItemsElementName = new Rdl.ItemsChoiceType34[]{    
+                footer.ItemsElementName = new Rdl.ItemsChoiceType34[]{    
                    Rdl.ItemsChoiceType34.Height,
                     Rdl.ItemsChoiceType34.PrintOnFirstPage,
                     Rdl.ItemsChoiceType34.PrintOnLastPage,
                     Rdl.ItemsChoiceType34.ReportItems
                 };
-                return header;                        
+                return footer;                        
             }
 
 
@@ -1711,16 +1711,16 @@ namespace ReportManager40
                itemsName.Add(Rdl.ItemsChoiceType5.Color);
 
                //自定义色或系统色
-               string colorName1;
+               string bgColorName;
                if (column.headBgColor.IsSystemColor || Report.IsInvalidColor(column.headBgColor))
                {
-                   colorName1 = Report.RGBToColorName(column.headBgColor);
+                   bgColorName = Report.RGBToColorName(column.headBgColor);
                }
                else
                {
-                   colorName1 = column.headBgColor.Name;
+                   bgColorName = column.headBgColor.Name;
                }
-               items.Add(colorName1);
+               items.Add(bgColorName);
                itemsName.Add(Rdl.ItemsChoiceType5.BackgroundColor);
 
                style.Items = items.ToArray();
@@ -1850,40 +1850,40 @@ namespace ReportManager40
 
            private Rdl.StyleType CreateTableCellTextboxStyle(TableColumnStyle column)
            {
-               string colorName1 = "None";
-               string colorName2 = "None";
-               string colorName3 = "None";
+               string foreColorName = "None";
+               string backColorName = "None";
+               string backgroundColor = "None";
 
                //自定义色或系统色
                if (column.dataGridForeColor.IsSystemColor || Report.IsInvalidColor(column.dataGridForeColor))
                {
-                   colorName1 = Report.RGBToColorName(column.dataGridForeColor);
+                   foreColorName = Report.RGBToColorName(column.dataGridForeColor);
                }
                else
                {
-                   colorName1 = column.dataGridForeColor.Name;
+                   foreColorName = column.dataGridForeColor.Name;
                }
 
                //自定义色或系统色
                if (column.dataGridBackColor.IsSystemColor || Report.IsInvalidColor(column.dataGridBackColor))
                {
-                   colorName2 = Report.RGBToColorName(column.dataGridBackColor);
+                   backColorName = Report.RGBToColorName(column.dataGridBackColor);
                }
                else
                {
-                   colorName2 = column.dataGridBackColor.Name;
+                   backColorName = column.dataGridBackColor.Name;
                }
 
                // Equal colors give a constant background. Different colors alternate by row:
                // RowNumber mod 2 is 1 on odd rows, so rows 1, 3, 5 get the fore color and rows 2,
                // 4, 6 get the back color.
-               if (colorName1.Equals(colorName2))
+               if (foreColorName.Equals(backColorName))
                {
-                   colorName3 = colorName1; 
+                   backgroundColor = foreColorName; 
                }
                else
                {
-                   colorName3 = "=iif(RowNumber(Nothing) mod 2, \"" + colorName1 + "\", \"" + colorName2 + "\")";
+                   backgroundColor = "=iif(RowNumber(Nothing) mod 2, \"" + foreColorName + "\", \"" + backColorName + "\")";
                }
 
                Rdl.StyleType style = new Rdl.StyleType();
@@ -1944,7 +1944,7 @@ namespace ReportManager40
                items.Add(colorName);
                itemsName.Add(Rdl.ItemsChoiceType5.Color);
                
-               items.Add(colorName3);
+               items.Add(backgroundColor);
                itemsName.Add(Rdl.ItemsChoiceType5.BackgroundColor);
 
                style.Items = items.ToArray();
@@ -2243,38 +2243,38 @@ namespace ReportManager40
             /// </summary>
             public string GetGradientType(int type)
             {
-                string line = "None";
+                string gradient = "None";
                 switch (type)
                 {
                     case 0:
-                        line = "VerticalCenter";
+                        gradient = "VerticalCenter";
                         break;
                     case 1:
-                        line = "HorizontalCenter";
+                        gradient = "HorizontalCenter";
                         break;
                     case 2:
-                        line = "DiagonalRight";
+                        gradient = "DiagonalRight";
                         break;
                     case 3:
-                        line = "DiagonalLeft";
+                        gradient = "DiagonalLeft";
                         break;
                     case 4:
-                        line = "Center";
+                        gradient = "Center";
                         break;
                     case 5:
-                        line = "TopBottom";
+                        gradient = "TopBottom";
                         break;
                     case 6:
-                        line = "LeftRight";
+                        gradient = "LeftRight";
                         break;
                     case 7:
-                        line = "None";
+                        gradient = "None";
                         break;
                     default:
-                        line = "None";
+                        gradient = "None";
                         break;
                 }
-                return line;
+                return gradient;
             }
 
             private Rdl.BorderColorStyleWidthType CreateLineType(string lineType)
@@ -2407,7 +2407,7 @@ namespace ReportManager40
                 Rdl.StyleType style = new Rdl.StyleType();
                 string borderColor;
                 string colorName;
-                string colorName1;
+                string gradientEndColorName;
                 if (styleValue.fillColor.IsSystemColor || Report.IsInvalidColor(styleValue.fillColor))
                 {
                     colorName = Report.RGBToColorName(styleValue.fillColor);
@@ -2419,11 +2419,11 @@ namespace ReportManager40
 
                 if (styleValue.gradientEndColor.IsSystemColor || Report.IsInvalidColor(styleValue.gradientEndColor))
                 {
-                    colorName1 = Report.RGBToColorName(styleValue.gradientEndColor);
+                    gradientEndColorName = Report.RGBToColorName(styleValue.gradientEndColor);
                 }
                 else
                 {
-                    colorName1 = styleValue.gradientEndColor.Name;
+                    gradientEndColorName = styleValue.gradientEndColor.Name;
                 }
 
                 if (styleValue.borderColor.IsSystemColor || Report.IsInvalidColor(styleValue.borderColor))
@@ -2436,7 +2436,7 @@ namespace ReportManager40
                 }
                 style.Items = new object[]{ 
                     colorName,
-                    colorName1,
+                    gradientEndColorName,
                     GetGradientType(styleValue.gradientType),                    
                     CreateLineType(GetLineType(styleValue.borderStyle)),
                     CreateLineWidth(styleValue.borderWidth.ToString()),
@@ -2458,11 +2458,11 @@ namespace ReportManager40
             #region X轴处理器 2010.11.03mod
             private Rdl.CategoryAxisType CreateCategoryAxis(ChartAxis xAxis, string dataItem)
             {
-                Rdl.CategoryAxisType o = new Rdl.CategoryAxisType();
-                o.Items = new object[]{
+                Rdl.CategoryAxisType categoryAxis = new Rdl.CategoryAxisType();
+                categoryAxis.Items = new object[]{
                     CreateCAxis(xAxis,dataItem)
                 };
-                return o;
+                return categoryAxis;
             }
             /// <summary>
             /// An axis whose data item ends in "Date" or "Time" is made non-scalar, and its max and
@@ -2510,8 +2510,8 @@ namespace ReportManager40
                 }
 
                 //2010.11.03 mod 
-                Rdl.AxisType o = new Rdl.AxisType();
-                o.Items = new object[]{
+                Rdl.AxisType axis = new Rdl.AxisType();
+                axis.Items = new object[]{
                     xAxis.advancedStyle.interlaced,
                     CreateMajorGridLinesType(xAxis.majorGridVisible,xAxis.majorGridStyle,xAxis.majorGridWidth,xAxis.majorGridColor),
                     interval,
@@ -2529,7 +2529,7 @@ namespace ReportManager40
                     xAxis.showLabel
                 };
 
-                o.ItemsElementName = new Rdl.ItemsChoiceType25[]{
+                axis.ItemsElementName = new Rdl.ItemsChoiceType25[]{
                     Rdl.ItemsChoiceType25.Interlaced,
                     Rdl.ItemsChoiceType25.MajorGridLines, // 坐标格 
                     Rdl.ItemsChoiceType25.MajorInterval, // "5" 间隔单位 
@@ -2547,7 +2547,7 @@ namespace ReportManager40
                     Rdl.ItemsChoiceType25.Visible
                 };
 
-                return o;
+                return axis;
             }
 
             //2010.11.03 add
@@ -2758,18 +2758,18 @@ namespace ReportManager40
                 // CreateStaticSeriesType uses the same filter, so series and static members stay
                 // equal in count and order. Change both together.
                 Rdl.ChartDataType data = new Rdl.ChartDataType();
-                int j = alValue.Count;
+                int seriesCount = alValue.Count;
                 for (int i = 0; i < alValue.Count; i++)
                 {
                     ChartValue unit = (ChartValue)alValue[i];
                     if (alValue.Count > 1 && unit.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
                     {
-                        j--;
+                        seriesCount--;
                     }
                 }
-                if (j > 0)
+                if (seriesCount > 0)
                 {
-                    data.ChartSeries = new Rdl.ChartSeriesType[j];
+                    data.ChartSeries = new Rdl.ChartSeriesType[seriesCount];
                     int index = 0;
                     for (int i = 0; i < alValue.Count; i++)
                     {
@@ -2834,25 +2834,25 @@ namespace ReportManager40
                 // CreateDataValuesType.
                 Rdl.DataLableType label = new Rdl.DataLableType();
                 string value = "";
-                string piValue = "";
+                string fieldName = "";
                 string colorName = "";
                 if (!data.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57")
                     && data.ID != -1)
                 {
-                    piValue = "Column" + data.ID.ToString();
+                    fieldName = "Column" + data.ID.ToString();
                 }
                 else
                 {
-                    piValue = data.dataItem;
+                    fieldName = data.dataItem;
                 }
 
                 if (_createExpression != null && !data.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
                 {
-                    value = _createExpression.GetColumnExpression(piValue);
+                    value = _createExpression.GetColumnExpression(fieldName);
                 }
                 else
                 {
-                    value = "=CInt(Fields!" + piValue + ".Value)";
+                    value = "=CInt(Fields!" + fieldName + ".Value)";
                 }
 
                 if (data.pointValueColor.IsSystemColor || Report.IsInvalidColor(data.pointValueColor))
@@ -2933,26 +2933,26 @@ namespace ReportManager40
                 // labelled "YAxis". Otherwise the field is "Column<ID>".
                 string value = "";
                 string label = data.dataItem;
-                string piValue = "";
+                string fieldName = "";
                 if (!data.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57")
                     && data.ID != -1)
                 {
-                    piValue = "Column" + data.ID.ToString();
+                    fieldName = "Column" + data.ID.ToString();
                 }
                 else
                 {
-                    piValue = data.dataItem;
+                    fieldName = data.dataItem;
                     label = "YAxis";
                 }
 
                 Rdl.DataValuesType dataValues = new Rdl.DataValuesType();
                 if (_createExpression != null && !data.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
                 {
-                    value = _createExpression.GetColumnExpression(piValue);
+                    value = _createExpression.GetColumnExpression(fieldName);
                 }
                 else
                 {
-                    value = "=CInt(Fields!" + piValue + ".Value)";
+                    value = "=CInt(Fields!" + fieldName + ".Value)";
                 }
 
                 if (_createExpression != null)
@@ -3018,16 +3018,16 @@ namespace ReportManager40
 
             private Rdl.DataValueType CreateDataValueType(string value, string label)
             {
-                Rdl.DataValueType tableValue = new Rdl.DataValueType();
-                tableValue.Items = new object[]{
+                Rdl.DataValueType dataValue = new Rdl.DataValueType();
+                dataValue.Items = new object[]{
                     value,
                     label
                 };
-                tableValue.ItemsElementName = new Rdl.ItemsChoiceType22[]{    
+                dataValue.ItemsElementName = new Rdl.ItemsChoiceType22[]{    
                     Rdl.ItemsChoiceType22.Value,
                     Rdl.ItemsChoiceType22.Name
                 };
-                return tableValue;            
+                return dataValue;            
             }
 
             /// <summary>
@@ -3240,27 +3240,27 @@ namespace ReportManager40
             private Rdl.StaticSeriesType CreateStaticSeriesType(ArrayList data)
             {
                 Rdl.StaticSeriesType staticSeries = new Rdl.StaticSeriesType();
-                int j = data.Count;
+                int memberCount = data.Count;
                 for (int i = 0; i < data.Count; i++)
                 {
                     ChartValue unit = (ChartValue)data[i];
                     if (data.Count > 1 && unit.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
                     {
-                        j--;
+                        memberCount--;
                     }
                 }
-                if (j > 0)
+                if (memberCount > 0)
                 {
-                    staticSeries.StaticMember = new Rdl.StaticMemberType[j];
+                    staticSeries.StaticMember = new Rdl.StaticMemberType[memberCount];
                     int index = 0;
                     for (int i = 0; i < data.Count; i++)
                     {
-                        ChartValue temp = (ChartValue)data[i];
-                        if (data.Count > 1 && temp.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                        ChartValue unit = (ChartValue)data[i];
+                        if (data.Count > 1 && unit.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
                         {
                             continue;
                         }
-                        staticSeries.StaticMember[index] = CreateStaticMemberType(temp.dataItem);
+                        staticSeries.StaticMember[index] = CreateStaticMemberType(unit.dataItem);
                         index++;
                     }
                 }
@@ -3367,11 +3367,11 @@ namespace ReportManager40
             #region Y轴处理器
             private Rdl.ValueAxisType CreateValueAxis(ChartAxis yAxis)
             {
-                Rdl.ValueAxisType o = new Rdl.ValueAxisType();
-                o.Items = new object[]{
+                Rdl.ValueAxisType valueAxis = new Rdl.ValueAxisType();
+                valueAxis.Items = new object[]{
                     CreateAxisType(yAxis)
                 };
-                return o;
+                return valueAxis;
             }
 
             /// <summary>
@@ -3403,9 +3403,9 @@ namespace ReportManager40
                 {
                     colorName = yAxis.titleColor.Name;
                 }
-                Rdl.AxisType o = new Rdl.AxisType();
+                Rdl.AxisType axis = new Rdl.AxisType();
                 //2010.11.03 mod
-                o.Items = new object[]{
+                axis.Items = new object[]{
                     yAxis.advancedStyle.interlaced,
                     CreateMajorGridLinesType(yAxis.majorGridVisible,yAxis.majorGridStyle,yAxis.majorGridWidth,yAxis.majorGridColor),
                     majorUnit>0?majorUnit+"":"",
@@ -3421,7 +3421,7 @@ namespace ReportManager40
                     CreateAxisTitle(yAxis.titleText,yAxis.titleAlign,colorName,yAxis.titleFont),
                     yAxis.showLabel
                 };
-                o.ItemsElementName = new Rdl.ItemsChoiceType25[]{
+                axis.ItemsElementName = new Rdl.ItemsChoiceType25[]{
                     Rdl.ItemsChoiceType25.Interlaced,
                     Rdl.ItemsChoiceType25.MajorGridLines, // 坐标格 
                     Rdl.ItemsChoiceType25.MajorInterval, // "5" 间隔单位 
@@ -3438,7 +3438,7 @@ namespace ReportManager40
                     Rdl.ItemsChoiceType25.Visible
                     
                 };
-                return o;
+                return axis;
             }
             #endregion Y轴处理器
 
