@@ -922,8 +922,7 @@ namespace ReportManager40
 
                 if (item.ID == -1)
                 {
-                    string name = System.Guid.NewGuid().ToString();
-                    textBox.Name = "T" + name.Replace('-', '_');
+                    textBox.Name = "T" + System.Guid.NewGuid().ToString().Replace('-', '_');
                 }
                 else
                 {
@@ -1169,8 +1168,7 @@ namespace ReportManager40
 
                 if (item.ID == -1)
                 {
-                    string name = System.Guid.NewGuid().ToString();
-                    textBox.Name = "T" + name.Replace('-', '_');
+                    textBox.Name = "T" + System.Guid.NewGuid().ToString().Replace('-', '_');
                 }
                 else
                 {
