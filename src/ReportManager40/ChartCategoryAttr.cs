@@ -193,17 +193,17 @@ namespace ReportManager40
                     switch (value.dataItem)
                     {
                         case "Date":
-                            PmReportManager.SendMessage(this._parent.Handle, 10007, 1, 0);
+                            PmReportManager.SendMessage(this._parent.Handle, PmReportManager.UM_SET_XAXISTICK, 1, 0);
                             this[i].ReadOnly = false;
                             dateTimeConvertor.SetItems(dateFormat);
                             break;
                         case "Time":
-                            PmReportManager.SendMessage(_parent.Handle, 10007, 1, 0);
+                            PmReportManager.SendMessage(_parent.Handle, PmReportManager.UM_SET_XAXISTICK, 1, 0);
                             this[i].ReadOnly = false;
                             dateTimeConvertor.SetItems(timeFormat);
                             break;
                         default:
-                            PmReportManager.SendMessage(_parent.Handle, 10007, 0, 0);
+                            PmReportManager.SendMessage(_parent.Handle, PmReportManager.UM_SET_XAXISTICK, 0, 0);
                             this[i].ReadOnly = true;
                             break;
                     }
@@ -260,19 +260,19 @@ namespace ReportManager40
                         switch (value.dataItem)
                         {
                             case "Date":
-                                PmReportManager.SendMessage(this._parent.Handle, 10007, 1, 0);
+                                PmReportManager.SendMessage(this._parent.Handle, PmReportManager.UM_SET_XAXISTICK, 1, 0);
                                 this[i].ReadOnly = false;
                                 dateTimeConvertor.SetItems(dateFormat);
                                 this[i].Value = 0;
                                 break;
                             case "Time":
-                                PmReportManager.SendMessage(this._parent.Handle, 10007, 1, 0);
+                                PmReportManager.SendMessage(this._parent.Handle, PmReportManager.UM_SET_XAXISTICK, 1, 0);
                                 this[i].ReadOnly = false;
                                 dateTimeConvertor.SetItems(timeFormat);
                                 this[i].Value = 0;
                                 break;
                             default:
-                                PmReportManager.SendMessage(_parent.Handle, 10007, 0, 0);
+                                PmReportManager.SendMessage(_parent.Handle, PmReportManager.UM_SET_XAXISTICK, 0, 0);
                                 this[i].ReadOnly = true;
                                 break;
                         }
