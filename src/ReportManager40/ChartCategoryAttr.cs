@@ -160,33 +160,33 @@ namespace ReportManager40
                 // The converter is refilled before the search, so the keys 0 to items.Count+1 all
                 // exist while the loop below runs.
                 itemsConvertor.SetItems(items);
-                int i = IndexOf(_Resource.GetString("IDS_CHT_CAT_ITEM", _cultureInfo));
+                int tableIdx = IndexOf(_Resource.GetString("IDS_CHT_CAT_ITEM", _cultureInfo));
                 lastDataItem = value.dataItem;
                 // Stops at the first match. If no name matches, the item row is left empty, which
                 // GetData reads as an empty data item.
-                if (i != -1)
+                if (tableIdx != -1)
                 {
-                    this[i].Value = null;
+                    this[tableIdx].Value = null;
                 }
                 for (int j = 0; j < items.Count + 2; j++)
                 {
                     if (value.dataItem.Equals(itemsConvertor._hash[j]))
                     {
-                        if (i == -1)
+                        if (tableIdx == -1)
                         {
                             break;
                         }
                         else
                         {
-                            this[i].Value = j;
+                            this[tableIdx].Value = j;
                             break;
                         }
                     }
                 }
                 
                 // Format
-                i = IndexOf(_Resource.GetString("IDS_CHT_CAT_FORMAT", _cultureInfo));
-                if (i != -1)
+                tableIdx = IndexOf(_Resource.GetString("IDS_CHT_CAT_FORMAT", _cultureInfo));
+                if (tableIdx != -1)
                 {
                     // Message 10007 tells the parent window whether a format applies: 1 for Date
                     // or Time, 0 otherwise. Other items also lock the format row.
@@ -194,23 +194,23 @@ namespace ReportManager40
                     {
                         case "Date":
                             PmReportManager.SendMessage(this._parent.Handle, PmReportManager.UM_SET_XAXISTICK, 1, 0);
-                            this[i].ReadOnly = false;
+                            this[tableIdx].ReadOnly = false;
                             dateTimeConvertor.SetItems(dateFormat);
                             break;
                         case "Time":
                             PmReportManager.SendMessage(_parent.Handle, PmReportManager.UM_SET_XAXISTICK, 1, 0);
-                            this[i].ReadOnly = false;
+                            this[tableIdx].ReadOnly = false;
                             dateTimeConvertor.SetItems(timeFormat);
                             break;
                         default:
                             PmReportManager.SendMessage(_parent.Handle, PmReportManager.UM_SET_XAXISTICK, 0, 0);
-                            this[i].ReadOnly = true;
+                            this[tableIdx].ReadOnly = true;
                             break;
                     }
                    
                     // The stored format index is written even when the row is locked, so a
                     // non-date item still keeps its saved format.
-                    this[i].Value = value.format;
+                    this[tableIdx].Value = value.format;
                 }
         
                
@@ -234,14 +234,14 @@ namespace ReportManager40
             ChartCategory value = new ChartCategory();
             try
             {
-                int i = IndexOf(_Resource.GetString("IDS_CHT_CAT_ITEM", _cultureInfo));
-                if (i != -1)
+                int tableIdx = IndexOf(_Resource.GetString("IDS_CHT_CAT_ITEM", _cultureInfo));
+                if (tableIdx != -1)
                 {
                     // A null item row is read as -1 and gives an empty data item.
-                    int k = this[i].Value==null?-1:(int)this[i].Value;
-                    if (k != -1)
+                    int itemKey = this[tableIdx].Value==null?-1:(int)this[tableIdx].Value;
+                    if (itemKey != -1)
                     {
-                        value.dataItem = (string)itemsConvertor._hash[k];
+                        value.dataItem = (string)itemsConvertor._hash[itemKey];
                     }
                     else
                     {
@@ -249,8 +249,8 @@ namespace ReportManager40
                     }
                 }
 
-                i = IndexOf(_Resource.GetString("IDS_CHT_CAT_FORMAT", _cultureInfo));
-                if (i != -1)
+                tableIdx = IndexOf(_Resource.GetString("IDS_CHT_CAT_FORMAT", _cultureInfo));
+                if (tableIdx != -1)
                 {
                     // Comparing with lastDataItem means the format is reset only on a real change
                     // of item, so a format the user picked survives repeated reads.
@@ -261,25 +261,25 @@ namespace ReportManager40
                         {
                             case "Date":
                                 PmReportManager.SendMessage(this._parent.Handle, PmReportManager.UM_SET_XAXISTICK, 1, 0);
-                                this[i].ReadOnly = false;
+                                this[tableIdx].ReadOnly = false;
                                 dateTimeConvertor.SetItems(dateFormat);
-                                this[i].Value = 0;
+                                this[tableIdx].Value = 0;
                                 break;
                             case "Time":
                                 PmReportManager.SendMessage(this._parent.Handle, PmReportManager.UM_SET_XAXISTICK, 1, 0);
-                                this[i].ReadOnly = false;
+                                this[tableIdx].ReadOnly = false;
                                 dateTimeConvertor.SetItems(timeFormat);
-                                this[i].Value = 0;
+                                this[tableIdx].Value = 0;
                                 break;
                             default:
                                 PmReportManager.SendMessage(_parent.Handle, PmReportManager.UM_SET_XAXISTICK, 0, 0);
-                                this[i].ReadOnly = true;
+                                this[tableIdx].ReadOnly = true;
                                 break;
                         }
                     }
-                     // The null check reads row i, but the value is read from row 1. These are the
+                     // The null check reads row tableIdx, but the value is read from row 1. These are the
                      // same only while the format row is second.
-                     value.format = (this[i].Value == null) ? 0 : (int)this[1].Value;
+                     value.format = (this[tableIdx].Value == null) ? 0 : (int)this[1].Value;
                 }
                 
             }
