@@ -64,7 +64,7 @@ namespace ReportManager40
                     gradientType = new CBGradientType(parent, null);
                     
                         // The line width converter accepts values from 0.25 to 10.
-                        lineWidthChk = new CheckFloatVlaue((float)0.25, (float)10);
+                        lineWidthChk = new CheckFloatVlaue(0.25f, 10f);
                     
                     if (_Resource != null)
                     {
