@@ -457,8 +457,8 @@ namespace ReportManager40
                 {
                     // A value that is not a string makes this cast throw, and the error is
                     // reported through the message box below.
-                    string len = (string)this[pos].Value;
-                    switch (len)
+                    string location = (string)this[pos].Value;
+                    switch (location)
                     {
                         // Text that matches none of the known positions is written back unchanged.
                         default:
@@ -473,10 +473,10 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "左上";
+                                        location = "左上";
                                         break;
                                     case "en":
-                                        len = "LeftTop";
+                                        location = "LeftTop";
                                         break;
                                 }
                             }
@@ -488,10 +488,10 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "左中";
+                                        location = "左中";
                                         break;
                                     case "en":
-                                        len = "LeftCenter";
+                                        location = "LeftCenter";
                                         break;
                                 }
                             }
@@ -503,10 +503,10 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "左下";
+                                        location = "左下";
                                         break;
                                     case "en":
-                                        len = "LeftBottom";
+                                        location = "LeftBottom";
                                         break;
                                 }
                             }
@@ -518,10 +518,10 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "右上";
+                                        location = "右上";
                                         break;
                                     case "en":
-                                        len = "RightTop";
+                                        location = "RightTop";
                                         break;
                                 }
                             }
@@ -533,10 +533,10 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "右中";
+                                        location = "右中";
                                         break;
                                     case "en":
-                                        len = "RightCenter";
+                                        location = "RightCenter";
                                         break;
                                 }
                             }
@@ -548,10 +548,10 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "右下";
+                                        location = "右下";
                                         break;
                                     case "en":
-                                        len = "RightBottom";
+                                        location = "RightBottom";
                                         break;
                                 }
                             }
@@ -567,13 +567,13 @@ namespace ReportManager40
                                 switch (_cultureInfo.Name)
                                 {
                                     case "zh-CN":
-                                        len = "顶部居左";
+                                        location = "顶部居左";
                                         break;
                                     case "zh-TW":
-                                        len = "頂部居左";
+                                        location = "頂部居左";
                                         break;
                                     case "en":
-                                        len = "TopLeft";
+                                        location = "TopLeft";
                                         break;
                                 }
                             }
@@ -585,13 +585,13 @@ namespace ReportManager40
                                 switch (_cultureInfo.Name)
                                 {
                                     case "zh-CN":
-                                        len = "顶部居中";
+                                        location = "顶部居中";
                                         break;
                                     case "zh-TW":
-                                        len = "頂部居中";
+                                        location = "頂部居中";
                                         break;
                                     case "en":
-                                        len = "TopCenter";
+                                        location = "TopCenter";
                                         break;
                                 }
                             }
@@ -603,13 +603,13 @@ namespace ReportManager40
                                 switch (_cultureInfo.Name)
                                 {
                                     case "zh-CN":
-                                        len = "顶部居右";
+                                        location = "顶部居右";
                                         break;
                                     case "zh-TW":
-                                        len = "頂部居右";
+                                        location = "頂部居右";
                                         break;
                                     case "en":
-                                        len = "TopRight";
+                                        location = "TopRight";
                                         break;
                                 }
                             }
@@ -621,10 +621,10 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "底部居左";
+                                        location = "底部居左";
                                         break;
                                     case "en":
-                                        len = "BottomLeft";
+                                        location = "BottomLeft";
                                         break;
                                 }
                             }
@@ -636,10 +636,10 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "底部居中";
+                                        location = "底部居中";
                                         break;
                                     case "en":
-                                        len = "BottomCenter";
+                                        location = "BottomCenter";
                                         break;
                                 }
                             }
@@ -651,17 +651,17 @@ namespace ReportManager40
                                 {
                                     case "zh-CN":
                                     case "zh-TW":
-                                        len = "底部居右";
+                                        location = "底部居右";
                                         break;
                                     case "en":
-                                        len = "BottomRight";
+                                        location = "BottomRight";
                                         break;
                                 }
                             }
                             break;
                     }
                     // Written back even when no case changed it.
-                    this[pos].Value = len;
+                    this[pos].Value = location;
                 }
             }
             catch (Exception ex)
