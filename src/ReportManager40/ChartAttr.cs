@@ -255,8 +255,7 @@ namespace ReportManager40
                 {
                     // An unset width falls back to 1. Parsing uses the current culture, so a width
                     // such as "0.5" depends on the decimal separator.
-                    string value = this[pos].Value == null ? "1" : Convert.ToString(this[pos].Value);
-                    area.borderWidth = float.Parse(value);
+                    area.borderWidth = float.Parse(this[pos].Value == null ? "1" : Convert.ToString(this[pos].Value));
                 }
                 pos = IndexOf(_Resource.GetString("IDS_CHT_CL_BC", _cultureInfo));
                 if (pos != -1)
