@@ -82,8 +82,7 @@ namespace ReportManager40
                     if (tableIdx != -1)
                     {
                         // The position row gets the drop-down editor instead of a free-text field.
-                        EditorAttribute edtAttribute = new EditorAttribute(typeof(ChartPointValueAttr.CBChartValuePosition), typeof(System.Drawing.Design.UITypeEditor));
-                        this[tableIdx].Editor = edtAttribute;
+                        this[tableIdx].Editor = new EditorAttribute(typeof(ChartPointValueAttr.CBChartValuePosition), typeof(System.Drawing.Design.UITypeEditor));
                     }
                     //角度
                     tableIdx = this.IndexOf(_Resource.GetString("IDS_CHT_VALUE_PV_ANGLE", _cultureInfo));
@@ -293,8 +292,7 @@ namespace ReportManager40
                             // outRGB is filled in red, green, blue order, and the new colour is
                             // fully opaque.
                             Report.ColorNameToRGB(value.pointValueColor.Name, outRGB);
-                            Color newColor = Color.FromArgb(outRGB[0], outRGB[1], outRGB[2]);
-                            this[tableIdx].Value = newColor;
+                            this[tableIdx].Value = Color.FromArgb(outRGB[0], outRGB[1], outRGB[2]);
                         }
                     }
                 }
