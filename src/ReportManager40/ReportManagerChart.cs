@@ -672,8 +672,7 @@ namespace ReportManager40
                 {
                     // The width is stored as text in the grid and parsed back to a float here. An
                     // unset width falls back to 1.
-                    string Value_temp = ((this[index].Value == null) ? "1" : Convert.ToString(this[index].Value));
-                    value.borderWidth = float.Parse(Value_temp);
+                    value.borderWidth = float.Parse((this[index].Value == null) ? "1" : Convert.ToString(this[index].Value));
                 }
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_BC", _cultureInfo));
                 if (index != -1)
