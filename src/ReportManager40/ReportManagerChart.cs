@@ -152,16 +152,16 @@ namespace ReportManager40
                 chartTypes[1] = _Resource.GetString("IDS_CT_SCATTER", _cultureInfo);
                 chartType.ChangeItems(chartTypes);
 
-                int value = 0;
+                int currentType = 0;
                 int index = IndexOf(_Resource.GetString("IDS_CHT_GEN_TYPE", _cultureInfo));
                 if (index != -1)
                 {
                     // Reads the current type so that the subtype list is rebuilt in the new
                     // language for that same type.
-                    value = ((this[index].Value == null) ? 0 : (int)this[index].Value);
+                    currentType = ((this[index].Value == null) ? 0 : (int)this[index].Value);
                 }
                 // Types other than 0 and 1 leave the subtype list as it was.
-                switch (value)
+                switch (currentType)
                 {
                     case 0:
                         chartSubTypes[0] = _Resource.GetString("IDS_CT_LINE_GEN", _cultureInfo);
@@ -204,8 +204,8 @@ namespace ReportManager40
             try
             {
                 int index = -1;
-                int[] c = new int[3] { 0, 0, 0 };
-                Color Color_temp = Color.White;
+                int[] rgb = new int[3] { 0, 0, 0 };
+                Color newColor = Color.White;
                 // Picks up the current culture, because the row names being looked up follow the
                 // language last applied.
                 _cultureInfo = CultureInfo.CurrentUICulture;
@@ -270,9 +270,9 @@ namespace ReportManager40
                     }
                     else
                     {
-                        Report.ColorNameToRGB(value.titleColor.Name, c);
-                        Color_temp = Color.FromArgb(c[0], c[1], c[2]);
-                        this[index].Value = Color_temp;
+                        Report.ColorNameToRGB(value.titleColor.Name, rgb);
+                        newColor = Color.FromArgb(rgb[0], rgb[1], rgb[2]);
+                        this[index].Value = newColor;
                     }
                 }
             }
@@ -356,14 +356,14 @@ namespace ReportManager40
                     // Unset colours read as black. Colours that are not known system colours are
                     // stored under the name produced by Report.RGBToColorName, which mirrors the
                     // name-to-RGB step in SetData.
-                    Color Color_temp = ((this[index].Value == null) ? Color.Black : (Color)this[index].Value);
-                    if (Color_temp.IsKnownColor)
+                    Color color = ((this[index].Value == null) ? Color.Black : (Color)this[index].Value);
+                    if (color.IsKnownColor)
                     {
-                        value.titleColor = Color_temp;
+                        value.titleColor = color;
                     }
                     else
                     {
-                        value.titleColor = Color.FromName(Report.RGBToColorName(Color_temp));
+                        value.titleColor = Color.FromName(Report.RGBToColorName(color));
                     }
                 }
             }
@@ -587,8 +587,8 @@ namespace ReportManager40
                 int index = -1;
                 // This single RGB buffer is reused for every colour. Each call to
                 // Report.ColorNameToRGB fills it before it is read.
-                int[] c = new int[3] { 0, 0, 0 };
-                Color Color_temp = Color.White;
+                int[] rgb = new int[3] { 0, 0, 0 };
+                Color newColor = Color.White;
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_BS", _cultureInfo));
                 if (index != -1)
                 {
@@ -608,9 +608,9 @@ namespace ReportManager40
                     }
                     else
                     {
-                        Report.ColorNameToRGB(value.borderColor.Name, c);
-                        Color_temp = Color.FromArgb(c[0], c[1], c[2]);
-                        this[index].Value = Color_temp;
+                        Report.ColorNameToRGB(value.borderColor.Name, rgb);
+                        newColor = Color.FromArgb(rgb[0], rgb[1], rgb[2]);
+                        this[index].Value = newColor;
                     }
                 }
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_FBC", _cultureInfo));
@@ -622,9 +622,9 @@ namespace ReportManager40
                     }
                     else
                     {
-                        Report.ColorNameToRGB(value.fillColor.Name, c);
-                        Color_temp = Color.FromArgb(c[0], c[1], c[2]);
-                        this[index].Value = Color_temp;
+                        Report.ColorNameToRGB(value.fillColor.Name, rgb);
+                        newColor = Color.FromArgb(rgb[0], rgb[1], rgb[2]);
+                        this[index].Value = newColor;
                     }
                 }
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_FGT", _cultureInfo));
@@ -641,9 +641,9 @@ namespace ReportManager40
                     }
                     else
                     {
-                        Report.ColorNameToRGB(value.gradientEndColor.Name, c);
-                        Color_temp = Color.FromArgb(c[0], c[1], c[2]);
-                        this[index].Value = Color_temp;
+                        Report.ColorNameToRGB(value.gradientEndColor.Name, rgb);
+                        newColor = Color.FromArgb(rgb[0], rgb[1], rgb[2]);
+                        this[index].Value = newColor;
                     }
                 }
             }
@@ -677,29 +677,29 @@ namespace ReportManager40
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_BC", _cultureInfo));
                 if (index != -1)
                 {
-                    Color Color_temp = ((this[index].Value == null) ? Color.Black : (Color)this[index].Value);
-                    if (Color_temp.IsKnownColor)
+                    Color color = ((this[index].Value == null) ? Color.Black : (Color)this[index].Value);
+                    if (color.IsKnownColor)
                     {
-                        value.borderColor = Color_temp;
+                        value.borderColor = color;
                     }
                     else
                     {
                         // The colour is stored under its generated name, so a later SetData can
                         // turn it back into RGB.
-                        value.borderColor = Color.FromName(Report.RGBToColorName(Color_temp));
+                        value.borderColor = Color.FromName(Report.RGBToColorName(color));
                     }
                 }
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_FBC", _cultureInfo));
                 if (index != -1)
                 {
-                    Color Color_temp = ((this[index].Value == null) ? Color.Black : (Color)this[index].Value);
-                    if (Color_temp.IsKnownColor)
+                    Color color = ((this[index].Value == null) ? Color.Black : (Color)this[index].Value);
+                    if (color.IsKnownColor)
                     {
-                        value.fillColor = Color_temp;
+                        value.fillColor = color;
                     }
                     else
                     {
-                        value.fillColor = Color.FromName(Report.RGBToColorName(Color_temp));
+                        value.fillColor = Color.FromName(Report.RGBToColorName(color));
                     }
                 }
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_FGT", _cultureInfo));
@@ -710,14 +710,14 @@ namespace ReportManager40
                 index = IndexOf(_Resource.GetString("IDS_CHT_AREA_FGEC", _cultureInfo));
                 if (index != -1)
                 {
-                    Color Color_temp = ((this[index].Value == null) ? Color.Black : (Color)this[index].Value);
-                    if (Color_temp.IsKnownColor)
+                    Color color = ((this[index].Value == null) ? Color.Black : (Color)this[index].Value);
+                    if (color.IsKnownColor)
                     {
-                        value.gradientEndColor = Color_temp;
+                        value.gradientEndColor = color;
                     }
                     else
                     {
-                        value.gradientEndColor = Color.FromName(Report.RGBToColorName(Color_temp));
+                        value.gradientEndColor = Color.FromName(Report.RGBToColorName(color));
                     }
                 }
             }
