@@ -188,16 +188,16 @@ namespace ReportManager40
                 value.connectedLine=connectedLine.GetData();
                 // Each child returns a whole new ChartValue, so only the fields that child owns
                 // are copied; copying the whole object would overwrite dataItem and format.
-                ChartValue tempValue=pointMarker.GetData();
-                value.pointMarkerVisibel = tempValue.pointMarkerVisibel;
-                value.pointMarkerSize = tempValue.pointMarkerSize;
-                value.pointMarkerType = tempValue.pointMarkerType;
-                ChartValue tempValue2=pointValue.GetData();
-                value.pointValueAngle = tempValue2.pointValueAngle;
-                value.pointValueColor = tempValue2.pointValueColor;
-                value.pointValueFont = tempValue2.pointValueFont;
-                value.pointValueLocation = tempValue2.pointValueLocation;
-                value.pointValueVisible = tempValue2.pointValueVisible;
+                ChartValue markerData=pointMarker.GetData();
+                value.pointMarkerVisibel = markerData.pointMarkerVisibel;
+                value.pointMarkerSize = markerData.pointMarkerSize;
+                value.pointMarkerType = markerData.pointMarkerType;
+                ChartValue labelData=pointValue.GetData();
+                value.pointValueAngle = labelData.pointValueAngle;
+                value.pointValueColor = labelData.pointValueColor;
+                value.pointValueFont = labelData.pointValueFont;
+                value.pointValueLocation = labelData.pointValueLocation;
+                value.pointValueVisible = labelData.pointValueVisible;
             }
             catch (Exception ex)
             { MessageBox.Show("ChartValueAttr.GetData" + ex.Message); }
