@@ -463,7 +463,7 @@ namespace ReportManager40
             Color _drawingColor = System.Drawing.Color.White;
             try
             {
-                string _str = ""; 
+                string widthText = ""; 
                 int index = IndexOf(_Resource.GetString("IDS_CHT_AXIS_TITLE", _cultureInfo));
                 if (index != -1)
                 {
@@ -524,8 +524,8 @@ namespace ReportManager40
                 {
                     // The width row is declared as a string. It is turned into text and parsed
                     // with the current culture's format; an unset width falls back to 1.
-                    _str = (this[index].Value == null) ? "1" : Convert.ToString(this[index].Value);
-                    value.majorGridWidth = float.Parse(_str);
+                    widthText = (this[index].Value == null) ? "1" : Convert.ToString(this[index].Value);
+                    value.majorGridWidth = float.Parse(widthText);
                 }
 
                 index = IndexOf(_Resource.GetString("IDS_CHT_AXIS_MAJOR_C", _cultureInfo));
@@ -564,8 +564,8 @@ namespace ReportManager40
                 index = IndexOf(_Resource.GetString("IDS_CHT_AXIS_MINOR_W", _cultureInfo));
                 if (index != -1)
                 {
-                    _str = (this[index].Value == null) ? "1" : Convert.ToString(this[index].Value);
-                    value.minorGridWidth = float.Parse(_str);
+                    widthText = (this[index].Value == null) ? "1" : Convert.ToString(this[index].Value);
+                    value.minorGridWidth = float.Parse(widthText);
                 }
 
                 index = IndexOf(_Resource.GetString("IDS_CHT_AXIS_MINOR_C", _cultureInfo));
