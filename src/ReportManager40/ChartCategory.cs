@@ -15,7 +15,7 @@ namespace ReportManager40
         /// <summary>
         /// The default is a fixed non-empty field name, not an empty string.
         /// </summary>
-        public string xAxis = "FE12C322_B900_47ee_9029_99AAAF1CA37C"; //横坐标数据字段名
+        public string xAxis = Report.xAxis; //横坐标数据字段名
         public string dataItem = "";			//横坐标数据内容
         public int format = 0;					//数据显示格式
     };

@@ -159,8 +159,8 @@ namespace ReportManager40
 			foreach (object value in this.parentWnd.columnList.Keys)
 			{
 				cName = ((ColumnAttr)(value)).name;
-				if ((!cName.Equals("FE12C322_B900_47ee_9029_99AAAF1CA37C"))
-					&& (!cName.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+				if ((!cName.Equals(Report.xAxis))
+					&& (!cName.Equals(Report.yAxis))
 					&& (!cName.Equals(this.parentWnd.xAxisItem)))
 				{
 					this.checkedListBox_col.Items.Add(cName);

@@ -572,11 +572,11 @@ namespace ReportManager40
                     if (chart)
                     {
                         ColumnAttr date = new ColumnAttr();
-                        date.name = "FE12C322_B900_47ee_9029_99AAAF1CA37C";
+                        date.name = Report.xAxis;
                         date.dataType = 0;
                         date.displayType = 0;
                         ColumnAttr collectNo = new ColumnAttr();
-                        collectNo.name = "ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57";
+                        collectNo.name = Report.yAxis;
                         collectNo.dataType = 0;
                         collectNo.displayType = 0;
                         columns.Add(date, -1);
@@ -724,7 +724,7 @@ namespace ReportManager40
             bool addCollectNo = true;
             for (int i = 0; i < propertiesData.Chart.yDataSets.Count; i++)
             {
-                if (((ChartValue)(propertiesData.Chart.yDataSets[i])).dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                if (((ChartValue)(propertiesData.Chart.yDataSets[i])).dataItem.Equals(Report.yAxis))
                 {
                     addCollectNo = false;
                     break;
@@ -734,7 +734,7 @@ namespace ReportManager40
             {
                 ChartValue item = new ChartValue();
                 item.connectedLine.borderStyle = 3;
-                item.dataItem = "ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57";
+                item.dataItem = Report.yAxis;
                 item.ID = -1;
                 propertiesData.Chart.yDataSets.Add(item);
             }
@@ -789,19 +789,19 @@ namespace ReportManager40
                     }
                     if (nX > 0)
                     {
-                        row["FE12C322_B900_47ee_9029_99AAAF1CA37C"] = startDate.ToLongDateString() + " " + startDate.ToLongTimeString();
+                        row[Report.xAxis] = startDate.ToLongDateString() + " " + startDate.ToLongTimeString();
                     }
                     else
                     {
-                        row["FE12C322_B900_47ee_9029_99AAAF1CA37C"] = startDate.ToLongDateString() + " " + startDate.ToLongTimeString();
+                        row[Report.xAxis] = startDate.ToLongDateString() + " " + startDate.ToLongTimeString();
                     }
                     if (nY > 0)
                     {
-                        row["ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"] = i * nY;
+                        row[Report.yAxis] = i * nY;
                     }
                     else
                     {
-                        row["ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"] = i;
+                        row[Report.yAxis] = i;
                     }
                     table.Rows.Add(row);
                 }
@@ -822,19 +822,19 @@ namespace ReportManager40
                     }
                     if (nX > 0) 
                     {
-                        row["FE12C322_B900_47ee_9029_99AAAF1CA37C"] = startDate.ToLongDateString() + " " + startDate.ToLongTimeString();
+                        row[Report.xAxis] = startDate.ToLongDateString() + " " + startDate.ToLongTimeString();
                     }
                     else
                     {
-                        row["FE12C322_B900_47ee_9029_99AAAF1CA37C"] = startDate.ToLongDateString() + " " + startDate.ToLongTimeString();
+                        row[Report.xAxis] = startDate.ToLongDateString() + " " + startDate.ToLongTimeString();
                     }
                     if (nY > 0)
                     {
-                        row["ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"] = i * nY;
+                        row[Report.yAxis] = i * nY;
                     }
                     else
                     {
-                        row["ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"] = i;
+                        row[Report.yAxis] = i;
                     }
                     table.Rows.Add(row);
                 }
@@ -850,19 +850,19 @@ namespace ReportManager40
                     }
                     if (nX > 0)
                     {
-                        row["FE12C322_B900_47ee_9029_99AAAF1CA37C"] = i * nX;
+                        row[Report.xAxis] = i * nX;
                     }
                     else
                     {
-                        row["FE12C322_B900_47ee_9029_99AAAF1CA37C"] = i;
+                        row[Report.xAxis] = i;
                     }
                     if (nY > 0)
                     {
-                        row["ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"] = i * nY;
+                        row[Report.yAxis] = i * nY;
                     }
                     else
                     {
-                        row["ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"] = i;
+                        row[Report.yAxis] = i;
                     }
                     table.Rows.Add(row);
                 }

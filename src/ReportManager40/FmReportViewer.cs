@@ -307,9 +307,9 @@ namespace ReportManager40
                         // These three names are written as fields under their own names by
                         // CreateFields, so the columns that carry them keep their names and are
                         // never renamed.
-                        if (!table.Columns[i].ColumnName.Equals("FE12C322_B900_47ee_9029_99AAAF1CA37C") &&
-                            !table.Columns[i].ColumnName.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57") &&
-                            !table.Columns[i].ColumnName.Equals("Date_Time"))
+                        if (!table.Columns[i].ColumnName.Equals(Report.xAxis) &&
+                            !table.Columns[i].ColumnName.Equals(Report.yAxis) &&
+                            !table.Columns[i].ColumnName.Equals(Report.dateTime))
                         {
                             foreach (Object key in data.Attr.columnsAttr.Keys)
                             {
@@ -840,8 +840,8 @@ namespace ReportManager40
                     for (index = 0; index < data.Count; index++)
                     {
                         ColumnAttr unit = (ColumnAttr)data[index];
-                        if (unit.name.Equals("FE12C322_B900_47ee_9029_99AAAF1CA37C") ||
-                            unit.name.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                        if (unit.name.Equals(Report.xAxis) ||
+                            unit.name.Equals(Report.yAxis))
                         {
                             fields.Field[index] = CreateField(unit.name);
                         }
@@ -856,7 +856,7 @@ namespace ReportManager40
                     {
                         // After the loop, index equals data.Count, which is the extra slot
                         // allocated only for dataType 2.
-                        fields.Field[index] = CreateField("Date_Time");
+                        fields.Field[index] = CreateField(Report.dateTime);
                     }
                 }
 
@@ -2705,10 +2705,10 @@ namespace ReportManager40
                     switch (dataItem)
                     {
                         case "Date":
-                            exps[0] = CreateExpression.CreateDateExpression("Date_Time", format);
+                            exps[0] = CreateExpression.CreateDateExpression(Report.dateTime, format);
                             break;
                         case "Time":
-                            exps[0] = CreateExpression.CreateTimeExpression("Date_Time", format);
+                            exps[0] = CreateExpression.CreateTimeExpression(Report.dateTime, format);
                             break;
                         default:
                             exps[0] = _createExpression.GetColumnExpression(ccValue);
@@ -2760,7 +2760,7 @@ namespace ReportManager40
                 for (int i = 0; i < alValue.Count; i++)
                 {
                     ChartValue unit = (ChartValue)alValue[i];
-                    if (alValue.Count > 1 && unit.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                    if (alValue.Count > 1 && unit.dataItem.Equals(Report.yAxis))
                     {
                         seriesCount--;
                     }
@@ -2772,7 +2772,7 @@ namespace ReportManager40
                     for (int i = 0; i < alValue.Count; i++)
                     {
                         ChartValue unit = (ChartValue)alValue[i];
-                        if (alValue.Count > 1 && unit.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                        if (alValue.Count > 1 && unit.dataItem.Equals(Report.yAxis))
                         {
                             continue;
                         }
@@ -2834,7 +2834,7 @@ namespace ReportManager40
                 string value = "";
                 string fieldName = "";
                 string colorName = "";
-                if (!data.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57")
+                if (!data.dataItem.Equals(Report.yAxis)
                     && data.ID != -1)
                 {
                     fieldName = "Column" + data.ID.ToString();
@@ -2844,7 +2844,7 @@ namespace ReportManager40
                     fieldName = data.dataItem;
                 }
 
-                if (_createExpression != null && !data.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                if (_createExpression != null && !data.dataItem.Equals(Report.yAxis))
                 {
                     value = _createExpression.GetColumnExpression(fieldName);
                 }
@@ -2932,7 +2932,7 @@ namespace ReportManager40
                 string value = "";
                 string label = data.dataItem;
                 string fieldName = "";
-                if (!data.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57")
+                if (!data.dataItem.Equals(Report.yAxis)
                     && data.ID != -1)
                 {
                     fieldName = "Column" + data.ID.ToString();
@@ -2944,7 +2944,7 @@ namespace ReportManager40
                 }
 
                 Rdl.DataValuesType dataValues = new Rdl.DataValuesType();
-                if (_createExpression != null && !data.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                if (_createExpression != null && !data.dataItem.Equals(Report.yAxis))
                 {
                     value = _createExpression.GetColumnExpression(fieldName);
                 }
@@ -2966,10 +2966,10 @@ namespace ReportManager40
                             // On the client path, date and time X values are read from the
                             // "Date_Time" field. On the server path, they are read from xItem.
                             case "Date":
-                                xValue = CreateExpression.CreateDateExpression("Date_Time", xAxisFormat);
+                                xValue = CreateExpression.CreateDateExpression(Report.dateTime, xAxisFormat);
                                 break;
                             case "Time":
-                                xValue = CreateExpression.CreateTimeExpression("Date_Time", xAxisFormat);
+                                xValue = CreateExpression.CreateTimeExpression(Report.dateTime, xAxisFormat);
                                 break;
                             default:
                                 xValue = "=CInt(Fields!" + xItem + ".Value)";
@@ -3242,7 +3242,7 @@ namespace ReportManager40
                 for (int i = 0; i < data.Count; i++)
                 {
                     ChartValue unit = (ChartValue)data[i];
-                    if (data.Count > 1 && unit.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                    if (data.Count > 1 && unit.dataItem.Equals(Report.yAxis))
                     {
                         memberCount--;
                     }
@@ -3254,7 +3254,7 @@ namespace ReportManager40
                     for (int i = 0; i < data.Count; i++)
                     {
                         ChartValue unit = (ChartValue)data[i];
-                        if (data.Count > 1 && unit.dataItem.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                        if (data.Count > 1 && unit.dataItem.Equals(Report.yAxis))
                         {
                             continue;
                         }
@@ -3274,7 +3274,7 @@ namespace ReportManager40
             {
                 Rdl.StaticMemberType staticMember = new Rdl.StaticMemberType();
                 string yValue = "";
-                if (value.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                if (value.Equals(Report.yAxis))
                 {
                     yValue = "YAxis";
                 }

@@ -838,7 +838,7 @@ namespace ReportManager40
                     // An empty xAxisItem, or one equal to the fixed marker string, counts as not
                     // chosen. The method then returns the value unchanged without opening the
                     // dialog.
-                    if (ctrl.parentWnd.xAxisItem.Equals("") || ctrl.parentWnd.xAxisItem.Equals("FE12C322_B900_47ee_9029_99AAAF1CA37C"))
+                    if (ctrl.parentWnd.xAxisItem.Equals("") || ctrl.parentWnd.xAxisItem.Equals(Report.xAxis))
                     {
                         System.Windows.Forms.MessageBox.Show("Please Select XDataItem First!");
                         return value;

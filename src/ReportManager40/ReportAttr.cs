@@ -1611,7 +1611,7 @@ namespace ReportManager40
                         }
                         // These two column names are excluded from the category choices and never
                         // offered as the X axis item.
-                        if (name.Equals("FE12C322_B900_47ee_9029_99AAAF1CA37C") || name.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
+                        if (name.Equals(Report.xAxis) || name.Equals(Report.yAxis))
                             continue;
                         items.Add(name);
                     }
