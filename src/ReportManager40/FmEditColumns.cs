@@ -319,7 +319,7 @@ namespace ReportManager40
 			}//switch
 			// Sent only after the lists are rebuilt, so the receiver sees the new values.
 			// fmParentWnd must sit inside a form, since ParentForm is dereferenced.
-			PmReportManager.SendMessage(((ContainerControl)fmParentWnd).ParentForm.Handle, 10001, 0, 0);
+			PmReportManager.SendMessage(((ContainerControl)fmParentWnd).ParentForm.Handle, PmReportManager.UM_GET_DATA, 0, 0);
 		}
 
 		/// <summary>

@@ -424,7 +424,7 @@ namespace ReportManager40
 					break;
 			}
 
-			PmReportManager.SendMessage(((ContainerControl)fmParentWnd).ParentForm.Handle, 10001, 0, 0);
+			PmReportManager.SendMessage(((ContainerControl)fmParentWnd).ParentForm.Handle, PmReportManager.UM_GET_DATA, 0, 0);
 			// Cleared after the message is sent, so the dialog's working state is not reused if it
 			// is shown again.
 			this.DataItems.Clear();
