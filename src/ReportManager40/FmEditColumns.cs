@@ -98,7 +98,7 @@ namespace ReportManager40
 				}
 
 				TableColumnStyle cst = new TableColumnStyle();
-				cst.ID				= (int)this.parentWnd.columnList[value];
+				cst.ID				= this.parentWnd.columnList[value];
 				// Only an ID of 0 gets these formats and a width of 100; other IDs keep
 				// TableColumnStyle's own defaults until a saved style replaces them below.
 				if (cst.ID == 0)
@@ -166,7 +166,7 @@ namespace ReportManager40
 					this.checkedListBox_col.Items.Add(cName);
 					ChartValue cv = new ChartValue();			
 					cv.dataItem = cName;
-					cv.ID		= (int)this.parentWnd.columnList[value];
+					cv.ID		= this.parentWnd.columnList[value];
 
 					ChartValueAttr cva = new ChartValueAttr(fmParentWnd);
 					cva.SetData(cv);
@@ -242,7 +242,7 @@ namespace ReportManager40
 							
 							if (cName.Equals(t.headerText))
 							{
-								t.ID = (int)this.parentWnd.columnList[value];
+								t.ID = this.parentWnd.columnList[value];
 								break;
 							}
 						}
@@ -303,7 +303,7 @@ namespace ReportManager40
 							if (attr.name.Equals(cv.dataItem))
 							{
 								
-								cv.ID = (int)this.parentWnd.columnList[value];
+								cv.ID = this.parentWnd.columnList[value];
 								break;
 							}
 						}
@@ -319,7 +319,7 @@ namespace ReportManager40
 			}//switch
 			// Sent only after the lists are rebuilt, so the receiver sees the new values.
 			// fmParentWnd must sit inside a form, since ParentForm is dereferenced.
-			PmReportManager.SendMessage(((ContainerControl)fmParentWnd).ParentForm.Handle, PmReportManager.UM_GET_DATA, 0, 0);
+			PmReportManager.SendMessage(fmParentWnd.ParentForm.Handle, PmReportManager.UM_GET_DATA, 0, 0);
 		}
 
 		/// <summary>
