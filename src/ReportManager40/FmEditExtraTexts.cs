@@ -69,7 +69,7 @@ namespace ReportManager40
 			if (unusedItemID.Count > 0)
 			{
 				this.unusedItemID.Sort();
-				num = (int)this.unusedItemID[0];
+				num = this.unusedItemID[0];
 			} else if (maxID < 65535)
 			{
 				num = maxID + 1;
@@ -110,8 +110,8 @@ namespace ReportManager40
 			if (usedItemID.Count > 0)
 			{
 				usedItemID.Sort();
-				int num2 = (int)usedItemID[0];
-				this.maxID = (int)usedItemID[usedItemID.Count - 1];
+				int num2 = usedItemID[0];
+				this.maxID = usedItemID[usedItemID.Count - 1];
 				for (int k = 1; k < num2; k++)
 				{
 					this.unusedItemID.Add(k);
@@ -146,7 +146,7 @@ namespace ReportManager40
 				int usedNew = 0;
 				if (this.unusedItemID.Count > 0)
 				{
-					usedNew = (int)this.unusedItemID[0];
+					usedNew = this.unusedItemID[0];
 				}
 				if ((num == usedNew) && (this.unusedItemID.Count > 0))
 				{
@@ -228,7 +228,7 @@ namespace ReportManager40
 			TextAttr ta = new TextAttr(fmParentWnd,this._type);
 			
 			ta.SetData(ts);			
-			this.propertyGrid_items.SelectedObject = (TextAttr)ta;	
+			this.propertyGrid_items.SelectedObject = ta;	
 			this.DataItems.Add(ta);
 			if (this._clbItems.Items.Count > 0)
 			{
@@ -239,7 +239,7 @@ namespace ReportManager40
 			int nId = 0;
 			if (this.unusedItemID.Count > 0)
 			{
-				nId = (int)this.unusedItemID[0];
+				nId = this.unusedItemID[0];
 			}
 			if ((newID == nId) && (this.unusedItemID.Count > 0))
 			{
@@ -424,7 +424,7 @@ namespace ReportManager40
 					break;
 			}
 
-			PmReportManager.SendMessage(((ContainerControl)fmParentWnd).ParentForm.Handle, PmReportManager.UM_GET_DATA, 0, 0);
+			PmReportManager.SendMessage(fmParentWnd.ParentForm.Handle, PmReportManager.UM_GET_DATA, 0, 0);
 			// Cleared after the message is sent, so the dialog's working state is not reused if it
 			// is shown again.
 			this.DataItems.Clear();
