@@ -84,21 +84,21 @@ namespace ReportManager40
 		private void InitTableProperty() 
 		{
 			// A key is either a plain string or a ColumnAttr; both are reduced to a display name.
-			foreach (object value in this.parentWnd.columnList.Keys)
+			foreach (object key in this.parentWnd.columnList.Keys)
 			{
 				string cName = "";
 
-				if (value is string)
+				if (key is string)
 				{
-					cName = (string)value;
+					cName = (string)key;
 				}
 				else
 				{
-					cName = ((ColumnAttr)(value)).name;
+					cName = ((ColumnAttr)(key)).name;
 				}
 
 				TableColumnStyle cst = new TableColumnStyle();
-				cst.ID				= this.parentWnd.columnList[value];
+				cst.ID				= this.parentWnd.columnList[key];
 				// Only an ID of 0 gets these formats and a width of 100; other IDs keep
 				// TableColumnStyle's own defaults until a saved style replaces them below.
 				if (cst.ID == 0)
@@ -156,9 +156,9 @@ namespace ReportManager40
 		private void InitChartProperty() 
 		{
 			string cName = "";			
-			foreach (object value in this.parentWnd.columnList.Keys)
+			foreach (object key in this.parentWnd.columnList.Keys)
 			{
-				cName = ((ColumnAttr)(value)).name;
+				cName = ((ColumnAttr)(key)).name;
 				if ((!cName.Equals("FE12C322_B900_47ee_9029_99AAAF1CA37C"))
 					&& (!cName.Equals("ED6ACC34_2F1A_4f7f_84F9_D9FA30211D57"))
 					&& (!cName.Equals(this.parentWnd.xAxisItem)))
@@ -166,7 +166,7 @@ namespace ReportManager40
 					this.checkedListBox_col.Items.Add(cName);
 					ChartValue cv = new ChartValue();			
 					cv.dataItem = cName;
-					cv.ID		= this.parentWnd.columnList[value];
+					cv.ID		= this.parentWnd.columnList[key];
 
 					ChartValueAttr cva = new ChartValueAttr(fmParentWnd);
 					cva.SetData(cv);
@@ -224,72 +224,72 @@ namespace ReportManager40
 					parentWnd.tableValues.Clear();
 					for (int i = 0; i < this.DataItems.Count; i++)
 					{
-						TableColumnStyle t = ((TableColumnsAttr)this.DataItems[i]).GetData();
+						TableColumnStyle style = ((TableColumnsAttr)this.DataItems[i]).GetData();
 					
 						// The ID is looked up again by name, so it follows the column even if
 						// columnList order changed. With no match, the item keeps its earlier ID.
-						foreach (object value in this.parentWnd.columnList.Keys)
+						foreach (object key in this.parentWnd.columnList.Keys)
 						{
 							string cName = "";
-							if (value is string)
+							if (key is string)
 							{
-								cName = (string)value;
+								cName = (string)key;
 							}
 							else
 							{
-								cName = ((ColumnAttr)(value)).name;
+								cName = ((ColumnAttr)(key)).name;
 							}
 							
-							if (cName.Equals(t.headerText))
+							if (cName.Equals(style.headerText))
 							{
-								t.ID = this.parentWnd.columnList[value];
+								style.ID = this.parentWnd.columnList[key];
 								break;
 							}
 						}
 
-						String sData = (string)this.checkedListBox_col.Items[i];
-						if (t.headerText.Equals(sData)
+						String rowText = (string)this.checkedListBox_col.Items[i];
+						if (style.headerText.Equals(rowText)
 							&& this.checkedListBox_col.GetItemChecked(i))
 						{
-							parentWnd.tableValues.Add(t);
+							parentWnd.tableValues.Add(style);
 						}
 					}
 				
 					// Table only: columnList is refilled in the current row order, so the next
 					// opening lists columns as the user left them. A row with no matching key is
 					// not carried over.
-					Dictionary<object, int> myCol = new Dictionary<object, int>();
+					Dictionary<object, int> reorderedColumns = new Dictionary<object, int>();
 					for (int i = 0; i < this.checkedListBox_col.Items.Count; i++)
 					{
-						foreach (object value in this.parentWnd.columnList.Keys)
+						foreach (object key in this.parentWnd.columnList.Keys)
 						{
 							string cName = "";
-							if (value is string)
+							if (key is string)
 							{
-								cName = (string)value;
+								cName = (string)key;
 								if (cName.Equals(this.checkedListBox_col.Items[i]))
 								{
-									myCol.Add(cName, this.parentWnd.columnList[value]);
+									reorderedColumns.Add(cName, this.parentWnd.columnList[key]);
 									break;
 								}
 								continue;
 							}
 							
-							ColumnAttr columnValue = (ColumnAttr)value;
-							cName = columnValue.name;
+							ColumnAttr column = (ColumnAttr)key;
+							cName = column.name;
 							if (cName.Equals(this.checkedListBox_col.Items[i]))
 							{
-								myCol.Add(columnValue, this.parentWnd.columnList[value]);
+								reorderedColumns.Add(column, this.parentWnd.columnList[key]);
 								break;
 							}
 						}
 					}
 					this.parentWnd.columnList.Clear();
-                    // Values were gathered in myCol first because columnList is cleared before it
+                    // Values were gathered in reorderedColumns first because columnList is cleared before it
                     // is refilled.
-                    foreach (object value in myCol.Keys)
+                    foreach (object key in reorderedColumns.Keys)
 					{
-						this.parentWnd.columnList.Add(value, myCol[value]);
+						this.parentWnd.columnList.Add(key, reorderedColumns[key]);
 					}
 					break;
 				case SectionType.Chart:
@@ -297,19 +297,19 @@ namespace ReportManager40
 					for (int i = 0; i < this.DataItems.Count; i++)
 					{
 						ChartValue cv = ((ChartValueAttr)this.DataItems[i]).GetData();
-						foreach (object value in this.parentWnd.columnList.Keys)
+						foreach (object key in this.parentWnd.columnList.Keys)
 						{
-							ColumnAttr  attr = (ColumnAttr)value;
+							ColumnAttr  attr = (ColumnAttr)key;
 							if (attr.name.Equals(cv.dataItem))
 							{
 								
-								cv.ID = this.parentWnd.columnList[value];
+								cv.ID = this.parentWnd.columnList[key];
 								break;
 							}
 						}
 					
-						String sData = (string)this.checkedListBox_col.Items[i];
-						if (cv.dataItem.Equals(sData)
+						String rowText = (string)this.checkedListBox_col.Items[i];
+						if (cv.dataItem.Equals(rowText)
 							&& this.checkedListBox_col.GetItemChecked(i))
 						{
 							parentWnd.chartValues.Add(cv);
@@ -394,25 +394,25 @@ namespace ReportManager40
 			// inside it. OK rebuilds it in row order, and Cancel puts back the order it had.
 			if (((index - 1) > -1) && (index < this.parentWnd.tableValues.Count))
 			{
-				TableColumnStyle tmpCS = (TableColumnStyle)this.parentWnd.tableValues[index];				
+				TableColumnStyle movedStyle = (TableColumnStyle)this.parentWnd.tableValues[index];				
 				this.parentWnd.tableValues[index] = this.parentWnd.tableValues[index - 1];
-				this.parentWnd.tableValues[index - 1] = tmpCS;
+				this.parentWnd.tableValues[index - 1] = movedStyle;
 			}
 			if (((index - 1) > -1) && (index < this.DataItems.Count))
 			{
-				TableColumnsAttr tmpCSA = (TableColumnsAttr)this.DataItems[index];
+				TableColumnsAttr movedItem = (TableColumnsAttr)this.DataItems[index];
 				this.DataItems[index] = this.DataItems[index - 1];
-				this.DataItems[index - 1] = tmpCSA;
+				this.DataItems[index - 1] = movedItem;
 			}
 
 			
 			// Text and check state are saved before the row is overwritten, so the check travels
 			// with its row.
-			String tmp = (string)this.checkedListBox_col.Items[index];
+			String movedText = (string)this.checkedListBox_col.Items[index];
 			bool isChecked = this.checkedListBox_col.GetItemChecked(index);
 			this.checkedListBox_col.Items[index] = this.checkedListBox_col.Items[index - 1];
 			this.checkedListBox_col.SetItemChecked(index, this.checkedListBox_col.GetItemChecked(index - 1));
-			this.checkedListBox_col.Items[index - 1] = tmp;
+			this.checkedListBox_col.Items[index - 1] = movedText;
 			this.checkedListBox_col.SetItemChecked(index - 1, isChecked);
 			if (index > 0)
 			{
@@ -439,22 +439,22 @@ namespace ReportManager40
 			
 			if ((index > -1) && (index < (this.parentWnd.tableValues.Count - 1)))
 			{
-				TableColumnStyle tmpCS = (TableColumnStyle)this.parentWnd.tableValues[index];
+				TableColumnStyle movedStyle = (TableColumnStyle)this.parentWnd.tableValues[index];
 				this.parentWnd.tableValues[index] = this.parentWnd.tableValues[index + 1];
-				this.parentWnd.tableValues[index + 1] = tmpCS;
+				this.parentWnd.tableValues[index + 1] = movedStyle;
 			}
 			if ((index > -1) && (index < (this.DataItems.Count - 1)))
 			{
-				TableColumnsAttr tmpCSA = (TableColumnsAttr)this.DataItems[index];
+				TableColumnsAttr movedItem = (TableColumnsAttr)this.DataItems[index];
 				this.DataItems[index] = this.DataItems[index + 1];
-				this.DataItems[index + 1] = tmpCSA;
+				this.DataItems[index + 1] = movedItem;
 			}
 
-			String tmp = (string)this.checkedListBox_col.Items[index];
+			String movedText = (string)this.checkedListBox_col.Items[index];
 			bool isChecked = this.checkedListBox_col.GetItemChecked(index);
 			this.checkedListBox_col.Items[index] = this.checkedListBox_col.Items[index + 1];
 			this.checkedListBox_col.SetItemChecked(index, this.checkedListBox_col.GetItemChecked(index + 1));
-			this.checkedListBox_col.Items[index + 1] = tmp;
+			this.checkedListBox_col.Items[index + 1] = movedText;
 			this.checkedListBox_col.SetItemChecked(index + 1, isChecked);
 			if (index < this.checkedListBox_col.Items.Count - 1)
 			{
