@@ -65,18 +65,18 @@ namespace ReportManager40
 		/// </summary>
 		private int NewItemId()
 		{
-			int num = -1;
+			int id = -1;
 			if (unusedItemID.Count > 0)
 			{
 				this.unusedItemID.Sort();
-				num = this.unusedItemID[0];
+				id = this.unusedItemID[0];
 			} else if (maxID < 65535)
 			{
-				num = maxID + 1;
+				id = maxID + 1;
 			} else {
 				return -1;
 			}
-			return num;
+			return id;
 		}
 		/// <summary>
 		/// Items that already have an ID are listed first, in stored order. Items with ID -1 get
@@ -110,14 +110,14 @@ namespace ReportManager40
 			if (usedItemID.Count > 0)
 			{
 				usedItemID.Sort();
-				int num2 = usedItemID[0];
+				int minID = usedItemID[0];
 				this.maxID = usedItemID[usedItemID.Count - 1];
-				for (int k = 1; k < num2; k++)
+				for (int k = 1; k < minID; k++)
 				{
 					this.unusedItemID.Add(k);
 				}
-				num2++;
-				for (int j = num2; j < this.maxID; j++)
+				minID++;
+				for (int j = minID; j < this.maxID; j++)
 				{
 					if (!usedItemID.Contains(j))
 					{
@@ -128,31 +128,31 @@ namespace ReportManager40
 
 			for (int i = 0; i < usedNewItem.Count; i ++)
 			{
-				int num = this.NewItemId();
+				int newID = this.NewItemId();
 				// Once IDs run out, the remaining unnumbered items are neither listed nor kept in
 				// DataItems, so OK does not write them back.
-				if (num == -1)
+				if (newID == -1)
 				{
 					return;
 				}
-				usedNewItem[i].ID = num;
-				this._clbItems.Items.Add(this._name + num.ToString());
+				usedNewItem[i].ID = newID;
+				this._clbItems.Items.Add(this._name + newID.ToString());
 				TextAttr ta = new TextAttr(fmParentWnd,type);
 				ta.SetData(usedNewItem[i]);
 				this.DataItems.Add(ta);
 				
 				// Retires the ID just given out: it leaves unusedItemID when it was the smallest
 				// gap, or is counted into maxID when it was maxID + 1.
-				int usedNew = 0;
+				int firstUnusedID = 0;
 				if (this.unusedItemID.Count > 0)
 				{
-					usedNew = this.unusedItemID[0];
+					firstUnusedID = this.unusedItemID[0];
 				}
-				if ((num == usedNew) && (this.unusedItemID.Count > 0))
+				if ((newID == firstUnusedID) && (this.unusedItemID.Count > 0))
 				{
 					this.unusedItemID.RemoveAt(0);
 				}
-				else if (num == (this.maxID+1))
+				else if (newID == (this.maxID+1))
 				{
 					this.maxID++;
 				}
@@ -236,12 +236,12 @@ namespace ReportManager40
 			}
 
 			// Retires newID the same way as during loading.
-			int nId = 0;
+			int firstUnusedID = 0;
 			if (this.unusedItemID.Count > 0)
 			{
-				nId = this.unusedItemID[0];
+				firstUnusedID = this.unusedItemID[0];
 			}
-			if ((newID == nId) && (this.unusedItemID.Count > 0))
+			if ((newID == firstUnusedID) && (this.unusedItemID.Count > 0))
 			{
 				this.unusedItemID.RemoveAt(0);
 			}
@@ -323,16 +323,16 @@ namespace ReportManager40
 			
 			if (((index - 1) > -1) && (index < this.DataItems.Count))
 			{
-				TextAttr tmpCSA = (TextAttr)this.DataItems[index];
+				TextAttr movedItem = (TextAttr)this.DataItems[index];
 				this.DataItems[index] = this.DataItems[index - 1];
-				this.DataItems[index - 1] = tmpCSA;
+				this.DataItems[index - 1] = movedItem;
 			}
 			
-			String tmp = (string)this._clbItems.Items[index];
+			String movedText = (string)this._clbItems.Items[index];
 			bool isChecked = this._clbItems.GetItemChecked(index);
 			this._clbItems.Items[index] = this._clbItems.Items[index - 1];
 			this._clbItems.SetItemChecked(index, this._clbItems.GetItemChecked(index - 1));
-			this._clbItems.Items[index - 1] = tmp;
+			this._clbItems.Items[index - 1] = movedText;
 			this._clbItems.SetItemChecked(index - 1, isChecked);
 			if (index > 0)
 			{
@@ -359,16 +359,16 @@ namespace ReportManager40
 			
 			if ((index > -1) && (index < (this.DataItems.Count - 1)))
 			{
-				TextAttr tmpCSA = (TextAttr)this.DataItems[index];
+				TextAttr movedItem = (TextAttr)this.DataItems[index];
 				this.DataItems[index] = this.DataItems[index + 1];
-				this.DataItems[index + 1] = tmpCSA;
+				this.DataItems[index + 1] = movedItem;
 			}
 
-			String tmp = (string)this._clbItems.Items[index];
+			String movedText = (string)this._clbItems.Items[index];
 			bool isChecked = this._clbItems.GetItemChecked(index);
 			this._clbItems.Items[index] = this._clbItems.Items[index + 1];
 			this._clbItems.SetItemChecked(index, this._clbItems.GetItemChecked(index + 1));
-			this._clbItems.Items[index + 1] = tmp;
+			this._clbItems.Items[index + 1] = movedText;
 			this._clbItems.SetItemChecked(index + 1, isChecked);
 			if (index < this._clbItems.Items.Count - 1)
 			{
