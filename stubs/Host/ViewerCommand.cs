@@ -202,9 +202,9 @@ namespace ReportHost
                 {
                     if (f.Modal && answer != null)
                     {
-                        Action<Form> a = answer;
+                        Action<Form> pending = answer;
                         answer = null;
-                        a(f);
+                        pending(f);
                         break;
                     }
                 }
